@@ -1,0 +1,15 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Galtarix.OmniPageCSDK.IproPlus
+{
+	[Guid("A6891A8B-87DA-466D-AD2B-F737D2FD43EC")]
+	public enum FILEOBJECTTYPE
+	{
+		FILEOBJECTTYPE_UNDEFINED = (0),
+		FILEOBJECTTYPE_IMAGEFILE = (1),
+		FILEOBJECTTYPE_DOCFILE = (2),
+		FILEOBJECTTYPE_TEXTFILE = (3),
+		FILEOBJECTTYPE_OTHER = (4),
+	}
+}

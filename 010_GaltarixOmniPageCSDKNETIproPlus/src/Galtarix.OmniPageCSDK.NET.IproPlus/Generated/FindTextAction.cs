@@ -1,0 +1,9 @@
+namespace Galtarix.OmniPageCSDK.IproPlus
+{
+	public enum FindTextAction
+	{
+		FT_HIGHLIGHT = 0x00000000,
+		FT_STRIKEOUT = 0x00000001,
+		FT_MARKFORREDACT = 0x00000002,
+	}
+}

@@ -1,0 +1,25 @@
+namespace Galtarix.OmniPageCSDK.ArgTypes
+{
+    public enum RECOGNITIONMODULE
+    {
+        RM_AUTO,
+        RM_OMNIFONT_MTX,
+        RM_OMNIFONT_MOR,
+        RM_DOT,
+        RM_BAR,
+        RM_OMR,
+        RM_HNR,
+        RM_RER,
+        RM_BRA,
+        RM_MAT,
+        RM_RESERVED_P,
+        RM_OMNIFONT_PLUS2W,
+        RM_OMNIFONT_FRX,
+        RM_OMNIFONT_PLUS3W,
+        RM_ASIAN,
+        RM_RESERVED_M,
+        RM_RESERVED_A,
+        RM_ARABIC,
+        RM_SIZE
+    }
+}

@@ -1,0 +1,47 @@
+using System;
+
+namespace Galtarix.OmniPageCSDK.ArgTypes
+{
+    [Flags]
+    public enum RSDCM : uint
+    {
+        RSDCM_NO = 0,
+        RSDCM_RAW = (1 << 0),
+        RSDCM_PACKBITS = (1 << 1),
+        RSDCM_CCITTG31DNE = (1 << 2),
+        RSDCM_CCITTG31D = (1 << 3),
+        RSDCM_CCITTG32D = (1 << 4),
+        RSDCM_CCITTG4 = (1 << 5),
+        RSDCM_LZW = (1 << 6),
+        RSDCM_JPEG = (1 << 7),
+        RSDCM_ZIP = (1 << 8),
+        RSDCM_PCX = (1 << 9),
+        RSDCM_BMP = (1 << 10),
+        RSDCM_RLE4 = (1 << 11),
+        RSDCM_RLE8 = (1 << 12),
+        RSDCM_BITFIELDS = (1 << 13),
+        RSDCM_JBIG = (1 << 15),
+        RSDCM_GIF = (1 << 16),
+        RSDCM_PICT = (1 << 17),
+        RSDCM_PNG = (1 << 21),
+        RSDCM_JPEG2000 = (1 << 25),
+        RSDCM_DECOMP = 0,
+        RSDCM_NOSCAN = 0,
+        RSDCM_FILE = (1U << 31),
+
+        RSDCM_CAP = (RSDCM_NO | RSDCM_RAW | RSDCM_PACKBITS | RSDCM_CCITTG31DNE |
+                  RSDCM_CCITTG31D | RSDCM_CCITTG32D | RSDCM_CCITTG4 |
+                  RSDCM_LZW | RSDCM_JPEG | RSDCM_ZIP | RSDCM_PCX | RSDCM_BMP |
+                  RSDCM_RLE4 | RSDCM_RLE8 | RSDCM_BITFIELDS | (1 << 14) | RSDCM_JBIG |
+                  RSDCM_GIF | RSDCM_PICT | RSDCM_PNG | RSDCM_JPEG2000),
+        RSDCM_BW = (RSDCM_RAW | RSDCM_PACKBITS | RSDCM_CCITTG31DNE | RSDCM_CCITTG31D | RSDCM_CCITTG32D |
+                 RSDCM_CCITTG4 | RSDCM_LZW | RSDCM_ZIP | RSDCM_PCX | RSDCM_BMP | RSDCM_JBIG |
+                 RSDCM_GIF | RSDCM_PICT | RSDCM_PNG),
+        RSDCM_GRAY4 = (RSDCM_RAW | RSDCM_PACKBITS | RSDCM_LZW | RSDCM_ZIP | RSDCM_PCX | RSDCM_BMP | RSDCM_RLE4 | RSDCM_JBIG | RSDCM_GIF | RSDCM_PICT | RSDCM_PNG),
+        RSDCM_GRAY8 = (RSDCM_RAW | RSDCM_PACKBITS | RSDCM_LZW | RSDCM_JPEG | RSDCM_ZIP | RSDCM_PCX | RSDCM_BMP | RSDCM_RLE8 | RSDCM_GIF | RSDCM_PICT | RSDCM_PNG | RSDCM_JPEG2000),
+
+        RSDCM_COLOR1 = 0,
+        RSDCM_COLOR4 = 0,
+        RSDCM_COLOR8 = (RSDCM_RAW | RSDCM_PACKBITS | RSDCM_LZW | RSDCM_JPEG | RSDCM_ZIP | RSDCM_PCX | RSDCM_BMP | RSDCM_BITFIELDS | RSDCM_GIF | RSDCM_PICT | RSDCM_PNG | RSDCM_JPEG2000),
+    }
+}

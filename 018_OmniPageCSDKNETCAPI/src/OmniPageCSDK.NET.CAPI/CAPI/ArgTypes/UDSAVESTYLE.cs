@@ -1,0 +1,10 @@
+namespace Galtarix.OmniPageCSDK.ArgTypes
+{
+    public enum UDSAVESTYLE
+    {
+        UDSS_INTERNAL = 0,
+        UDSS_ORIGINAL = 1,
+        UDSS_TEXT = 2,
+        UDSS_UNICODE_TEXT = 3
+    }
+}

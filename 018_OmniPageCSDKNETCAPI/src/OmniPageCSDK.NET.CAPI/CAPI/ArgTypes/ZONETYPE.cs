@@ -1,0 +1,15 @@
+namespace Galtarix.OmniPageCSDK.ArgTypes
+{
+    public enum ZONETYPE
+    {
+        WT_FLOW = 0,
+        WT_TABLE,
+        WT_GRAPHIC,
+        WT_AUTO,
+        WT_IGNORE,
+        WT_FORM,
+        WT_VERTTEXT,
+        WT_LEFTTEXT,
+        WT_RIGHTTEXT
+    }
+}

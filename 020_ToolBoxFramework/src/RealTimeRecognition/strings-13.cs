@@ -1,0 +1,13 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Galtarix.OmniPageCSDK.ToolBoxes
+{
+	[Guid("874FADB3-4D59-4989-8D2B-2925CB9D27E7")]
+	public enum CHARACTERBARVISIBILITY
+	{
+		CHARACTERBAR_VISIBILITY_RECENTS = 1,
+		CHARACTERBAR_VISIBILITY_MAP = 2,
+		CHARACTERBAR_VISIBILITY_BOTH = 3
+	}
+}

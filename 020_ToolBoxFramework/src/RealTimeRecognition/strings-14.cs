@@ -1,0 +1,14 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Galtarix.OmniPageCSDK.ToolBoxes
+{
+	[Guid("2B18A88F-33F6-4EE6-9413-7B31DB424A46")]
+	public enum CONVERTERSVIEWCOMMAND
+	{
+		CONVERTERSVIEW_GRP_ALL = 0,
+		CONVERTERSVIEW_CMD_EDIT = 0xA,
+		CONVERTERSVIEW_CMD_CLONE = 0xB,
+		CONVERTERSVIEW_CMD_REMOVE = 0xC
+	}
+}

@@ -1,0 +1,25 @@
+namespace Galtarix.OmniPageCSDK.ToolBoxes
+{
+    // enumerators
+    [System.Runtime.InteropServices.Guid("2EC03C64-1080-4A89-90E1-0F0629C28A32")]
+    public enum RESOURCE_TYPE
+    {
+        RES_TYPE_UNKNOWN = 0,
+        RES_TYPE_WORKFLOW = 1,
+        RES_TYPE_ZONETEMPLATE = 2,
+        RES_TYPE_FORMTEMPLATE = 4,
+        RES_TYPE_PREPROCESSTEMPLATE = 8,
+        RES_TYPE_USERDICTIONARY = 16,
+        RES_TYPE_TRAININGDATA = 32,
+        RES_TYPE_SCANNER = 64,
+
+        RES_TYPE_EMBEDDEDZONETEMPLATE = 128,
+        RES_TYPE_EMBEDDEDFORMTEMPLATE = 256,
+        RES_TYPE_EMBEDDEDPREPROCESSTEMPLATE = 512,
+        RES_TYPE_EMBEDDEDUSERDICTIONARY = 1024,
+        RES_TYPE_EMBEDDEDTRAININGDATA = 2048,
+
+        // Mask
+        RES_TYPE_ALL = (int)(-1),
+    }
+}

@@ -1,0 +1,10 @@
+// Interface 'IMachineCloserEvents'
+namespace Galtarix.OmniPageCSDK.ToolBoxes
+{
+  public interface IMachineCloserEvents
+  {
+    event CloseMachineHandler OnCloseMachine;
+
+    public delegate void CloseMachineHandler();
+  }
+}

@@ -1,0 +1,10 @@
+using AxGaltarix.OmniPageCSDK.ToolBoxes;
+using System.Windows.Forms;
+
+internal class IWorkflowViewConvertInParameter
+{
+	public static object ObjectToObject(object obj)
+	{
+		return GlobalInConverter.ObjectToObject(obj);
+	}
+}

@@ -1,0 +1,91 @@
+namespace Galtarix.OmniPageCSDK.IproPlus.JobDesign.Wizards
+{
+	using System;
+	using System.Activities.Presentation.Model;
+	using System.Activities.Presentation.View;
+	using System.Linq;
+	using System.Windows.Forms;
+
+	public class CSharpEditor : IJobWizard
+	{
+		private BuiltIn.ScriptedJobItem scriptedjobitem = null;
+		private ModelItem modelitem = null;
+		private double fontsize;
+
+		#region IJobWizard
+
+		public string DisplayName
+		{
+			get
+			{
+				return "C# Editor";
+			}
+		}
+
+		public bool Enabled
+	{
+			get
+			{
+				return this.modelitem != null;
+			}
+		}
+
+		public Selection Selection
+		{
+			set
+			{
+				this.modelitem = null;
+				this.scriptedjobitem = null;
+
+				ModelItem modelitem = null;
+				if (value != null && value.SelectionCount > 0)
+				{
+					modelitem = value.SelectedObjects.FirstOrDefault();
+				}
+
+				if (modelitem != null)
+				{
+					this.scriptedjobitem = modelitem.GetCurrentValue() as BuiltIn.ScriptedJobItem;
+				}
+
+				if (this.scriptedjobitem != null)
+				{
+					this.modelitem = modelitem;
+				}
+			}
+		}
+
+		public void Show(IWin32Window owner)
+		{
+			try
+			{
+				if (!this.Enabled)
+				{
+					return;
+				}
+
+				var form = new CSharpTextEditorForm(fontsize);
+				var csharpProperty = this.modelitem.Properties["CSharpScript"];
+				if (csharpProperty != null)
+				{
+					if (csharpProperty.Value != null)
+					{
+						form.EditedText = csharpProperty.Value.GetCurrentValue() as String;
+					}
+                    if (form.ShowDialog() == DialogResult.OK)
+                    {
+                        csharpProperty.SetValue(form.EditedText); 
+                    }
+                    fontsize = form.FontSize;
+				}
+			}
+			catch (Exception e)
+			{
+				System.Windows.MessageBox.Show(e.Message);
+				return;
+			}
+		}
+
+		#endregion IJobWizard
+	}
+}

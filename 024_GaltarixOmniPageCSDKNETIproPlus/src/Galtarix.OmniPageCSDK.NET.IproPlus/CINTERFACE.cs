@@ -1,0 +1,9 @@
+using System;
+
+namespace Galtarix.OmniPageCSDK.IproPlus
+{
+    internal struct CINTERFACE
+    {
+        public IntPtr pVTable;
+    }
+}
