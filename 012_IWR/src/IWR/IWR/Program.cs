@@ -183,8 +183,10 @@ namespace IWR {
                 if (windows) {
                     OCRService = new Galtarix.OmniPageCSDK.IproPlus.OCRService.OCRService();
                 } else {
+#if NETCOREAPP
                     NativeLibrary.SetDllImportResolver(typeof(Galtarix.OmniPageCSDK.IproPlus.OCRService.OCRService).Assembly, DllImportResolver);
                     NativeLibrary.SetDllImportResolver(typeof(NativeBstrMarshaler).Assembly, DllImportResolver);
+#endif
                     OCRService = new Galtarix.OmniPageCSDK.IproPlus.OCRService.OCRService(csdkpath);
                 }
 
@@ -217,11 +219,13 @@ namespace IWR {
             return Err;
         }
 
+#if NETCOREAPP
         static IntPtr DllImportResolver(string libraryName, Assembly assembly, DllImportSearchPath? searchPath) {
             IntPtr libraryHandle = IntPtr.Zero;
             NativeLibrary.TryLoad(Path.Combine(csdkpath, libraryName), out libraryHandle);
             return libraryHandle;
         }
+#endif
 
         static void InsertSelectedPages(XmlDocument doc, XmlNode inp, string v) {
             if (v == "") {

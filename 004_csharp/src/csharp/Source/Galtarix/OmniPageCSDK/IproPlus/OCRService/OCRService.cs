@@ -392,6 +392,8 @@ namespace Galtarix.OmniPageCSDK.IproPlus.OCRService
 
         // constants
 
+        internal const short VARIANT_TRUE = -1, VARIANT_FALSE = 0;
+
         internal static Guid iidICF = new Guid( "00000001-0000-0000-C000-000000000046" );
 
         internal static Guid clsidOutProc = new Guid("31852591-5F02-474C-84AB-403DB21EAE3A");

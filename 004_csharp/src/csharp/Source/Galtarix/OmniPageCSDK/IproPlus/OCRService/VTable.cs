@@ -10,11 +10,10 @@ namespace Galtarix.OmniPageCSDK.IproPlus.OCRService
         void SetRelease(IntPtr ptr);
     }
 
-    internal delegate int QueryInterfaceDelegate(
-        [In] IntPtr ptr,
-        [In] ref Guid guid,
-        [Out] out IntPtr pvObject);
-
-    internal delegate uint AddRefReleaseDelegate(
-        [In] IntPtr ptr);
+    internal enum CLSCTX : uint
+    {
+        CLSCTX_INPROC_SERVER = 1,
+        CLSCTX_INPROC_HANDLER = 2,
+        CLSCTX_LOCAL_SERVER = 4
+    }
 }

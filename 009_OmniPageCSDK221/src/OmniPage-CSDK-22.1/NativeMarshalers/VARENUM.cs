@@ -1,0 +1,32 @@
+namespace Galtarix.OmniPageCSDK.IproPlus.NativeMarshalers
+{
+    /// <summary>
+    /// VARTYPE codes of VARIANTs and SAFEARRAYs (the wtypes.h values) that the marshalers read and write.
+    /// </summary>
+    public enum VARENUM : ushort
+    {
+        VT_EMPTY = 0,
+        VT_NULL = 1,
+        VT_I2 = 2,
+        VT_I4 = 3,
+        VT_R4 = 4,
+        VT_R8 = 5,
+        VT_BSTR = 8,
+        VT_DISPATCH = 9,
+        VT_ERROR = 10,
+        VT_BOOL = 11,
+        VT_VARIANT = 12,
+        VT_UNKNOWN = 13,
+        VT_DECIMAL = 14,
+        VT_I1 = 16,
+        VT_UI1 = 17,
+        VT_UI2 = 18,
+        VT_UI4 = 19,
+        VT_I8 = 20,
+        VT_UI8 = 21,
+        VT_INT = 22,
+        VT_UINT = 23,
+        VT_RECORD = 36,
+        VT_ARRAY = 0x2000
+    }
+}

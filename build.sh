@@ -1,0 +1,19 @@
+#!/usr/bin/env bash
+# The one command: builds the native stand-ins (stubs/) and every assembly and program into bin/, then runs all tests
+# under Mono with xunit's console runner.
+set -euo pipefail
+cd "$(dirname "$0")"
+make -C stubs
+dotnet build Galtarix.OmniPageCSDK.sln -nologo -v quiet
+runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+set +e
+mono "$runner" bin/Galtarix.OmniPageCSDK.Tests.dll -noshadow 2>&1 | tee bin/tests.log
+rc=${PIPESTATUS[0]}
+set -e
+summary=$(grep -E 'Total: [0-9]+' bin/tests.log | tail -1)
+total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$summary")
+failed=$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$summary")
+errors=$(sed -E 's/.*Errors: ([0-9]+).*/\1/' <<<"$summary")
+skipped=$(sed -E 's/.*Skipped: ([0-9]+).*/\1/' <<<"$summary")
+echo "$((total - failed - skipped)) passed, $((failed + errors)) failed, $skipped skipped"
+exit "$rc"

@@ -1,0 +1,29 @@
+using System;
+using System.IO;
+using System.Reflection;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Galtarix.OmniPageCSDK.Tests
+{
+    /// <summary>Runs a program's own Main in this process and keeps what it printed.</summary>
+    internal static class ProgramRunner
+    {
+        internal static int Run(Assembly program, out string output, params string[] args)
+        {
+            TextWriter old = Console.Out;
+            StringWriter writer = new StringWriter();
+            Console.SetOut(writer);
+            try
+            {
+                return (int)program.EntryPoint.Invoke(null, new object[] { args });
+            }
+            finally
+            {
+                Console.SetOut(old);
+                output = writer.ToString();
+            }
+        }
+    }
+}
