@@ -238,7 +238,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
 		}
 		
 		[SecuritySafeCritical]
-		public void Info([Optional] [DefaultParameterValue(0)] int Page, out ImageInfo Info)
+		public void Info([Optional] [DefaultParameterValue(0)] int Page, ref ImageInfo Info)
 		{
 			IntPtr intPtr;
 			Marshal.ThrowExceptionForHR(this.pInfo(this.pInterface, Page, out intPtr));
@@ -301,7 +301,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
 		}
 		
 		[SecuritySafeCritical]
-		public void CreateMemoryBitmap([Optional] [DefaultParameterValue(0)] int Page, out MemoryBitmap MemoryBitmap)
+		public void CreateMemoryBitmap([Optional] [DefaultParameterValue(0)] int Page, ref MemoryBitmap MemoryBitmap)
 		{
 			IntPtr intPtr;
 			Marshal.ThrowExceptionForHR(this.pCreateMemoryBitmap(this.pInterface, Page, out intPtr));

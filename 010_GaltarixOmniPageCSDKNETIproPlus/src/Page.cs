@@ -205,7 +205,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
         }
 
         [SecuritySafeCritical]
-        public void GetImage(out Image Image)
+        public void GetImage(ref Image Image)
         {
             IntPtr ptr;
             Marshal.ThrowExceptionForHR(this.pGetImage(this.pInterface, out ptr));
@@ -213,7 +213,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
         }
 
         [SecuritySafeCritical]
-        public void GetUserZones(out UserZones UserZones)
+        public void GetUserZones(ref UserZones UserZones)
         {
             IntPtr ptr;
             Marshal.ThrowExceptionForHR(this.pGetUserZones(this.pInterface, out ptr));
@@ -221,7 +221,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
         }
 
         [SecuritySafeCritical]
-        public void GetOCRZones(out OCRZones OCRZones)
+        public void GetOCRZones(ref OCRZones OCRZones)
         {
             IntPtr ptr;
             Marshal.ThrowExceptionForHR(this.pGetOCRZones(this.pInterface, out ptr));
@@ -229,7 +229,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
         }
 
         [SecuritySafeCritical]
-        public void GetStatistics(out Statistics Statistics)
+        public void GetStatistics(ref Statistics Statistics)
         {
             IntPtr ptr;
             Marshal.ThrowExceptionForHR(this.pGetStatistics(this.pInterface, out ptr));
@@ -253,7 +253,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
         }
 
         [SecuritySafeCritical]
-        public void Characters([Optional] object OCRZoneIndex, [Optional] object CellNumber, out Characters Characters)
+        public void Characters([Optional] object OCRZoneIndex, [Optional] object CellNumber, ref Characters Characters)
         {
             Variant variant = Variant.ToVariant(OCRZoneIndex);
             Variant variant2 = Variant.ToVariant(CellNumber);

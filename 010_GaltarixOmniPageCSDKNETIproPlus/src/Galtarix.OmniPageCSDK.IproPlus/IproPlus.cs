@@ -327,7 +327,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
         public void Add(
             string Item,
             ITEMATTRIBUTE Flag,
-            out UDItem UDItem
+            ref UDItem UDItem
         )
         {
             IntPtr ptrl12;

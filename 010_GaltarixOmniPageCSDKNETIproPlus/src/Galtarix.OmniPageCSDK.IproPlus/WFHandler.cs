@@ -155,7 +155,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
         }
 
         [SecuritySafeCritical]
-        public void SetTempParam(string Name, object Value, bool ForceUse)
+        public void SetTempParam(string Name, object Value, [Optional, DefaultParameterValue(false)] bool ForceUse)
         {
             Variant Value_ = Variant.ToVariant(Value);
             Marshal.ThrowExceptionForHR(pSetTempParam(pInterface, Name, Value_, ForceUse ? (short)-1 : (short)0));
@@ -199,8 +199,8 @@ namespace Galtarix.OmniPageCSDK.IproPlus
         [SecuritySafeCritical]
         public void CreateWF(
             int WFType,
-            string InLinkTypeIID,
-            string OutLinkTypeIID)
+            [Optional, DefaultParameterValue(null)] string InLinkTypeIID,
+            [Optional, DefaultParameterValue(null)] string OutLinkTypeIID)
         {
             Marshal.ThrowExceptionForHR(pCreateWF(pInterface, WFType, InLinkTypeIID, OutLinkTypeIID));
         }
@@ -236,7 +236,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
         public void StartWorkflow(
             bool SyncMode,
             WFPROCMODE procMode,
-            out WFProcInfo WFProcInfo)
+            ref WFProcInfo WFProcInfo)
         {
             IntPtr WFProcInfo_ = default;
             Marshal.ThrowExceptionForHR(pStartWorkflow(pInterface, SyncMode ? (short)-1 : (short)0, procMode, out WFProcInfo_));

@@ -152,7 +152,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
 
 
         [SecuritySafeCritical]
-        public void GetSettingManager(out SettingManager SettingManager)
+        public void GetSettingManager(ref SettingManager SettingManager)
         {
             IntPtr SettingManager_Intf;
             Marshal.ThrowExceptionForHR((int)pGetSettingManager((IntPtr)pInterface, out SettingManager_Intf));
@@ -186,7 +186,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
 
 
         [SecuritySafeCritical]
-        public void GetFindText(int Page, int Position, object WordList, FINDTEXTFLAG Flags, int WordEnvLen, out SearchText SearchText)
+        public void GetFindText(int Page, int Position, object WordList, FINDTEXTFLAG Flags, int WordEnvLen, ref SearchText SearchText)
         {
             Variant WordList_ = Variant.ToVariant(WordList);
             IntPtr SearchText_Intf;

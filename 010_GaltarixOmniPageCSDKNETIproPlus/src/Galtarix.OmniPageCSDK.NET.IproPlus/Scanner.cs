@@ -496,7 +496,7 @@ public class Scanner : CoClass
     }
 
     [SecuritySafeCritical]
-    public void GetScannerSize(out int Width, out int Height)
+    public void GetScannerSize(ref int Width, ref int Height)
     {
         Marshal.ThrowExceptionForHR(this.pGetScannerSize(this.pInterface, out Width, out Height));
     }

@@ -85,7 +85,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
 			Engine = localEngine == System.IntPtr.Zero ? null : new Engine(localEngine, false);
 		}
 		[System.Security.SecuritySafeCritical()]
-		public void GetBitmap(out object Bitmap, out ImageInfo ImgInfo, out object Palette)
+		public void GetBitmap(ref object Bitmap, ref ImageInfo ImgInfo, ref object Palette)
 		{
 			Variant tempmarhslr_Bitmap;
 			System.IntPtr localImgInfo;

@@ -25,7 +25,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
             int count = NativeSafeArrayMarshaler.SafeArrayGetElemcount(pNativeData);
             int size = NativeSafeArrayMarshaler.SafeArrayGetElemsize(pNativeData);
             IntPtr dataPtr = IntPtr.Zero;
-            NativeSafeArrayMarshaler.SafeArrayAccessData(pNativeData, ref dataPtr);
+            NativeSafeArrayMarshaler.SafeArrayAccessData(pNativeData, out dataPtr);
             IntPtr keyOffset = (IntPtr)Marshal.OffsetOf<NativeDCATTRIBUTE>("Key");
             IntPtr valueOffset = (IntPtr)Marshal.OffsetOf<NativeDCATTRIBUTE>("Value");
             try

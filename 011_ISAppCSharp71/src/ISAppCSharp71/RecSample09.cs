@@ -75,7 +75,7 @@ namespace ISAppCSharp71
                 {
                     using (l)
                     {
-                        if (l.ID == LANGUAGES.IPRO_LANGUAGE1 || l.ID == LANGUAGES.IPRO_LANGUAGE2)
+                        if (l.ID == LANGUAGES.LANG_ENG || l.ID == LANGUAGES.LANG_GER)
                         {
                             l.Enabled = true;
                         }

@@ -78,7 +78,7 @@ namespace ISAppCSharp71
                 {
                     using (l)
                     {
-                        if (l.ID == LANGUAGES.IPRO_LANGUAGE1)
+                        if (l.ID == LANGUAGES.LANG_ENG)
                         {
                             l.Enabled = true;
                             break;
@@ -88,7 +88,7 @@ namespace ISAppCSharp71
 
                 // Specify the character filter and specific characters
                 InfoMsg("Set current filter and filter plus characters");
-                pDoc.Filter = CHR_FILTER.FILTER_NUMERIC | CHR_FILTER.FILTER_SPECIAL
+                pDoc.Filter = CHR_FILTER.FILTER_DIGIT | CHR_FILTER.FILTER_PLUS
                             | CHR_FILTER.FILTER_LOWERCASE;
                 pDoc.FilterPlus = chrPlus;
 

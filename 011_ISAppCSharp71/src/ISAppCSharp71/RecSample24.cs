@@ -91,7 +91,7 @@ namespace ISAppCSharp71
 				// Insert a zone
 				InfoMsg("Now an additional zone will be defined -- UserZones.Add");
 				oPage.GetUserZones(ref oUserZones);
-				oUserZones.Add(ZONETYPE.ZONE_TYPE_UNKNOWN , -1, ref oUserZone);
+				oUserZones.Add(ZONETYPE.WT_AUTO , -1, ref oUserZone);
 
 				IPRORECT BoundingRect = new IPRORECT();
 				BoundingRect.left = BoundingRect.top = 10;
@@ -99,16 +99,16 @@ namespace ISAppCSharp71
 
 				//new zone size, module, shading method and filter setup
 				oUserZone.BoundingRect = BoundingRect;
-				oUserZone.ZoneFillingMethod = FILLINGMETHOD.FM_GRAYSCALE;
-				oUserZone.Module = RECOGNITIONMODULE.REC_SINGLE_CHARACTER;
-				oUserZone.Filter = CHR_FILTER.ALL;
+				oUserZone.ZoneFillingMethod = FILLINGMETHOD.FM_DEFAULT;
+				oUserZone.Module = RECOGNITIONMODULE.RM_AUTO;
+				oUserZone.Filter = CHR_FILTER.FILTER_ALL;
 
 				// Update a zone
 				InfoMsg("Now an existing zone will be updated");
 				// Release last UserZone item first
 				oUserZone.Dispose();
 				oUserZones.GetItem(1, ref oUserZone);
-				oUserZone.Filter = CHR_FILTER.NUMERIC;
+				oUserZone.Filter = CHR_FILTER.FILTER_DIGIT;
 				
 				//Delete a zone
 				InfoMsg("Delete a zone from the zone list -- UserZones.Remove");

@@ -116,8 +116,8 @@ namespace ISAppCSharp71
 					{
 						LoopMsg("Getting zone: {0:d} -- Page.UserZones", i);
 						UserZones.GetItem(i, ref UserZone);
-						UserZone.Module = RECOGNITIONMODULE.RM_PPC;
-						UserZone.Filter = CHR_FILTER.CF_DIGIT;
+						UserZone.Module = RECOGNITIONMODULE.RM_OMNIFONT_MTX;
+						UserZone.Filter = CHR_FILTER.FILTER_DIGIT;
 					}
 					finally
 					{
@@ -194,8 +194,8 @@ namespace ISAppCSharp71
 					{
 						LoopMsg("Getting zone: {0:d} -- Page.UserZones", i);
 						UserZones.GetItem(i, ref UserZone);
-						UserZone.Module = RECOGNITIONMODULE.RM_PPC;
-						UserZone.Filter = CHR_FILTER.CF_DIGIT;
+						UserZone.Module = RECOGNITIONMODULE.RM_OMNIFONT_MTX;
+						UserZone.Filter = CHR_FILTER.FILTER_DIGIT;
 					}
 					finally
 					{
@@ -215,7 +215,7 @@ namespace ISAppCSharp71
 
 				// *** Disable spell checking.
 				InfoMsg("Disable the spell checking (Language dictionary)  -- Document.SpellLanguage");
-				Document.SpellLanguage = LANGUAGES.LANG_UNDEFINED;
+				Document.SpellLanguage = LANGUAGES.LANG_NO;
 
 				// *** Set the user callback function.
 				InfoMsg("Set the user callback function.");

@@ -160,7 +160,7 @@ namespace ISAppCSharp71
 					{
 						OCRZones.GetItem(i, ref OCRZone);
 
-						if(OCRZone.Type == Galtarix.OmniPageCSDK.IproPlus.ZONETYPE.ZT_NORMAL)
+						if(OCRZone.Type == Galtarix.OmniPageCSDK.IproPlus.ZONETYPE.WT_FLOW)
 						{
 							// Not form template zones, "Recognition Only" data zones
 							String strValue = GetZoneText(Page2, i, 20);

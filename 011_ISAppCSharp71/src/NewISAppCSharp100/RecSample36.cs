@@ -107,7 +107,7 @@ Loading a B/W image from a single-page image file. Recognizing without the suppo
 				lang.Enabled = true;
 
 				InfoMsg("Select language for spell checking -- Document.SpellLanguage");
-				document.SpellLanguage = LANGUAGES.IPRL_SPELL_AUTOMATIC;
+				document.SpellLanguage = LANGUAGES.LANG_AUTO;
 
 				document.LocateZones();
 
@@ -115,7 +115,7 @@ Loading a B/W image from a single-page image file. Recognizing without the suppo
 				document.GetActivePage(ref wpage);
 				wpage.GetUserZones(ref userZones);
 				userZones.GetItem(0, ref uzone);
-				uzone.Module = RECOGNITIONMODULE.R_MACHINE;
+				uzone.Module = RECOGNITIONMODULE.RM_OMNIFONT_MTX;
 
 				InfoMsg("** Recognizing without the support of the regular expression -- Document.Recognize");
 				wfHandler.ClearTempParams();
@@ -157,7 +157,7 @@ Loading a B/W image from a single-page image file. Recognizing without the suppo
 				document.GetActivePage(ref wpage);
 				wpage.GetUserZones(ref userZones);
 				userZones.GetItem(0, ref uzone);
-				uzone.Module = RECOGNITIONMODULE.R_MACHINE;
+				uzone.Module = RECOGNITIONMODULE.RM_OMNIFONT_MTX;
 				uzone.CheckFullLines = true;
 
 				InfoMsg("Set User Dictionary  -- Document.UserDictionary");

@@ -87,7 +87,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
 			int size = NativeSafeArrayMarshaler.SafeArrayGetElemsize(pNativeData);
 
 			IntPtr dataPtr = new IntPtr();
-			NativeSafeArrayMarshaler.SafeArrayAccessData(pNativeData, ref dataPtr);
+			NativeSafeArrayMarshaler.SafeArrayAccessData(pNativeData, out dataPtr);
 
 			//NativeIPROCHARACTER
 			IntPtr offsetCertainWord = Marshal.OffsetOf(typeof(NativeIPROCHARACTER), "Guesses");
@@ -235,7 +235,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
 			int size = NativeSafeArrayMarshaler.SafeArrayGetElemsize(pNativeData);
 
 			IntPtr dataPtr = new IntPtr();
-			NativeSafeArrayMarshaler.SafeArrayAccessData(pNativeData, ref dataPtr);
+			NativeSafeArrayMarshaler.SafeArrayAccessData(pNativeData, out dataPtr);
 
 			IntPtr offset = Marshal.OffsetOf(typeof(NativeDOCCLASSIFICATIONINFO), "ClassName");
 			try
@@ -330,7 +330,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
 			int size = NativeSafeArrayMarshaler.SafeArrayGetElemsize(pNativeData);
 
 			IntPtr dataPtr = new IntPtr();
-			NativeSafeArrayMarshaler.SafeArrayAccessData(pNativeData, ref dataPtr);
+			NativeSafeArrayMarshaler.SafeArrayAccessData(pNativeData, out dataPtr);
 
 			IntPtr offsetName = Marshal.OffsetOf(typeof(NativeWFPARAMETER), "Name");
 			IntPtr offsetValue = Marshal.OffsetOf(typeof(NativeWFPARAMETER), "Value");

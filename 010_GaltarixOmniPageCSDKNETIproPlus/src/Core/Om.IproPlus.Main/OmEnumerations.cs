@@ -109,6 +109,14 @@ namespace Galtarix.OmniPageCSDK.IproPlus
         RSDII_PAGES = 0x8000,
         RSDII_CAP = 0x01ff,
         RSDII_CAPPIX = 0xf000,
+
+        RSD_GRAY2 = RSDII_BW,
+        RSD_GRAY16 = RSDII_GRAY4,
+        DRII_GRAY8 = RSDII_GRAY8,
+        RSD_GRAY256 = RSDII_GRAY8,
+        C_COLOR24 = RSDII_COLOR8,
+        rsdiiColour = RSDII_COLOR8,
+        rsdiiUnknown = 0,
     }
 
     [Flags]
@@ -122,6 +130,8 @@ namespace Galtarix.OmniPageCSDK.IproPlus
         RSDLC_MAGENTA = 0x0020,
         RSDLC_YELLOW = 0x0040,
         RSDLC_CAP = 0x007f,
+
+        DRLC_REMOVE_RED = RSDLC_RED,
     }
 
     [Flags]
@@ -245,6 +255,9 @@ namespace Galtarix.OmniPageCSDK.IproPlus
         RSDPS_CAPTR = 0x0028,
         RSDPS_CAPLD = 0x0300,
         RSDPS_ACT = 0xE000,
+
+        DRPS_ADF_PAD = RSDPS_ADF_AUTO,
+        DRPS_ADF = RSDPS_ADF,
     }
 
     [Flags]
@@ -322,7 +335,10 @@ namespace Galtarix.OmniPageCSDK.IproPlus
         RP_SELECT,
         RP_ACTIVE,
         RP_RECOGNIZED,
-        RP_UNRECOGNIZED
+        RP_UNRECOGNIZED,
+
+        RUN_INHERIT = RP_ALL,
+        RUNONLYACTIVEPAGE = RP_ACTIVE
     }
 
     [SuppressUnmanagedCodeSecurity]
@@ -355,6 +371,8 @@ namespace Galtarix.OmniPageCSDK.IproPlus
         STSFLG_NOTSESSIONSAFE = STSFLG_GLOBAL,
         STSFLG_CLONED         = (1 << 8) | (1 << 5),
         STSFLG_RESERVED       = (1 << 8) | (1 << 7) | (1 << 5),
+
+        CRITICAL_NONE = STSFLG_DEFAULT,
     }
 
     public enum STSTYPES
@@ -371,7 +389,14 @@ namespace Galtarix.OmniPageCSDK.IproPlus
         STS_ARRAY_ENUM,
         STS_ARRAY_BOOL,
         STS_SET,
-        STS_REF
+        STS_REF,
+
+        STSTYPE_INTEGER = STS_INT,
+        STSTYPE_DOUBLE = STS_DOUBLE,
+        STSTYPE_BOOL = STS_BOOL,
+        STSTYPE_STR = STS_STRING,
+        STSTYPE_STRARRAY = STS_USTRING,
+        STSTYPE_INTARRAY = STS_ARRAY_INT
     }
 
     [SuppressUnmanagedCodeSecurity]
@@ -553,13 +578,26 @@ namespace Galtarix.OmniPageCSDK.IproPlus
         WPM_FLAT_MODE,
         WPM_REAL_MODE,
         WPM_LINEAR_MODE,
-        WPM_SIZE
+        WPM_SIZE,
+
+        WFMODE_SAFE = WPM_FLAT_MODE,
+        WFM_ALL = WPM_FLAT_MODE,
+        WF_PROC_NONE = WPM_FLAT_MODE,
+        WFPM_SYNC = WPM_FLAT_MODE,
+        IWFM_SYNC = WPM_FLAT_MODE,
+        IWFM_ASYNC = WPM_FLAT_MODE,
+        WFP_SYNCHRON = WPM_FLAT_MODE,
+        WF_PM_SAVE = WPM_FLAT_MODE,
+        WFPROCMODE_SYNC = WPM_FLAT_MODE,
+        WFXM_NONE = WPM_FLAT_MODE
     }
 
     [Flags]
     [Guid("2EB7E54C-1F8E-4060-81AA-BA1B285F239C")]
     public enum WFSEVERITY
     {
+        WFSEV_WF_ERROR = WFS_ERROR,
+
         WFS_UNKNOWN = 0x00,
         WFS_INFO = 0x01,
         WFS_WARNING = 0x02,

@@ -184,7 +184,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
         }
 
         [SecuritySafeCritical]
-        public void GetItem(Object Index, out ConverterProperty Item)
+        public void GetItem(Object Index, ref ConverterProperty Item)
         {
             Variant ParamIndex = Variant.ToVariant(Index);
 

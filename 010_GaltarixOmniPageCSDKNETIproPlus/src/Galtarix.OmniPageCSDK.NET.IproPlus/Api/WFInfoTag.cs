@@ -43,14 +43,14 @@ namespace Galtarix.OmniPageCSDK.IproPlus
             return this.UniqueID;
         }
         [SecuritySafeCritical]
-        public void GetWFObject(out WFObject WFObject)
+        public void GetWFObject(ref WFObject WFObject)
         {
             IntPtr WFObject_ptr;;
             Marshal.ThrowExceptionForHR(pGetWFObject(this.pInterface, out WFObject_ptr));
             WFObject = WFObject_ptr == IntPtr.Zero ? null : new WFObject(WFObject_ptr, false);
         }
         [SecuritySafeCritical]
-        public void GetWFStep(out WFStep WFStep)
+        public void GetWFStep(ref WFStep WFStep)
         {
             IntPtr WFStep_ptr;;
             Marshal.ThrowExceptionForHR(pGetWFStep(this.pInterface, out WFStep_ptr));

@@ -114,7 +114,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
         /// <param name="OCRZone">
         /// The OCRZone object to be retrieved.</param>
         [SecuritySafeCritical]
-        public void GetItem(int Index, out OCRZone OCRZone)
+        public void GetItem(int Index, ref OCRZone OCRZone)
         {
             IntPtr retVal;
             Marshal.ThrowExceptionForHR(pGetItem(pInterface, Index, out retVal));

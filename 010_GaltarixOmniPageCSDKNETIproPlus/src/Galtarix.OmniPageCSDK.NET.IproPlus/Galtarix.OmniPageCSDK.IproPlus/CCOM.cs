@@ -285,7 +285,7 @@ public void GetDocuments(out Documents Documents)
 }
 
 [System.Security.SecuritySafeCritical]
-public void GetModuleInfos(out ModuleInfos ModuleInfos)
+public void GetModuleInfos(ref ModuleInfos ModuleInfos)
 {
     IntPtr ModuleInfos_ptr;
     Marshal.ThrowExceptionForHR(pGetModuleInfos(this.pInterface, out ModuleInfos_ptr));
@@ -301,7 +301,7 @@ public void GetUILanguages(out UILanguages UILanguages)
 }
 
 [System.Security.SecuritySafeCritical]
-public void GetScanners(out Scanners Scanners)
+public void GetScanners(ref Scanners Scanners)
 {
     IntPtr Scanners_ptr;
     Marshal.ThrowExceptionForHR(pGetScanners(this.pInterface, out Scanners_ptr));
@@ -325,7 +325,7 @@ public void GetVerticalDictionaries(out VerticalDictionaries VertDicts)
 }
 
 [System.Security.SecuritySafeCritical]
-public void GetRecognitionLanguages(out RecognitionLanguages RecognitionLanguages)
+public void GetRecognitionLanguages(ref RecognitionLanguages RecognitionLanguages)
 {
     IntPtr RecognitionLanguages_ptr;
     Marshal.ThrowExceptionForHR(pGetRecognitionLanguages(this.pInterface, out RecognitionLanguages_ptr));
@@ -333,7 +333,7 @@ public void GetRecognitionLanguages(out RecognitionLanguages RecognitionLanguage
 }
 
 [System.Security.SecuritySafeCritical]
-public void GetSpellLanguages(out SpellLanguages SpellLanguages)
+public void GetSpellLanguages(ref SpellLanguages SpellLanguages)
 {
     IntPtr SpellLanguages_ptr;
     Marshal.ThrowExceptionForHR(pGetSpellLanguages(this.pInterface, out SpellLanguages_ptr));
@@ -349,7 +349,7 @@ public void GetBarcodeTypes(out BarcodeTypes BarcodeTypes)
 }
 
 [System.Security.SecuritySafeCritical]
-public void GetImageFiles(out ImageFiles ImageFiles)
+public void GetImageFiles(ref ImageFiles ImageFiles)
 {
     IntPtr ImageFiles_ptr;
     Marshal.ThrowExceptionForHR(pGetImageFiles(this.pInterface, out ImageFiles_ptr));
@@ -357,7 +357,7 @@ public void GetImageFiles(out ImageFiles ImageFiles)
 }
 
 [System.Security.SecuritySafeCritical]
-public void GetMemoryBitmaps(out MemoryBitmaps MemoryBitmaps)
+public void GetMemoryBitmaps(ref MemoryBitmaps MemoryBitmaps)
 {
     IntPtr MemoryBitmaps_ptr;
     Marshal.ThrowExceptionForHR(pGetMemoryBitmaps(this.pInterface, out MemoryBitmaps_ptr));
@@ -365,7 +365,7 @@ public void GetMemoryBitmaps(out MemoryBitmaps MemoryBitmaps)
 }
 
 [System.Security.SecuritySafeCritical]
-public void GetUDManager(out UDManager UDManager)
+public void GetUDManager(ref UDManager UDManager)
 {
     IntPtr UDManager_ptr;
     Marshal.ThrowExceptionForHR(pGetUDManager(this.pInterface, out UDManager_ptr));

@@ -12,5 +12,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
 		FTF_MATCHCASE = (0x02),
 		FTF_FUZZYMATCH = (0x04),
 		FTF_BACKWARD = (0x08),
+
+		FIND_TEXT_CASE_INSENSITIVE = FTF_DEFAULT,
 	}
 }

@@ -219,7 +219,7 @@ public class SettingManager : CoClass, IEnumerable
   }
   
   [SecuritySafeCritical]
-  public void AddBasicSetting(String FullName, Object DefaultValue, [Optional, DefaultParameterValue(STSAPICONSTANTS.STSFLG_DEFAULT)] STSAPICONSTANTS Flags, out SettingNode SettingNode)
+  public void AddBasicSetting(String FullName, Object DefaultValue, [Optional, DefaultParameterValue(STSAPICONSTANTS.STSFLG_DEFAULT)] STSAPICONSTANTS Flags, ref SettingNode SettingNode)
   {
     Variant DefaultValueLocal=Variant.ToVariant(DefaultValue);
     IntPtr pSettingNode;
@@ -229,7 +229,7 @@ public class SettingManager : CoClass, IEnumerable
   }
   
   [SecuritySafeCritical]
-  public void AddArraySetting(String FullName, Object DefaultValues, [Optional, DefaultParameterValue(STSAPICONSTANTS.STSFLG_DEFAULT)] STSAPICONSTANTS Flags, out SettingNode SettingNode)
+  public void AddArraySetting(String FullName, Object DefaultValues, [Optional, DefaultParameterValue(STSAPICONSTANTS.STSFLG_DEFAULT)] STSAPICONSTANTS Flags, ref SettingNode SettingNode)
   {
     Variant DefaultValuesLocal=Variant.ToVariant(DefaultValues);
     IntPtr pSettingNode;
@@ -239,7 +239,7 @@ public class SettingManager : CoClass, IEnumerable
   }
   
   [SecuritySafeCritical]
-  public void AddEnumSetting(String FullName, Int32 DefaultValue, Object EnumValues, Object EnumNames, [Optional, DefaultParameterValue(STSAPICONSTANTS.STSFLG_DEFAULT)] STSAPICONSTANTS Flags, out SettingNode SettingNode)
+  public void AddEnumSetting(String FullName, Int32 DefaultValue, Object EnumValues, Object EnumNames, [Optional, DefaultParameterValue(STSAPICONSTANTS.STSFLG_DEFAULT)] STSAPICONSTANTS Flags, ref SettingNode SettingNode)
   {
     Variant EnumValuesLocal=Variant.ToVariant(EnumValues);
     Variant EnumNamesLocal=Variant.ToVariant(EnumNames);
@@ -257,7 +257,7 @@ public class SettingManager : CoClass, IEnumerable
   }
   
   [SecuritySafeCritical]
-  public void Clone(out SettingManager SettingManager)
+  public void Clone(ref SettingManager SettingManager)
   {
     IntPtr pSettingManager;
     Marshal.ThrowExceptionForHR(pClone(pInterface,out pSettingManager));

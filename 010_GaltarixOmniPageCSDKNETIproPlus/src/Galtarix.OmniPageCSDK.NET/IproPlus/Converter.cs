@@ -169,7 +169,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus {
         
         [SecuritySafeCritical]
         public void CloneAt(SettingManager SettingManager, 
-                    out Converter Result) {
+                    ref Converter Result) {
             IntPtr outputinterface;
             Marshal.ThrowExceptionForHR(pCloneAt(pInterface, SettingManager == null ? IntPtr.Zero : SettingManager.pInterface, out outputinterface));
             Result = (outputinterface == IntPtr.Zero)?null:new Converter(outputinterface, false);

@@ -208,7 +208,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
 		/// The collection of pages of the document
 		/// </summary>
 		[SecuritySafeCritical]
-		public void GetPages(out Pages Pages)
+		public void GetPages(ref Pages Pages)
 		{
 			IntPtr retval_0;
 			Marshal.ThrowExceptionForHR(pGetPages(pInterface, out retval_0));
@@ -219,7 +219,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
 		/// A Page object that represents the document page which is visible in the OmniPage Viewer Control
 		/// </summary>
 		[SecuritySafeCritical]
-		public void GetActivePage(out Page ActivePage)
+		public void GetActivePage(ref Page ActivePage)
 		{
 			IntPtr retval_0;
 			Marshal.ThrowExceptionForHR(pGetActivePage(pInterface, out retval_0));
@@ -231,7 +231,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
 		/// </summary>
 		/// <param name="RecognitionLanguages">the property value [out,retval] IRecognitionLanguages*</param>
 		[SecuritySafeCritical]
-		public void GetRecognitionLanguages(out RecognitionLanguages RecognitionLanguages)
+		public void GetRecognitionLanguages(ref RecognitionLanguages RecognitionLanguages)
 		{
 			IntPtr retval_0;
 			Marshal.ThrowExceptionForHR(pGetRecognitionLanguages(pInterface, out retval_0));
@@ -242,7 +242,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
 		/// Setting that allows or disallows OmniPage to decode barcodes. The setting is applied to the document object.
 		/// </summary>
 		[SecuritySafeCritical]
-		public void GetBarcodeTypes(out BarcodeTypes BarcodeTypes)
+		public void GetBarcodeTypes(ref BarcodeTypes BarcodeTypes)
 		{
 			IntPtr retval_0;
 			Marshal.ThrowExceptionForHR(pGetBarcodeTypes(pInterface, out retval_0));
@@ -347,7 +347,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
 		/// <param name="InsertPos">[in][optional][defaultvalue(-1)] int documentation is uncertain</param>
 		/// <param name="FirstPage">[out,retval] IPage** documentation is uncertain</param>
 		[SecuritySafeCritical]
-		public void LoadImage([Optional, DefaultParameterValue("")] string FileName, [Optional, DefaultParameterValue(-1)] int InsertPos, [Optional, DefaultParameterValue(-1)] int IMAGEINDEX, out Page FirstPage)
+		public void LoadImage([Optional, DefaultParameterValue("")] string FileName, [Optional, DefaultParameterValue(-1)] int InsertPos, [Optional, DefaultParameterValue(-1)] int IMAGEINDEX, ref Page FirstPage)
 		{
 			IntPtr retval_0;
 			Marshal.ThrowExceptionForHR(pLoadImage(pInterface, FileName, InsertPos, IMAGEINDEX, out retval_0));
@@ -361,7 +361,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
 		/// <param name="InsertPos">[in][optional][defaultvalue(-1)] int documentation is uncertain</param>
 		/// <param name="FirstPage">[out,retval] IPage** documentation is uncertain</param>
 		[SecuritySafeCritical]
-		public void ScanImage(Scanner UsedScanner, [Optional, DefaultParameterValue(-1)] int InsertPos, out Page FirstPage)
+		public void ScanImage(Scanner UsedScanner, [Optional, DefaultParameterValue(-1)] int InsertPos, ref Page FirstPage)
 		{
 			IntPtr retval_0;
 			Marshal.ThrowExceptionForHR(pScanImage(pInterface, UsedScanner == null ? IntPtr.Zero : UsedScanner.pInterface, InsertPos, out retval_0));
@@ -375,7 +375,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
 		/// <param name="InsertPos">[in][optional][defaultvalue(-1)] int documentation is uncertain</param>
 		/// <param name="Page">[out,retval] IPage** documentation is uncertain</param>
 		[SecuritySafeCritical]
-		public void LoadBitmap(MemoryBitmap Bitmap, [Optional, DefaultParameterValue(-1)] int InsertPos, out Page Page)
+		public void LoadBitmap(MemoryBitmap Bitmap, [Optional, DefaultParameterValue(-1)] int InsertPos, ref Page Page)
 		{
 			IntPtr retval_0;
 			Marshal.ThrowExceptionForHR(pLoadBitmap(pInterface, Bitmap == null ? IntPtr.Zero : Bitmap.pInterface, InsertPos, out retval_0));

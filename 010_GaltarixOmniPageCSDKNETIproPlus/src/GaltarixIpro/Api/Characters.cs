@@ -18,7 +18,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
 		}
 
 		[SecuritySafeCritical]
-		public void GetItem(int Index, out Character Character)
+		public void GetItem(int Index, ref Character Character)
 		{
 			nint output_Character;
 			System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(pGetItem(pInterface, Index, out output_Character));

@@ -195,7 +195,7 @@ public class TableCells : CoClass, IEnumerable
         return null;
     }
     [SecuritySafeCritical]
-    public void GetItem(int Index, out TableCell TableCell)
+    public void GetItem(int Index, ref TableCell TableCell)
     {
         //HRESULT Item([in] LONG Index, [out, retval] ITableCell** ppTableCell);
         IntPtr TableCell_Interface;

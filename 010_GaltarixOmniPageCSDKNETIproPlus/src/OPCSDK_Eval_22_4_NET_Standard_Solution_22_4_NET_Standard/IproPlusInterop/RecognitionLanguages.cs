@@ -298,7 +298,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
 		#region Method GetItem (if the object supports multiple methods)
 		/// <summary>Native method: GetItem</summary>
 		[System.Security.SecuritySafeCritical]
-		public void GetItem(System.Int32 Index, out RecognitionLanguage Language)
+		public void GetItem(System.Int32 Index, ref RecognitionLanguage Language)
 		{
 			IntPtr ptrLanguage;
 			Marshal.ThrowExceptionForHR(pGetItem(pInterface, Index, out ptrLanguage));

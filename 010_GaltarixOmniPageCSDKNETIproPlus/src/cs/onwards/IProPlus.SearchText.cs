@@ -102,7 +102,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
         /// Retrieves the value of currently selected search term, along with information about the search term.
         /// </summary>
         [SecuritySafeCritical]
-        public string Text(out FINDTEXTCONTEXT Context)
+        public string Text(ref FINDTEXTCONTEXT Context)
         {
             string Text;
             Marshal.ThrowExceptionForHR((int)this.pText(this.pInterface, out Context, out Text));

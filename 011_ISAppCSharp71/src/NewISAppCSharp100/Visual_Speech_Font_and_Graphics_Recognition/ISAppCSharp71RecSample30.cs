@@ -73,7 +73,7 @@ namespace ISAppCSharp71
                 InfoMsg("** Title: Galtarix OmniPage Capture SDK IPRO Sample Viewer App - sample30 **");
                 InfoMsg("Check whether the INFO_RER recognition module is available" + " -- Engine.ModuleInfos");
                 Console.Engine.GetModuleInfos(ref pModuleInfos);
-                pModuleInfos.GetItem((int)(IMODULETYPE.IMT_ICR_CH), ref pModuleInfo);
+                pModuleInfos.GetItem((int)(KRECMODULES.INFO_RER), ref pModuleInfo);
                 if (pModuleInfo.Version <= 0)
                 {
                     ErrMsg("The INFO_RER handprint recognition module is not installed !");
@@ -106,11 +106,11 @@ namespace ISAppCSharp71
                     rcZone.Width = pImageInfo.Width;
                     rcZone.Height = pImageInfo.Height;
                     pPage.GetUserZones(ref pUserZones);
-                    pUserZones.Add(ZONETYPE.ZT_RECOGNITION, -1, ref pUserZone);
+                    pUserZones.Add(ZONETYPE.WT_FLOW, -1, ref pUserZone);
                     pUserZone.BoundingRect = rcZone;
-                    pUserZone.ZoneFillingMethod = FILLINGMETHOD.ZF_HWT;
-                    pUserZone.Module = RECOGNITIONMODULE.HWT;
-                    pUserZone.Filter = (CHR_FILTER.CHR_UPPERCASE | CHR_FILTER.CHR_LOWERCASE | CHR_FILTER.CHR_DIGITS);
+                    pUserZone.ZoneFillingMethod = FILLINGMETHOD.FM_HANDPRINT;
+                    pUserZone.Module = RECOGNITIONMODULE.RM_RER;
+                    pUserZone.Filter = (CHR_FILTER.FILTER_UPPERCASE | CHR_FILTER.FILTER_LOWERCASE | CHR_FILTER.FILTER_DIGIT);
                     
                     InfoMsg("Processing active page");
                     pWFHandler.ClearTempParams();

@@ -64,7 +64,7 @@ namespace ISAppCSharp71
                 InfoMsg("** Title: Galtarix OmniPage Capture SDK IPRO Sample Viewer App - sample33 **");
                 InfoMsg("Check whether the RM_OMR recognition module is available" + " -- Engine.ModuleInfos");
                 Console.Engine.GetModuleInfos(ref pModuleInfos);
-                pModuleInfos.GetItem((int)(IMODULETYPE.IMT_ICR_OMR), ref pModuleInfo);
+                pModuleInfos.GetItem((int)(KRECMODULES.INFO_OMR), ref pModuleInfo);
                 if (pModuleInfo.Version <= 0)
                 {
                     ErrMsg("The RM_OMR recognition module is not installed !");
@@ -79,8 +79,8 @@ namespace ISAppCSharp71
                         pDoc.OMRFrame.ToString(), pDoc.OMRSensitivity.ToString());
 
                     InfoMsg("Set the OMR recognition parameters");
-                    pDoc.OMRFrame = OMR_FRAME.OMR_FR_DARK;
-                    pDoc.OMRSensitivity = OMR_SENSE.OMR_HIGH;
+                    pDoc.OMRFrame = OMR_FRAME.FRAME_YES;
+                    pDoc.OMRSensitivity = OMR_SENSE.SENSE_NORMAL;
 
                     InfoMsg("Recognize MIXED.TIF file");
                     pDoc.GetWFHandler(out pWFHandler);

@@ -71,7 +71,7 @@ public class Form1 : Form
         InitializeComponent();
         Environment.CurrentDirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
         string rootFolder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-        string inputImagesFolder = Path.GetFullPath(rootFolder + Path.DirectorySeparatorChar + ".." + "\\Samples\\Inputs");
+        string inputImagesFolder = Path.GetFullPath(Path.Combine(rootFolder, "..", "Samples", "Inputs"));
         if (File.Exists($"{inputImagesFolder}{Path.DirectorySeparatorChar}TEST1.TIF"))
         {
             Environment.CurrentDirectory = inputImagesFolder;
@@ -527,7 +527,7 @@ public class Form1 : Form
         EventArgs e)
     {
         int index = scrlDescr.Value + 1;
-        string fileToShow = string.Format("{0}\\..\\Samples\\ISapp\\Sample{1:d2}.cs", Application.StartupPath, index);
+        string fileToShow = Path.Combine(Application.StartupPath, "..", "Samples", "ISapp", string.Format("Sample{0:d2}.cs", index));
         frmTextViewer sourcecodeview = new frmTextViewer();
         sourcecodeview.FileName = fileToShow;
         sourcecodeview.Show();
@@ -678,7 +678,7 @@ public class RecSampleBase
 
     public static string MkInputPath(string filename)
     {
-        string path = string.Format("{0}\\..\\Samples\\Inputs\\{1}", Application.StartupPath, filename);
+        string path = Path.Combine(Application.StartupPath, "..", "Samples", "Inputs", filename);
         return path;
     }
 
@@ -691,7 +691,7 @@ public class RecSampleBase
             Directory.CreateDirectory(path);
         }
 
-        string output = string.Format(@"{0}\{1}", path, filename);
+        string output = Path.Combine(path, filename);
         return output;
     }
 

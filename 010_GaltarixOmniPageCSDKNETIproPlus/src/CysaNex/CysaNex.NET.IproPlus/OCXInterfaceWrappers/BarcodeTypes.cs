@@ -68,7 +68,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
         }
 
         [SecuritySafeCritical]
-        public void GetItem(int Index, out BarcodeType BarcodeType)
+        public void GetItem(int Index, ref BarcodeType BarcodeType)
         {
             IntPtr ptr;
             Marshal.ThrowExceptionForHR(this.pGetItem(this.pInterface, Index, out ptr));

@@ -57,7 +57,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
         }
 
         [SecuritySafeCritical]
-        public void GetItem(int Index, out ModuleInfo ModuleInfo)
+        public void GetItem(int Index, ref ModuleInfo ModuleInfo)
         {
             IntPtr ptr;
             Marshal.ThrowExceptionForHR(this.pGetItem(this.pInterface, Index, out ptr));

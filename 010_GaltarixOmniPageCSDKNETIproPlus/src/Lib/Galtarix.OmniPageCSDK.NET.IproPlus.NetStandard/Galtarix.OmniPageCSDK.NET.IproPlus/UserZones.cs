@@ -105,7 +105,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
     }
 
     [SecuritySafeCritical]
-    public void GetItem( int Index, out UserZone UserZone )
+    public void GetItem( int Index, ref UserZone UserZone )
     {
       IntPtr ptr;
       Marshal.ThrowExceptionForHR( this.pGetItem( this.pInterface, Index, out ptr ) );
@@ -145,7 +145,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
     }
 
     [SecuritySafeCritical]
-    public void Add( [Optional] [DefaultParameterValue( ZONETYPE.WT_FLOW )] ZONETYPE Type, [Optional] [DefaultParameterValue( -1 )] int Index, out UserZone UserZone )
+    public void Add( [Optional] [DefaultParameterValue( ZONETYPE.WT_FLOW )] ZONETYPE Type, [Optional] [DefaultParameterValue( -1 )] int Index, ref UserZone UserZone )
     {
       IntPtr ptr;
       Marshal.ThrowExceptionForHR( this.pAdd( this.pInterface, Type, Index, out ptr ) );

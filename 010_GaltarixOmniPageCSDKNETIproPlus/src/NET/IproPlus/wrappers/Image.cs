@@ -239,7 +239,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
 
 		/// <summary>Gets information about the specified image.</summary>
 		[SecuritySafeCritical]
-		public void ImageInfo([Optional][DefaultParameterValue(IMAGEINDEX.II_CURRENT)] IMAGEINDEX Image, out global::Galtarix.OmniPageCSDK.IproPlus.ImageInfo ImageInfo)
+		public void ImageInfo([Optional][DefaultParameterValue(IMAGEINDEX.II_CURRENT)] IMAGEINDEX Image, ref global::Galtarix.OmniPageCSDK.IproPlus.ImageInfo ImageInfo)
 		{
 			IntPtr ptrImageInfo;
 			Marshal.ThrowExceptionForHR(this.pImageInfo(this.pInterface, Image, out ptrImageInfo));
@@ -299,7 +299,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
 
 		/// <summary>Gets the image or loads it into memory.</summary>
 		[SecuritySafeCritical]
-		public void GetToMemory(IMAGEINDEX Image, ref IPRORECT Rect, out global::Galtarix.OmniPageCSDK.IproPlus.MemoryBitmap MemoryBitmap)
+		public void GetToMemory(IMAGEINDEX Image, ref IPRORECT Rect, ref global::Galtarix.OmniPageCSDK.IproPlus.MemoryBitmap MemoryBitmap)
 		{
 			IntPtr ptrMemoryBitmap;
 			Marshal.ThrowExceptionForHR(this.pGetToMemory(this.pInterface, Image, ref Rect, out ptrMemoryBitmap));
@@ -391,8 +391,8 @@ namespace Galtarix.OmniPageCSDK.IproPlus
 		/// image was created from.</summary>
 		[SecuritySafeCritical]
 		public void GetOrigin(
-			 out string Source,
-			 out Int32 PageNamber)
+			 ref string Source,
+			 ref Int32 PageNamber)
 		{
 			Marshal.ThrowExceptionForHR(this.pGetOrigin(this.pInterface, out Source, out PageNamber));
 		}

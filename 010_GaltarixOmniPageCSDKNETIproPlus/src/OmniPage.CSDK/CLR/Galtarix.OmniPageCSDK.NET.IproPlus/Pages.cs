@@ -161,7 +161,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
         }
 
         [SecuritySafeCritical]
-        public void GetItem(int Index, out Page Page)
+        public void GetItem(int Index, ref Page Page)
         {
             IntPtr ptr;
             Marshal.ThrowExceptionForHR(this.pGetItem(this.pInterface, Index, out ptr));

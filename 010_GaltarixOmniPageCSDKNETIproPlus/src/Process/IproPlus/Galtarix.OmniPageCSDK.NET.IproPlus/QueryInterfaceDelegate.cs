@@ -6,4 +6,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
 
     [SuppressUnmanagedCodeSecurityAttribute]
     internal delegate int QueryInterfaceDelegate([In] IntPtr ptr, [In] ref Guid guid, out IntPtr pvObject);
+
+    [SuppressUnmanagedCodeSecurityAttribute]
+    internal delegate uint AddRefReleaseDelegate([In] IntPtr ptr);
 }

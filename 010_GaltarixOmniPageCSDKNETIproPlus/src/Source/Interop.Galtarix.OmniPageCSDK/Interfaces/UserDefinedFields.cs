@@ -151,7 +151,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
 		[SecuritySafeCritical]
 		public void Add(
 			System.String NewSection,
-			out Galtarix.OmniPageCSDK.IproPlus.UDSection Section)
+			ref Galtarix.OmniPageCSDK.IproPlus.UDSection Section)
 		{
 			IntPtr _Section;
 			Marshal.ThrowExceptionForHR(pAdd(pInterface, NewSection, out _Section));
@@ -237,7 +237,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
 		#region Invoker Methods
 		[SecuritySafeCritical]
 		public void GetUDItems(
-			out Galtarix.OmniPageCSDK.IproPlus.UDItems UDItems)
+			ref Galtarix.OmniPageCSDK.IproPlus.UDItems UDItems)
 		{
 			IntPtr _UDItems;
 			Marshal.ThrowExceptionForHR(pGetUDItems(pInterface, out _UDItems));
@@ -409,7 +409,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
 		#region Invoker Methods
 		[SecuritySafeCritical]
 		public void GetUDSections(
-			out Galtarix.OmniPageCSDK.IproPlus.UDSections Sections)
+			ref Galtarix.OmniPageCSDK.IproPlus.UDSections Sections)
 		{
 			IntPtr _Sections;
 			Marshal.ThrowExceptionForHR(pGetUDSections(pInterface, out _Sections));

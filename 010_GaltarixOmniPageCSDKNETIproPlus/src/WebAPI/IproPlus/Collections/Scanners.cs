@@ -96,7 +96,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
 
         /// <exclude/>
         [SecuritySafeCritical]
-        public void GetItem(object Item, out Scanner Scanner) {
+        public void GetItem(object Item, ref Scanner Scanner) {
             var item = Variant.ToVariant(Item);
             IntPtr scanner;
             Marshal.ThrowExceptionForHR(pGetItem(pInterface, item, out scanner));

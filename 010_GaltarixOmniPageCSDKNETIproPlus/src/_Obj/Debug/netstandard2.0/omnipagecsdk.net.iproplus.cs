@@ -770,7 +770,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
 		internal UserZone(IntPtr ptrinterface, bool addref)
 		{
 			pInterface = ptrinterface;
-			IntPtr ptramethods = vtable.Initialize(pInterface, addref: false);
+			IntPtr ptramethods = vtable.Initialize(pInterface, false);
 			pGetEngine = vtable.ReadFunction<GetEngineDelegate>(ref ptramethods);
 			pGetDocument = vtable.ReadFunction<GetDocumentDelegate>(ref ptramethods);
 			pGetType = vtable.ReadFunction<GetTypeDelegate>(ref ptramethods);
@@ -858,7 +858,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
 		}
 
 		[SecuritySafeCritical]
-		public void GetTableCells(out TableCells TableCells)
+		public void GetTableCells(ref TableCells TableCells)
 		{
 			IntPtr TableCells2;
 			Marshal.ThrowExceptionForHR(pGetTableCells(pInterface, out TableCells2));

@@ -43,7 +43,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
 		}
 
 		[SecuritySafeCritical]
-		public void GetSpaceInfo(out int Count, out int Type)
+		public void GetSpaceInfo(ref int Count, ref int Type)
 		{
 			Marshal.ThrowExceptionForHR(this.pGetSpaceInfo(this.pInterface, out Count, out Type));
 		}

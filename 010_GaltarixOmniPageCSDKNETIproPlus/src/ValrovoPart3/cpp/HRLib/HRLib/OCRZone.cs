@@ -257,7 +257,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
 		}
 
 		[SecuritySafeCritical]
-		public void GetTableCells(out TableCells TableCells)
+		public void GetTableCells(ref TableCells TableCells)
 		{
 			Marshal.ThrowExceptionForHR(pGetTableCells(pInterface, out var TableCells2));
 			TableCells = ((TableCells2 == IntPtr.Zero) ? null : new TableCells(TableCells2, false));

@@ -159,7 +159,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
       }
 
       [SecuritySafeCritical]
-      public void Add(string FileName, out ImageFile ImageFile)
+      public void Add(string FileName, ref ImageFile ImageFile)
       {
          IntPtr pImageFile;
          Marshal.ThrowExceptionForHR(pAdd(pInterface, FileName, out pImageFile));
@@ -189,7 +189,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
       }
 
       [SecuritySafeCritical]
-      public void CreateImageFromPage(string FileName, IMF_FORMAT Format, ImageFile Image, [Optional, DefaultParameterValue(0)] int Page, out ImageFile NewImage)
+      public void CreateImageFromPage(string FileName, IMF_FORMAT Format, ImageFile Image, [Optional, DefaultParameterValue(0)] int Page, ref ImageFile NewImage)
       {
          IntPtr pNewImage;
          Marshal.ThrowExceptionForHR(pCreateImageFromPage(pInterface, FileName, Format, Image == null ? IntPtr.Zero : Image.pInterface, Page, out pNewImage));

@@ -108,7 +108,7 @@ namespace ISAppCSharp71
                 imgs.Add(MkOutputPath(strTempImg), ref img);
 
                 InfoMsg("Convert the TIFF color image to B/W with resolution enhancement in-place. -- ImageFile.Convert2BW");
-                img.Convert2BW(IMG_CONVERSION.IMG_NONE, 50, 0, IMG_RESENH.RE_STANDARD, 0);
+                img.Convert2BW(IMG_CONVERSION.CNV_AUTO, 50, 0, IMG_RESENH.RE_STANDARD, 0);
 
                 InfoMsg("Save the whole image in PCX format -- ImgFile.SaveAs");
                 img.SaveAs(MkOutputPath(strOutput), IMF_FORMAT.FF_PCX, -1);

@@ -61,9 +61,9 @@ namespace ISAppCSharp71
             WFHandler wfHandler = null;
             WFProcInfo procInfo = null;
 
-            IMG_ROTATE imgRotate = IMG_ROTATE.IMG_NOROTATE;
-            IMG_DESKEW imgDeskew = IMG_DESKEW.IMG_DESKEWON;
-            IMG_INVERT imgInvert = IMG_INVERT.IMG_FORCEINVERT;
+            IMG_ROTATE imgRotate = IMG_ROTATE.ROT_NO;
+            IMG_DESKEW imgDeskew = IMG_DESKEW.DSK_AUTO;
+            IMG_INVERT imgInvert = IMG_INVERT.INV_YES;
 
             try
             {
@@ -81,7 +81,7 @@ namespace ISAppCSharp71
                 imgRotate = doc.Rotation;
                 ApiMsg("Current image rotation setting = {0}", imgRotate.ToString());
                 InfoMsg("Set image rotation -- Document.Rotation");
-                doc.Rotation = IMG_ROTATE.IMG_NOROTATE;
+                doc.Rotation = IMG_ROTATE.ROT_NO;
 
                 InfoMsg("Set Inversion mode -- Document.Inversion");
                 doc.Inversion = imgInvert;

@@ -83,13 +83,13 @@ namespace ISAppCSharp71
                 doc.DespeckleMode = false;
 
                 InfoMsg("Disabling Automatic Inversion -- Document.Inversion");
-                doc.Inversion = IMG_INVERT.IMG_FORCENORMAL;
+                doc.Inversion = IMG_INVERT.INV_NO;
 
                 InfoMsg("Disabling Automatic Rotation -- Document.Rotation");
-                doc.Rotation = IMG_ROTATE.IMG_NOROTATE;
+                doc.Rotation = IMG_ROTATE.ROT_NO;
 
                 InfoMsg("Disabling Automatic Deskew -- Document.Deskew");
-                doc.Deskew = IMG_DESKEW.IMG_DESKEWOFF;
+                doc.Deskew = IMG_DESKEW.DSK_NO;
 
                 ApiMsg("Current Despeckle Mode = {0}", doc.DespeckleMode);
                 ApiMsg("Current Image Inversion Setting = {0}", doc.Inversion.ToString());
@@ -111,7 +111,7 @@ namespace ISAppCSharp71
                 image.Despeckle();
 
                 InfoMsg("Perform Image Rotation -- Image.Rotate");
-                image.Rotate(IMG_ROTATE.IMG_ROTATELEFT);
+                image.Rotate(IMG_ROTATE.ROT_LEFT);
 
                 InfoMsg("Perform Image Inversion -- Image.Invert");
                 rect = new IPRORECT();

@@ -115,7 +115,7 @@ namespace ISAppCSharp71
 					try
 					{
 						LANGUAGES language = sl.ID;
-						if(language == LANGUAGES.IP_LA_AUTODETECT)
+						if(language == LANGUAGES.LANG_AUTO)
 							ListMsg("Automatic Language Selection");
 						else
 							ListMsg("{0:s}", language.ToString ());

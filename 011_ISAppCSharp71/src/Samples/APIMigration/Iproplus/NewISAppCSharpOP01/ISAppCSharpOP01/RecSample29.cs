@@ -120,7 +120,7 @@ namespace ISAppCSharp71
 					boundingRect.Height = image.Height;
 
 					page.GetUserZones (ref zones);
-					zones.Add (ZONETYPE.ZT_STANDARD, -1, ref zone);
+					zones.Add (ZONETYPE.WT_FLOW, -1, ref zone);
 
 					// UserZone.BoundingRect property
 					zone.BoundingRect = boundingRect;
@@ -128,7 +128,7 @@ namespace ISAppCSharp71
 					// 
 					// For more information about setting this properties, please see
 					// the help file.
-					zone.ZoneFillingMethod = FILLINGMETHOD.FV_NUMBERHANDPRINTEDDIGITALOCAL;
+					zone.ZoneFillingMethod = FILLINGMETHOD.FM_HANDPRINT;
 					zone.Module = RECOGNITIONMODULE.RM_HNR;
 					zone.Filter = CHR_FILTER.FILTER_DIGIT;
 
