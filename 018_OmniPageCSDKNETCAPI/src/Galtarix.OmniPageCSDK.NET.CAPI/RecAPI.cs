@@ -1018,7 +1018,7 @@ namespace Galtarix.OmniPageCSDK.CAPI
         /// </summary>
         /// <param name="ppModules">Receives pointer to array of the KRECMODULEINFO structures.</param>
         /// <returns>Returns REC_OK if the operation succeeds with no errors, or some error value on failure.</returns>
-        public static RECERR kRecGetModulesInfo(out KRECMODULEINFO[] ppModules)
+        public static RECERR kRecGetModulesInfo(ref KRECMODULEINFO[] ppModules)
         {
             IntPtr lpModules;
             UIntPtr count = UIntPtr.Zero;

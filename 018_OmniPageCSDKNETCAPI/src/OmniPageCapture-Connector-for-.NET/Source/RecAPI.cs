@@ -1197,7 +1197,7 @@ namespace Galtarix.OmniPageCSDK.CAPI
         /// RECERR_BadProject The sett node handle is not valid.
         /// RECERR_NoSetting Nonexistent setting.
         /// </returns>
-        public static RECERR kRecSettingGetHandle(IntPtr root_of_query, string symb_name, out IntPtr ret_handle)
+        public static RECERR kRecSettingGetHandle(IntPtr root_of_query, string symb_name, ref IntPtr ret_handle)
         {
             return _kRecSettingGetHandle(root_of_query, symb_name, out ret_handle, IntPtr.Zero);
         }
@@ -1229,7 +1229,7 @@ namespace Galtarix.OmniPageCSDK.CAPI
         /// RECERR_BadProject The sett node handle is not valid.
         /// RECERR_NoSetting Nonexistent setting.
         /// </returns>
-        public static RECERR kRecSettingGetHandle(string symb_name, out IntPtr ret_handle)
+        public static RECERR kRecSettingGetHandle(string symb_name, ref IntPtr ret_handle)
         {
             return _kRecSettingGetHandle(IntPtr.Zero, symb_name, out ret_handle, IntPtr.Zero);
         }
@@ -1262,9 +1262,9 @@ namespace Galtarix.OmniPageCSDK.CAPI
         /// RECERR_BadParameter A parameter is bad.
         /// RECREC_BadProject The sett node handle is not valid.
         /// </returns>
-        public static RECERR kRecSettingGetFirstChild(IntPtr the_parent, out IntPtr the_child)
+        public static RECERR kRecSettingGetFirstChild(IntPtr the_parent, ref IntPtr the_child)
         {
-            return kRecSettingGetNextChild(the_parent, IntPtr.Zero, out the_child);
+            return kRecSettingGetNextChild(the_parent, IntPtr.Zero, ref the_child);
         }
 
         /// <summary>
@@ -1279,7 +1279,7 @@ namespace Galtarix.OmniPageCSDK.CAPI
         /// RECERR_BadParameter A parameter is bad.
         /// RECERR_BadProject The sett node handle is not valid.
         /// </returns>
-        public static RECERR kRecSettingGetString(int sid, IntPtr sett, out string the_value)
+        public static RECERR kRecSettingGetString(int sid, IntPtr sett, ref string the_value)
         {
             IntPtr ptrValue;
             var result = _kRecSettingGetString(sid, sett, out ptrValue);
@@ -1299,7 +1299,7 @@ namespace Galtarix.OmniPageCSDK.CAPI
         /// RECERR_BadParameter A parameter is bad.
         /// RECERR_BadProject The sett node handle is not valid.
         /// </returns>
-        public static RECERR kRecSettingGetUString(int sid, IntPtr sett, out string the_value)
+        public static RECERR kRecSettingGetUString(int sid, IntPtr sett, ref string the_value)
         {
             IntPtr ptrValue;
             var result = _kRecSettingGetUString(sid, sett, out ptrValue);
@@ -1347,7 +1347,7 @@ namespace Galtarix.OmniPageCSDK.CAPI
         /// API_ERROR_ERR Session is bad or have timed out.
         /// RECERR_BadParameter A parameter is bad.
         /// </returns>
-        public static RECERR kRecSettingGetDoubleArray(int sid, IntPtr sett, out double[] the_value)
+        public static RECERR kRecSettingGetDoubleArray(int sid, IntPtr sett, ref double[] the_value)
         {
             IntPtr ptrValue;
             RECERR result = _kRecSettingGetDoubleArray(sid, sett, out ptrValue);
@@ -1375,7 +1375,7 @@ namespace Galtarix.OmniPageCSDK.CAPI
         /// RECERR_BadParameter A parameter is bad.
         /// RECERR_BadProject The sett node handle is not valid.
         /// </returns>
-        public static RECERR kRecSettingGetStringDefault(IntPtr sett, out string the_default)
+        public static RECERR kRecSettingGetStringDefault(IntPtr sett, ref string the_default)
         {
             IntPtr ptrDefault;
             var result = _kRecSettingGetStringDefault(sett, out ptrDefault);
@@ -1393,7 +1393,7 @@ namespace Galtarix.OmniPageCSDK.CAPI
         /// RECERR_BadParameter A parameter is bad.
         /// RECERR_BadProject The sett node handle is not valid.
         /// </returns>
-        public static RECERR kRecSettingGetUStringDefault(IntPtr sett, out string the_default)
+        public static RECERR kRecSettingGetUStringDefault(IntPtr sett, ref string the_default)
         {
             IntPtr ptrDefault;
             var result = _kRecSettingGetUStringDefault(sett, out ptrDefault);
@@ -1439,7 +1439,7 @@ namespace Galtarix.OmniPageCSDK.CAPI
         /// RECERR_BadParameter A parameter is bad.
         /// RECERR_BadProject The sett node handle is not valid.
         /// </returns>
-        public static RECERR kRecSettingGetDoubleArrayDefault(IntPtr sett, out double[] the_value)
+        public static RECERR kRecSettingGetDoubleArrayDefault(IntPtr sett, ref double[] the_value)
         {
             IntPtr ptrValue;
             RECERR result = _kRecSettingGetDoubleArrayDefault(sett, out ptrValue);

@@ -159,7 +159,7 @@ namespace Galtarix.OmniPageCSDK.CAPI
 		/// <param name="the_value">The symbolic name of the setting</param>
 		/// <returns></returns>
 		public static RECERR kRecSettingGetSymbolic(int sid, IntPtr sett, 
-			out string the_value)
+			ref string the_value)
 		{
 			UInt32 len = 32;
 			StringBuilder sb = new StringBuilder((int)len);
@@ -193,7 +193,7 @@ namespace Galtarix.OmniPageCSDK.CAPI
 		/// <param name="int_value">the element value</param>
 		/// <returns></returns>
 		public static RECERR kRecSettingGetEnumElement(
-			IntPtr sett, int index, out string str_value, out int int_value)
+			IntPtr sett, int index, ref string str_value, ref int int_value)
 		{
 			IntPtr _str_value;
 			RECERR rc = _kRecSettingGetEnumElement(
@@ -544,7 +544,7 @@ namespace Galtarix.OmniPageCSDK.CAPI
 		/// <param name="flags">Flags of the new setting</param>
 		/// <param name="def_value">Default values for this setting.</param>
 		public static RECERR kRecSettingCreateDoubleArray(
-			out IntPtr created_setting,	IntPtr root_of_creation, string symb_name, STSFLAGS flags,
+			ref IntPtr created_setting,	IntPtr root_of_creation, string symb_name, STSFLAGS flags,
 			double[] def_value)
 		{
 			return _kRecSettingCreateDoubleArray(

@@ -385,7 +385,7 @@ namespace Galtarix.OmniPageCSDK.CAPI
             return _RecGetOutputFormat(sid, formatName, formatName.Capacity * 2);
         }
 
-        public static RECERR RecGetOutputFormat(int sid, out string formatName)
+        public static RECERR RecGetOutputFormat(int sid, ref string formatName)
         {
             StringBuilder sb = new StringBuilder(64);
             RECERR ret = _RecGetOutputFormat(sid, sb, 64 * 2);
@@ -437,7 +437,7 @@ namespace Galtarix.OmniPageCSDK.CAPI
             return ret;
         }
 
-        public static RECERR RecGetAllOutputFormats(out string[] formatnames)
+        public static RECERR RecGetAllOutputFormats(ref string[] formatnames)
         {
             List<string> formats = new List<string>();
 
@@ -489,7 +489,7 @@ namespace Galtarix.OmniPageCSDK.CAPI
             SuppressUnmanagedCodeSecurity
         ]
         public static extern RECERR RecGetOutputSettingsHandle(int sid,
-            out IntPtr hSetting);
+            ref IntPtr hSetting);
 
         [DllImport(RECAPIPLUSDLL, CharSet = CharSet.Ansi, EntryPoint = "RecSetOutputLevel", CallingConvention = CallingConvention.StdCall)]
         [
@@ -503,7 +503,7 @@ namespace Galtarix.OmniPageCSDK.CAPI
             SuppressUnmanagedCodeSecurity
         ]
         public static extern RECERR RecGetOutputLevel(int sid,
-            out OUTPUTLEVEL outLevel);
+            ref OUTPUTLEVEL outLevel);
         
         [DllImport(RECAPIPLUSDLL, CharSet = CharSet.Unicode, EntryPoint = "RecFindTextFirst", CallingConvention = CallingConvention.StdCall)]
         [

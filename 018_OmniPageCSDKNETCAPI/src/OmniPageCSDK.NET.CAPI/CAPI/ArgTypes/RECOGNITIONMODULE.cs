@@ -3,8 +3,13 @@ namespace Galtarix.OmniPageCSDK.ArgTypes
     public enum RECOGNITIONMODULE
     {
         RM_AUTO,
+        RM_DEFAULT = RM_AUTO,
+        MODULE_OPTIMAL = RM_AUTO,
+        RM_ALPHA_THEN_EVERYTHING = RM_AUTO,
         RM_OMNIFONT_MTX,
+        OCR1 = RM_OMNIFONT_MTX,
         RM_OMNIFONT_MOR,
+        OCRSIM = RM_OMNIFONT_MOR,
         RM_DOT,
         RM_BAR,
         RM_OMR,

@@ -6,9 +6,17 @@ namespace Galtarix.OmniPageCSDK.ArgTypes
     public enum RSDII
     {
         RSDII_BW = (1 << 0),
+        RSDII_NONE = 0,
+        NONE = 0,
+        RSDII_1 = RSDII_BW,
         RSDII_HT = (1 << 1),
         RSDII_GRAY4 = (1 << 2),
+        RSDII_4 = RSDII_GRAY4,
         RSDII_GRAY8 = (1 << 3),
+        RSDII_8 = RSDII_GRAY8,
+        RSDII_GRAY_8 = RSDII_GRAY8,
+        RSDII_BPS_8 = RSDII_GRAY8,
+        RSD_CAPS_II_72 = RSDII_GRAY8,
 
         RSDII_COLOR1 = (1 << 4),
         RSDII_COLORHT = (1 << 5),

@@ -6,6 +6,8 @@ namespace Galtarix.OmniPageCSDK.ArgTypes
     public enum RSDRS
     {
         RSDRS_75 = (1 << 0),
+        RSDRS_NONE = 0,
+        RSDRS_150DPI = RSDRS_150,
         RSDRS_100 = (1 << 1),
         RSDRS_150 = (1 << 2),
         RSDRS_200 = (1 << 3),

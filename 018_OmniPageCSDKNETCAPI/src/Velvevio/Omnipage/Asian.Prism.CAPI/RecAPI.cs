@@ -399,7 +399,7 @@ namespace Galtarix.OmniPageCSDK.CAPI
         /// <param name="sn">the return of the serial number
         /// </param>
         /// <returns>valid RECERR</returns>
-        public static RECERR kRecGetSerialNumber(out string sn)
+        public static RECERR kRecGetSerialNumber(ref string sn)
         {
             StringBuilder buffer = new StringBuilder(34);
             RECERR err = _kRecGetSerialNumber(buffer, 34);
@@ -786,7 +786,7 @@ namespace Galtarix.OmniPageCSDK.CAPI
         /// <param name="lang">input   One of the OCR SDK enumeration values that reflect all supported languages</param>
         /// <param name="pInfo">output  LANGUAGE_INFO - returns information about the language</param>
         /// <returns>valid RECERR</returns>
-        public static RECERR kRecGetLanguageInfo(LANGUAGES lang, out LANGUAGE_INFO pInfo)
+        public static RECERR kRecGetLanguageInfo(LANGUAGES lang, ref LANGUAGE_INFO pInfo)
         {
             pInfo = new LANGUAGE_INFO();
             return _kRecGetLanguageInfo(lang, pInfo);
@@ -799,7 +799,7 @@ namespace Galtarix.OmniPageCSDK.CAPI
         /// <param name="pLangName">input string of name to search for.</param>
         /// <param name="pLanguage">out pLanguage output Enumeration for the Language found.</param>
         /// <returns>valid RECERR</returns>
-        public static RECERR kRecFindLanguageEx(LANGUAGE_CODE coding, string pLangName, out LANGUAGES pLanguage)
+        public static RECERR kRecFindLanguageEx(LANGUAGE_CODE coding, string pLangName, ref LANGUAGES pLanguage)
         {
             return _kRecFindLanguageEx(coding, pLangName, out pLanguage, IntPtr.Zero);
         }
@@ -812,7 +812,7 @@ namespace Galtarix.OmniPageCSDK.CAPI
         /// <param name="pLanguage">out pLanguage output Enumeration for the Language found.</param>
         /// <param name="pLanguages">out pLanguages output Array of 127 LANG_ENA values for the languages found</param>
         /// <returns>valid RECERR</returns>
-        public static RECERR kRecFindLanguageEx(LANGUAGE_CODE coding, string pLangName, out LANGUAGES pLanguage, out LANG_ENA[] pLanguages)
+        public static RECERR kRecFindLanguageEx(LANGUAGE_CODE coding, string pLangName, ref LANGUAGES pLanguage, ref LANG_ENA[] pLanguages)
         {
             pLanguages = new LANG_ENA[127];
             return _kRecFindLanguageEx(coding, pLangName, out pLanguage, pLanguages);
@@ -825,7 +825,7 @@ namespace Galtarix.OmniPageCSDK.CAPI
         /// <param name="pInfo">input pInfo LANGUAGE_INFO structure containing information about the language(s).</param>
         /// <param name="pLanguages">out pLanguages output Array of 127 LANG_ENA values marking the matching languages</param>
         /// <returns> valid RECERR</returns>
-        public static RECERR kRecFindLanguages(LANGUAGE_INFO pInfo, out LANG_ENA[] pLanguages)
+        public static RECERR kRecFindLanguages(LANGUAGE_INFO pInfo, ref LANG_ENA[] pLanguages)
         {
             pLanguages = new LANG_ENA[127];
             return _kRecFindLanguages(pInfo, pLanguages);

@@ -7,6 +7,9 @@ namespace Galtarix.OmniPageCSDK.ArgTypes {
     public enum PAGEDESCRIPTION : uint
     {
         LZ_COLUMN_MASK = 0xff,
+        PD_DEFAULT = LZ_COLUMN_AUTO | LZ_TABLE_AUTO | LZ_GRAPHICS_AUTO,
+        PD_PAGELAYOUT_NEW = LZ_COLUMN_AUTO | LZ_TABLE_AUTO | LZ_GRAPHICS_AUTO,
+        PD_TABLESONLY = LZ_TABLE_ONE,
         LZ_COLUMN_NO = 0x1,
         LZ_COLUMN_ONE = 0x2,
         LZ_COLUMN_AUTO = 0x4,
