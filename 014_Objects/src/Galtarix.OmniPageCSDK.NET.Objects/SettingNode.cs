@@ -301,7 +301,7 @@ namespace Galtarix.OmniPageCSDK.Objects
             get
             {
                 bool value = false;
-                CSDKException.Check(CAPI.RecAPI.kRecSettingHasSetting(this.SettingHandle, ref value));
+                CSDKException.Check(CAPI.RecAPI.kRecSettingHasSetting(this.SettingHandle, out value));
                 return value;
             }
         }
@@ -941,7 +941,7 @@ namespace Galtarix.OmniPageCSDK.Objects
                 get
                 {
                     Int32 size = 0;
-                    CSDKException.Check(CAPI.RecAPI.kRecSettingGetSizeOfArray(this.parent.SettingHandle, ref size));
+                    CSDKException.Check(CAPI.RecAPI.kRecSettingGetSizeOfArray(this.parent.SettingHandle, out size));
                     return size;
                 }
             }

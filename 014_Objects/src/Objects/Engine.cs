@@ -51,8 +51,10 @@ namespace Galtarix.OmniPageCSDK.Objects
 		static RECERR recErr;
 
 		[SecuritySafeCritical]
-		public static void Init(string companyName, string productName, bool apiplus = false, string csdkpath = null)
+		public static void Init(string companyName = null, string productName = null, bool moduleInitialization = false, string csdkHOME = null)
 		{
+			bool apiplus = moduleInitialization;
+			string csdkpath = csdkHOME;
 			if (!string.IsNullOrEmpty(csdkpath))
 			{
 				// add to path environment variable if it does not exist

@@ -164,6 +164,12 @@ namespace Galtarix.OmniPageCSDK.Objects
         {
             return page.GetUserZoneFTEState(this);
         }
+
+        [SecuritySafeCritical]
+        public void LocateTable(bool force)
+        {
+            page.LocateTable(this, force);
+        }
     }
 
     // collection of all user zones of a page

@@ -61,7 +61,7 @@ namespace CSObjectsSamples
           logger.InfoMsg("Convert a character to UNICODE -- CodePagesCollection.ConvertCodePageToUnicode\n");
           // convert a character code-page to its Unicode value
           UIntPtr uiSymCount = UIntPtr.Zero;
-          settingsOutput.CodePages.ConvertCodePageToUnicode(iSym, ref uiSymCount, ref chrRejsymbol);
+          settingsOutput.CodePages.ConvertCodePageToUnicode(iSym, ref uiSymCount, out chrRejsymbol);
 
           logger.InfoMsg("Set the symbol for unrecognized chars -- SettingCollection.RejectionSymbol\n");
           // Other symbol for unrecognized chars is used - * instead of standard ~

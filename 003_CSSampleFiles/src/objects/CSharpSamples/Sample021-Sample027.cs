@@ -201,11 +201,11 @@ namespace CSObjectsSamples
                 if ((e as CSDKException) != null)
                 {
                     CSDKException ex2 = e as CSDKException;
-                    if (ex2.Code == (int)ERROR_CODES.ERR_SCANNER_AVAILABLE)
+                    if ((int)ex2.Code == (int)ERROR_CODES.ERR_SCANNER_AVAILABLE)
                     {
                         logger.ErrMsgLn("Connect and turn on the scanner and select it by the Scanner Setup Wizard\n");
                     }
-                    else if (ex2.Code == (int)ERROR_CODES.ERR_CSDK_SCANNER_NOT_AVAILABLE)
+                    else if ((int)ex2.Code == (int)ERROR_CODES.ERR_CSDK_SCANNER_NOT_AVAILABLE)
                     {
                         logger.ApiMsg("The scanner is not available.\n");
                     }
@@ -641,7 +641,7 @@ namespace CSObjectsSamples
                         zoneinfo.userdata = 0;
 
                         page.UserZones.InsertInputZone(
-                             zoneinfo,  (uint)0,
+                             zoneinfo,  0,
                              IMAGEINDEX.IDX_INPUTIMAGE);
 
                         //Getting input zone info

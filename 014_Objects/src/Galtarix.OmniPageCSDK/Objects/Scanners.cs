@@ -24,7 +24,7 @@ namespace Galtarix.OmniPageCSDK.Objects
 		}
 
 		[SecuritySafeCritical]
-		public static void Init(IntPtr hwnd, string scanini, SCAN_INI iniloc, string isiscustid)
+		public static void Init(IntPtr hwnd, string scanini, SCAN_INI iniloc, string isiscustid = null)
 		{
 			lock (Scanners.waitevent)
 			{
@@ -38,7 +38,7 @@ namespace Galtarix.OmniPageCSDK.Objects
 				CSDKException.Check(error, true);
 				if (Engine.enginequit != null)
 				{
-					Engine engine = Engine.enginequit;
+					EngineQuit engine = Engine.enginequit;
 					engine.scanquit = engine.scanquit + 1;
 				}
 			}
@@ -54,7 +54,7 @@ namespace Galtarix.OmniPageCSDK.Objects
 					while (Engine.enginequit.scanquit > 0)
 					{
 						RecAPI.kRecScanQuit();
-						Engine engine = Engine.enginequit;
+						EngineQuit engine = Engine.enginequit;
 						engine.scanquit = engine.scanquit - 1;
 					}
 				}

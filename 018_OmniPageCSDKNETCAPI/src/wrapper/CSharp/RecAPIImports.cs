@@ -507,6 +507,8 @@ namespace Galtarix.OmniPageCSDK.CAPI
 		private static extern RECERR _kRecGetFirstSectionUD(int sid, StringBuilder section, int iSize);
 		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecGetNextSectionUD"), SuppressUnmanagedCodeSecurity]
 		private static extern RECERR _kRecGetNextSectionUD(int sid, StringBuilder section, int iSize);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecGetZoneDataRuleId"), SuppressUnmanagedCodeSecurity]
+		private static extern RECERR _kRecGetZoneDataRuleId(IntPtr hPage, int nZone, out IntPtr ppDataRuleId);
 		#endregion
 	}
 }

@@ -256,5 +256,183 @@ namespace Galtarix.OmniPageCSDK.CAPI
 		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecSetScanErrorMode"), SuppressUnmanagedCodeSecurity]
 		public static extern RECERR kRecSetScanErrorMode(int sid, [MarshalAs(UnmanagedType.Bool)] bool ignore);
 		#endregion
+
+		#region Image files and pages
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecOpenImgFile"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecOpenImgFile(string pFilename, out IntPtr phIFile, FILEOPENMODE mode, IMF_FORMAT filetype);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecCloseImgFile"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecCloseImgFile(IntPtr hIFile);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecGetImgFilePageCount"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecGetImgFilePageCount(IntPtr hIFile, out int pnPages);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecLoadImgF"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecLoadImgF(int sid, string pFilename, out IntPtr phPage, int nPage);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecLoadImg"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecLoadImg(int sid, IntPtr hIFile, out IntPtr phPage, int nPage);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecSaveImgForceF"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecSaveImgForceF(int sid, string pFilename, IMF_FORMAT Imgfileformat, IntPtr hPage, IMAGEINDEX iiImg, [MarshalAs(UnmanagedType.Bool)] bool bAppend);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecPreprocessImg"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecPreprocessImg(int sid, IntPtr hPage);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecConvertImg2BW"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecConvertImg2BW(int sid, IntPtr hPage, IMG_CONVERSION Conversion, int Brightness, int Threshold, IMG_RESENH ResEnh, out IntPtr phBWPage);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecRotateImg"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecRotateImg(int sid, IntPtr hPage, IMG_ROTATE Rotation);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecDeskewImg"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecDeskewImg(int sid, IntPtr hPage, int Slope);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecFreeRecognitionData"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecFreeRecognitionData(IntPtr hPage);
+		#endregion
+
+		#region Settings without a settings-tree name
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecUseProfile"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecUseProfile(int sid, string pProfileName);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecSetCodePage"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecSetCodePage(int sid, string pCodePageName);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecSetCompressionLevel"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecSetCompressionLevel(int sid, int level);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecSetCompressionTradeoff"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecSetCompressionTradeoff(int sid, COMPRESSION_TRADEOFF tradeoff);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecSetImfLoadFlags"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecSetImfLoadFlags(int sid, uint flags);
+		#endregion
+
+		#region User dictionary editing
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecOpenUD"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecOpenUD(int sid, string pFilename);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecSaveUDas"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecSaveUDas(int sid, string pFilename, UDSAVESTYLE style);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecCloseUD"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecCloseUD(int sid);
+		#endregion
+
+		#region Form templates
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecCreateFormTemplate"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecCreateFormTemplate(int sid, IntPtr hPage);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecSaveFormTemplate"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecSaveFormTemplate(int sid, IntPtr hPage, string pFilename);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecApplyFormTemplateEx"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecApplyFormTemplateEx(int sid, IntPtr hPage, IntPtr MatchingId);
+		#endregion
+
+		#region Document classification projects
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecOpenDCProject"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecOpenDCProject(int sid, string pFileName, int projectType, out IntPtr phDCProject);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecCloseDCProject"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecCloseDCProject(IntPtr hDCProject);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecGetDCClassCount"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecGetDCClassCount(IntPtr hDCProject, out int pCount);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecGetDCClass"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecGetDCClass(IntPtr hDCProject, int index, out IntPtr phDCClass);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecGetDCConfidenceThreshold"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecGetDCConfidenceThreshold(IntPtr hDCProject, out int pThreshold);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecSetDCConfidenceThreshold"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecSetDCConfidenceThreshold(IntPtr hDCProject, int threshold);
+		#endregion
+
+		#region Zones, anchors, combs and tables
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecGetZoneCount"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecGetZoneCount(IntPtr hPage, out int pnZones);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecGetOCRZoneCount"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecGetOCRZoneCount(IntPtr hPage, out int pnZones);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecDeleteZone"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecDeleteZone(IntPtr hPage, int nZone);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecDeleteAllZones"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecDeleteAllZones(IntPtr hPage);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecLocateZones"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecLocateZones(int sid, IntPtr hPage);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecLoadZonesW"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecLoadZones(IntPtr hPage, string pFileName);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecSaveZonesW"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecSaveZones(IntPtr hPage, string pFileName);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecSaveOCRZonesW"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecSaveOCRZones(IntPtr hPage, string pFileName);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecCopyOCRZones"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecCopyOCRZones(IntPtr hPage);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecSetZoneNameW"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecSetZoneName(IntPtr hPage, int nZone, string pName);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecSetOCRZoneNameW"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecSetOCRZoneName(IntPtr hPage, int nZone, string pName);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecSetZoneFormFieldName"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecSetZoneFormFieldName(IntPtr hPage, int nZone, string pFormFieldName);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecSetOCRZoneFormFieldName"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecSetOCRZoneFormFieldName(IntPtr hPage, int nZone, string pFormFieldName);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecSetZoneAttributeW"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecSetZoneAttribute(IntPtr hPage, int nZone, string key, string value);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecGetUserZoneFTEState"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecGetUserZoneFTEState(IntPtr hPage, int nZone, out FTE_ZONE_STATE pState);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecGetOCRZoneFTEState"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecGetOCRZoneFTEState(IntPtr hPage, int nZone, out FTE_ZONE_STATE pState);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecInsertDropOutColorZone"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecInsertDropOutColorZone(IntPtr hPage, IMAGEINDEX iiImg, ref RECT pRect, int nZone);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecGetDropOutColorZone"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecGetDropOutColorZone(IntPtr hPage, out int pnZone);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecSetZoneDataRuleId"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecSetZoneDataRuleId(IntPtr hPage, int nZone, string pDataRuleId);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecInsertAnchorZone"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecInsertAnchorZone(IntPtr hPage, ANCHORCONTENT content, ANCHORTYPE type, int nZone);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecGetZoneAnchorInfo"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecGetZoneAnchorInfo(IntPtr hPage, int nZone, out ANCHORCONTENT pContent, out ANCHORTYPE pType);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecSetZoneAnchorInfo"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecSetZoneAnchorInfo(IntPtr hPage, int nZone, ANCHORCONTENT content, ANCHORTYPE type);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecGetAnchorFlag"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecGetAnchorFlag(IntPtr hPage, int nZone, ANCHORFLAG flag, [MarshalAs(UnmanagedType.Bool)] out bool pValue);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecSetAnchorFlag"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecSetAnchorFlag(IntPtr hPage, int nZone, ANCHORFLAG flag, [MarshalAs(UnmanagedType.Bool)] bool value);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecSetAnchorText"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecSetAnchorText(IntPtr hPage, int nZone, string pText);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecSetAnchorRegExp"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecSetAnchorRegExp(IntPtr hPage, int nZone, string pRegExp);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecSetAnchorDrift"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecSetAnchorDrift(IntPtr hPage, IMAGEINDEX iiImg, int nZone, SIZE drift);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecGetAnchorRefPoint"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecGetAnchorRefPoint(IntPtr hPage, int nZone, out ANCHOR_REF_POINT pRefPoint);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecSetAnchorRefPoint"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecSetAnchorRefPoint(IntPtr hPage, int nZone, ANCHOR_REF_POINT refPoint);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecLocateComb"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecLocateComb(int sid, IntPtr hPage, int nZone);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecCreateCombInfo"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecCreateCombInfo(IntPtr hPage, int nZone, [MarshalAs(UnmanagedType.Bool)] bool bTopBorder, COMB_SPLITTER_HEIGHT splitterHeight);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecDeleteCombInfo"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecDeleteCombInfo(IntPtr hPage, int nZone);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecGetCombInfo"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecGetCombInfo(IntPtr hPage, int nZone, [MarshalAs(UnmanagedType.Bool)] out bool pbTopBorder, out COMB_SPLITTER_HEIGHT pSplitterHeight);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecSetCombInfo"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecSetCombInfo(IntPtr hPage, int nZone, [MarshalAs(UnmanagedType.Bool)] bool bTopBorder, COMB_SPLITTER_HEIGHT splitterHeight);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecLocateTable"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecLocateTable(int sid, IntPtr hPage, int nZone, [MarshalAs(UnmanagedType.Bool)] bool bForce);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecLocateTableColumns"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecLocateTableColumns(int sid, IntPtr hPage, int nZone);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecCreateTableInfo"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecCreateTableInfo(IntPtr hPage, int nZone);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecGetCellCount"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecGetCellCount(IntPtr hPage, int xZone, out int pnCells);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecGetOCRCellCount"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecGetOCRCellCount(IntPtr hPage, int xZone, out int pnCells);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecSetCellName"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecSetCellName(IntPtr hPage, int xZone, int cellIndex, string name);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecSetOCRCellName"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecSetOCRCellName(IntPtr hPage, int xZone, int cellIndex, string name);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecGetOCRTableDimensions"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecGetOCRTableDimensions(IntPtr hPage, int xZone, out int pRows, out int pColumns);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecGetPointInfoFromTable"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecGetPointInfoFromTable(IntPtr hPage, IMAGEINDEX iiImg, int xZone, POINT point, int xDist, int yDist, out int pCellIndex, out BORDERINDEX pBorder);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecGetTabPositionInTable"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecGetTabPositionInTable(IntPtr hPage, IMAGEINDEX iiImg, int xZone, POINT point, out POINT pTabPosition);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecSetCellColor"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecSetCellColor(IntPtr hPage, int xZone, int cellIndex, uint color);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecGetCellColor"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecGetCellColor(IntPtr hPage, int xZone, int cellIndex, out uint pColor);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecMoveCellBorder"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecMoveCellBorder(IntPtr hPage, IMAGEINDEX iiImg, int xZone, int cellIndex, BORDERINDEX border, POINT newPosition);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecDragCellBorder"), SuppressUnmanagedCodeSecurity]
+		public static extern RECERR kRecDragCellBorder(IntPtr hPage, IMAGEINDEX iiImg, int xZone, int cellIndex, BORDERINDEX border, out POINT pXY, out POINT pFrom, out POINT pTo, out POINT pMin, out POINT pMax);
+		public static RECERR kRecGetZoneDataRuleId(IntPtr hPage, int nZone, out string dataRuleId)
+		{
+			IntPtr ptr;
+			RECERR rc = _kRecGetZoneDataRuleId(hPage, nZone, out ptr);
+			dataRuleId = Marshal.PtrToStringUni(ptr);
+			_kRecFree(ptr);
+			return rc;
+		}
+		#endregion
 	}
 }

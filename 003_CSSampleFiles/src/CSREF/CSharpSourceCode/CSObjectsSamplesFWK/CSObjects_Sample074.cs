@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Galtarix.OmniPageCSDK.ArgTypes;
 using Galtarix.OmniPageCSDK.Objects;
 using Galtarix.OmniPageCSDK.RecPDF;
+using Document = Galtarix.OmniPageCSDK.Objects.Document;
 
 namespace CSObjectsSamples
 {

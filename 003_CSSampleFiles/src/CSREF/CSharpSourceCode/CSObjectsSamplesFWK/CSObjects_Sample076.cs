@@ -2,6 +2,7 @@ using System;
 using Galtarix.OmniPageCSDK.ArgTypes;
 using Galtarix.OmniPageCSDK.Objects;
 using Galtarix.OmniPageCSDK.RecPDF;
+using Document = Galtarix.OmniPageCSDK.Objects.Document;
 
 namespace CSObjectsSamples
 {

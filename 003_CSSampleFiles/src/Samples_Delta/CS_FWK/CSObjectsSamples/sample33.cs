@@ -56,7 +56,7 @@ namespace CSObjectsSamples
 
                     logger.InfoMsg(
                         "Initializing the scanning subsystem -- Scanners.Init\n");
-                    Scanners.Init(windowhndl, "SCANNER.INI", SCAN_INI.READ_INI_VISUAL, null);
+                    Galtarix.OmniPageCSDK.Objects.Scanners.Init(windowhndl, "SCANNER.INI", SCAN_INI.READ_INI_VISUAL, null);
 
                     Scanners Scanners = new Scanners();
                     Scanner Scanner = null;

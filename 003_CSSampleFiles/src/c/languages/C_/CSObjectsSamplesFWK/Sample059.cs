@@ -2,6 +2,7 @@ using System;
 using Galtarix.OmniPageCSDK;
 using Galtarix.OmniPageCSDK.RecPDF;
 using Galtarix.OmniPageCSDK.Objects;
+using Document = Galtarix.OmniPageCSDK.RecPDF.Document;
 
 namespace CSObjectsSamples
 {

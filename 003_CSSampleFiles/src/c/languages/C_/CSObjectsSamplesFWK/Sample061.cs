@@ -3,6 +3,7 @@ using System.IO;
 using Galtarix.OmniPageCSDK;
 using Galtarix.OmniPageCSDK.RecPDF;
 using Galtarix.OmniPageCSDK.Objects;
+using Document = Galtarix.OmniPageCSDK.RecPDF.Document;
 
 namespace CSObjectsSamples
 {
