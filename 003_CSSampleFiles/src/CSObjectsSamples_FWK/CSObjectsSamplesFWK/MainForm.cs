@@ -84,7 +84,7 @@ namespace CSObjectsSamples
          string inputpath = (string)Properties.Settings.Default["Inputfolder"];
          if (inputpath == "")
          {
-            string samplespath = string.Format(@"{0}{1}..\Samples\Inputs",
+            string samplespath = string.Format(@"{0}{1}..{1}Samples{1}Inputs",
                Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), Path.DirectorySeparatorChar);
             samplespath = Path.GetFullPath(samplespath);
             if (File.Exists(samplespath + Path.DirectorySeparatorChar + "TEST1.TIF"))
@@ -96,7 +96,7 @@ namespace CSObjectsSamples
          string outpath = (string)Properties.Settings.Default["Outputfolder"];
          if (outpath == "")
             outpath = GetLocalAppOut();
-         outputfolder = (Directory.Exists(outpath)) ? outpath : Environment.CurrentDirectory;
+         outputfolder = (Directory.Exists(outpath)) ? outpath : Environment.CurrentDirectory + Path.DirectorySeparatorChar;
 
          logger = new LoggerFWK(outputfolder, csdkHome, infoBox, this);
 
