@@ -579,7 +579,8 @@ namespace CSObjectsSamples
       {
          try
          {
-            Process.Start("https://docshield.galtarix.com/OmniPageCaptureSDK/en_US/22.1.0-pm011c3hhx/help/Objects/html/N_Galtarix_OmniPageCSDK_Objects.htm");
+            string url = "https://docshield.galtarix.com/OmniPageCaptureSDK/en_US/22.1.0-pm011c3hhx/help/Objects/html/N_Galtarix_OmniPageCSDK_Objects.htm";
+            Process.Start(RuntimeInformation.IsOSPlatform(OSPlatform.Windows) ? url : "xdg-open", RuntimeInformation.IsOSPlatform(OSPlatform.Windows) ? "" : url);
          }
          catch (Exception exc)
          {
