@@ -3,6 +3,8 @@
 # under Mono with xunit's console runner.
 set -euo pipefail
 cd "$(dirname "$0")"
+# tesseract's OpenMP threads make recognition many times slower on small pages: one thread each
+export OMP_THREAD_LIMIT=1
 make -C stubs
 dotnet build Galtarix.OmniPageCSDK.sln -nologo -v quiet
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"

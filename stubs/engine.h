@@ -82,6 +82,8 @@ KINT std::string encode_cp(int sid, const std::u16string &text);
 struct Zone {
 	ZONE z;
 	std::u16string name;
+	std::u16string rule;      /* data rule of a form template zone, "name|kind|argument" (kernelapi_forms.cpp) */
+	std::vector<int> hsplit, vsplit;   /* table splitters, image coordinates (kernelapi_recog.cpp) */
 };
 
 struct Page {
@@ -115,6 +117,21 @@ KINT Pix *page_image(Page *p, int ii, int sid);   /* the Pix of an image index (
 KINT Pix *binarize(Pix *src, int conversion, int brightness, int threshold);
 KINT RECERR page_load(int sid, const std::string &file, int index, Page **out);
 KINT int image_file_pages(const std::string &file);
+/* PDF input (kernelapi_pdf.cpp): pages of a PDF file (-1 if poppler cannot read it); a page drawn as an image at
+   the collection's Kernel.Imf.PDF.Resolution (the Pix carries it), NULL if it cannot be drawn */
+KINT int pdf_page_count(const std::string &file);
+KINT Pix *pdf_render(int sid, const std::string &file, int index);
+/* PDF output (kernelapi_pdf.cpp): pages added to a PDF file (created if missing) before page position ((size_t)-1:
+   after the last), with the image ii and the text as kind says; the text of pages laid over the file's pages from
+   position on; the JPEG 2000 quality of a collection */
+enum { PDFK_IMAGE = 0, PDFK_SEARCHABLE = 1, PDFK_SEARCHABLE_JPX = 2, PDFK_SEARCHABLE_MRC = 3 };
+KINT RECERR pdf_insert_pages(int sid, const std::string &file, size_t position, const std::vector<const Page *> &pages, int ii, int kind);
+KINT RECERR pdf_merge_text(const std::string &file, size_t position, const std::vector<const Page *> &pages);
+KINT int jp2k_quality(int sid);
+/* DataMatrix codes (kernelapi_datamatrix.cpp, libdmtx), which zbar does not read: text and box of each code in a grey image */
+enum { BAR_DMATRIX = 30 };
+struct BarHit { std::u16string text; int left, top, right, bottom; };
+KINT std::vector<BarHit> read_datamatrix(const uint8_t *gray, int w, int h);
 KINT RECERR page_write(FILE *f, const Page *p, bool letters, bool zones);
 KINT RECERR page_read(FILE *f, Page **out);
 KINT RECERR preprocess(int sid, Page *p);
@@ -130,13 +147,30 @@ KINT std::u16string page_layout_text(const Page *p);
 KINT std::string xml_escape(const std::u16string &s);
 KINT RECERR write_pages_xml(const std::vector<const Page *> &pages, const std::string &file);
 KINT RECERR write_pages_csv(int sid, const std::vector<const Page *> &pages, const std::string &file);
+/* the pages in the collection's DTXT format (Kernel.DTxt.Format) */
+KINT RECERR convert_dtxt(int sid, const std::vector<const Page *> &pages, const std::string &file, bool append, int ii = II_CURRENT);
 /* the output converters of recapiplus: names, description and file extension */
 KINT void output_converter_names(std::vector<std::string> &names);
 KINT bool converter_info(const std::string &name, std::string &desc, std::string &ext);
 KINT RECERR process_files(int sid, const WCH *const *files, ONETOUCH_CB cb, void *ctx, std::vector<Page *> &pages);
+/* scanning (kernelapi_scan.cpp): the sheets that the collection's selected scanner scans, in temp image files */
+KINT RECERR scan_files(int sid, std::vector<std::u16string> &files);
 KINT void rpp_clear();
 KINT void rpp_add(RECERR rc, const std::u16string &obj, int page);
 KINT RPPERRORS *rpp_list();
+
+/* I/O streams (kernelapi_streams.cpp): a file name that the stream handler of kRecSetIOStreamCB knows is a stream.
+   stream_in: path is a temp copy of the stream to read, or the name itself; stream_out: path is the temp file to write
+   in place of the stream (holding the stream's content when appending), or the name itself; stream_done copies an
+   output into its stream unless r is an error, removes the temp file and returns r or the stream's error. */
+/* the document profiles of kernelapi_forms.cpp (kRecUseProfile of kernelapi_pdf.cpp asks for those it does not have) */
+KINT RECERR use_document_profile(int sid, const std::string &name);
+/* the document converters of recapiplus_formats.cpp (librecapiplus.so): true if fmt is one of them, r its result */
+bool formats_convert(int sid, std::vector<Page *> &pages, const std::string &file, const std::string &fmt, RECERR &r);
+struct StreamFile { std::string name, path; bool stream = false, output = false; };
+KINT StreamFile stream_in(const std::string &name);
+KINT StreamFile stream_out(const std::string &name, bool append);
+KINT RECERR stream_done(StreamFile &sf, RECERR r);
 
 } /* namespace kst */
 

@@ -287,6 +287,20 @@ KAPI RECERR kRecProcessPages(int32_t sid, const WCH *docFile, const WCH *const *
 KAPI RECERR kRecProcessPagesEx(int32_t sid, const WCH *docFile, const WCH *const *files, ONETOUCH_CB cb, void *ctx, const WCH *templateFile);
 KAPI RECERR kRecGetRPPErrorList(RPPERRORS **list);
 
+/* ---- tables of user zones, anchor info, user dictionaries (kernelapi_recog.cpp; the spell languages above are there too) ---- */
+KAPI RECERR kRecLocateTable(int32_t sid, HPAGE page, int32_t zone, BOOL32 force);
+KAPI RECERR kRecGetHSplitters(HPAGE page, int32_t ii, int32_t zone, int32_t **splitters, int32_t *count);
+KAPI RECERR kRecGetVSplitters(HPAGE page, int32_t ii, int32_t zone, int32_t **splitters, int32_t *count);
+KAPI RECERR kRecGetCellCount(HPAGE page, int32_t zone, int32_t *count);
+KAPI RECERR kRecGetCellInfo(HPAGE page, int32_t ii, int32_t zone, int32_t cell, RECT *info);
+KAPI RECERR kRecGetZoneAnchorInfo(HPAGE page, int32_t zone, int32_t *content, int32_t *type);
+KAPI RECERR kRecSetUserDictionary(int32_t sid, const WCH *file, void *reserved);
+KAPI RECERR kRecGetUserDictionary(int32_t sid, WCH *file, int32_t fileChars, WCH *section, int32_t sectionChars);
+KAPI RECERR kRecOpenUD(int32_t sid, const WCH *file);
+KAPI RECERR kRecAddItemUD(int32_t sid, const WCH *section, const WCH *item, uint32_t attributes);
+KAPI RECERR kRecSaveUDas(int32_t sid, const WCH *file, int32_t style);
+KAPI RECERR kRecCloseUD(int32_t sid);
+
 /* ---- recapiplus (recapiplus.cpp, librecapiplus.so) ---- */
 KAPI RECERR RecInitPlusW(const WCH *company, const WCH *product);
 KAPI RECERR RecQuitPlus(void);

@@ -163,6 +163,8 @@ static int tess_version_number()
 	return a * 100 + b * 10 + c;
 }
 
+void recog_modules(KRECMODULEINFO *m, int tess, RECERR ocr);     /* kernelapi_recog.cpp */
+
 static void modules_init(bool ocrOk)
 {
 	int lept = 0, lmaj = 0, lmin = 0;
@@ -182,6 +184,7 @@ static void modules_init(bool ocrOk)
 	set(14, 2200, rc::REC_OK);       /* INFO_MGR */
 	set(15, tess, ocrOk ? (RECERR)rc::REC_OK : (RECERR)rc::MTX_INIT_ERR);   /* INFO_MTX: tesseract */
 	set(20, tess, ocr);              /* INFO_PLUS3W: tesseract */
+	recog_modules(g_modules, tess, ocr);   /* bar codes, OMR, spell checking, handprint */
 }
 
 static uint32_t g_processedPages = 0;

@@ -9,9 +9,9 @@
  *
  * Formats read: those leptonica reads (TIFF with its pages, JPEG, PNG, BMP, GIF, PNM, JPEG 2000, WebP) and PCX.
  * Formats written (IMF_FORMAT): TIFF uncompressed, PackBits, RLE, G3, G4, LZW, JPEG (the FF_TIF* ones; append adds a
- * page), PCX (written here: leptonica has no PCX), BMP, JPEG, PNG, GIF, JPEG 2000, and PDF (leptonica's; append adds
- * a page to a PDF that this stand-in wrote). G3/G4/RLE need a black-and-white image: other images are binarised
- * first.
+ * page), PCX (written here: leptonica has no PCX), BMP, JPEG, PNG, GIF, JPEG 2000, and PDF (kernelapi_pdf.cpp: a page
+ * with the image alone; append adds a page to any PDF file). G3/G4/RLE need a black-and-white image: other images are
+ * binarised first.
  *
  * Page file (kRecCreatePageFileW, kRecOpenPageFileXW, kRecSavePageFile; documents use the same form), a text header
  * with the images as PNG blobs:
@@ -369,6 +369,7 @@ static bool is_tiff(int fmt) { return fmt >= IFF_TIFF && fmt <= IFF_TIFF_ZIP; }
 
 int image_file_pages(const std::string &file)
 {
+	if (StreamFile sf = stream_in(file); sf.stream) { int n = image_file_pages(sf.path); stream_done(sf, 0); return n; }
 	int fmt = lept_format(file);
 	if (is_tiff(fmt) || fmt == IFF_TIFF_JPEG) {
 		FILE *f = fopen(file.c_str(), "rb");
@@ -377,6 +378,7 @@ int image_file_pages(const std::string &file)
 		return n;
 	}
 	if (fmt == IFF_UNKNOWN) return is_pcx(file) ? 1 : -1;
+	if (fmt == IFF_LPDF) return pdf_page_count(file);
 	return 1;
 }
 
@@ -391,16 +393,16 @@ static bool pdf_file(const std::string &file)
 
 RECERR page_load(int sid, const std::string &file, int index, Page **out)
 {
+	if (StreamFile sf = stream_in(file); sf.stream) return stream_done(sf, page_load(sid, sf.path, index, out));
 	off_t size = 0;
 	if (!file_exists(file, &size)) return fail(rc::FILE_NOTFOUND_ERR, ENOENT, "image file not found: " + file);
 	if (size == 0) return fail(rc::IMF_EMPTYHANDLE_WARN, 0, "the image file is empty: " + file);
-	if (pdf_file(file)) return fail(rc::IMF_NOTSUP_ERR, 0, "the engine stand-in reads no PDF image files: " + file);
 	auto t0 = std::chrono::steady_clock::now();
 	int pages = image_file_pages(file);
 	if (pages < 0) return fail(rc::IMF_FILEFORMAT_ERR, 0, "unknown image file format: " + file);
 	if (index < 0 || index >= pages) return fail(rc::IMF_PAGENUM_ERR, index, "no page " + std::to_string(index) + " in " + file);
 	int fmt = lept_format(file);
-	Pix *raw = (is_tiff(fmt) || fmt == IFF_TIFF_JPEG) ? pixReadTiff(file.c_str(), index)
+	Pix *raw = (is_tiff(fmt) || fmt == IFF_TIFF_JPEG) ? pixReadTiff(file.c_str(), index) : fmt == IFF_LPDF ? pdf_render(sid, file, index)
 		: fmt == IFF_UNKNOWN ? read_pcx(file) : pixRead(file.c_str());
 	if (!raw) return fail(rc::IMF_READ_ERR, 0, "cannot read page " + std::to_string(index) + " of " + file);
 	Pix *img = normalize(raw);
@@ -419,6 +421,7 @@ RECERR page_load(int sid, const std::string &file, int index, Page **out)
 /* ---- writing ---- */
 static RECERR write_image(int sid, Pix *src, const std::string &file, int format, bool append, int dpix, int dpiy)
 {
+	if (StreamFile sf = stream_out(file, append); sf.stream) return stream_done(sf, write_image(sid, src, sf.path, format, append, dpix, dpiy));
 	Pix *pix = pixClone(src);
 	pixSetResolution(pix, dpix, dpiy);
 	auto bw = [&]() {
@@ -479,34 +482,18 @@ static RECERR write_image(int sid, Pix *src, const std::string &file, int format
 	}
 	case FF_PNG: lept = IFF_PNG; break;
 	case FF_GIF: lept = IFF_GIF; break;
-	case FF_JPG2K_SUPERB: case FF_JPG2K_GOOD: case FF_JPG2K_MIN: case FF_JPG2K: noPalette(true); lept = IFF_JP2; break;
+	case FF_JPG2K_SUPERB: case FF_JPG2K_GOOD: case FF_JPG2K_MIN: case FF_JPG2K:
+		noPalette(true);
+		if (pixWriteJp2k(file.c_str(), pix, jp2k_quality(sid), 0, 0, 0) != 0) r = fail(rc::IMF_WRITE_ERR, errno, "cannot write " + file);
+		pixDestroy(&pix);
+		return r;
 	default:
 		if (multi) {
-			uint8_t *data = nullptr;
-			size_t nbytes = 0;
-			if (pixWriteMemPdf(&data, &nbytes, pix, dpix, nullptr) != 0) r = fail(rc::IMF_WRITE_ERR, 0, "cannot make a PDF page");
-			else if (append && exists) {
-				/* leptonica joins PDF files that it wrote itself */
-				L_PTRA *pa = ptraCreate(2);
-				size_t oldLen = 0;
-				uint8_t *old = l_binaryRead(file.c_str(), &oldLen);
-				ptraAdd(pa, l_byteaInitFromMem(old, oldLen));
-				ptraAdd(pa, l_byteaInitFromMem(data, nbytes));
-				lept_free(old);
-				uint8_t *joined = nullptr;
-				size_t jlen = 0;
-				if (ptraConcatenatePdfToData(pa, nullptr, &joined, &jlen) != 0 || !joined)
-					r = fail(rc::IMF_APPEND_ERR, 0, "cannot add a page to " + file + " (only PDF files written by this engine)");
-				else if (l_binaryWrite(file.c_str(), "w", joined, jlen) != 0) r = fail(rc::IMF_WRITE_ERR, errno, "cannot write " + file);
-				lept_free(joined);
-				int n = 0;
-				ptraGetMaxIndex(pa, &n);
-				n++;
-				for (int i = 0; i < n; i++) { L_BYTEA *b = (L_BYTEA *)ptraRemove(pa, i, L_NO_COMPACTION); l_byteaDestroy(&b); }
-				ptraDestroy(&pa, FALSE, FALSE);
-			}
-			else if (l_binaryWrite(file.c_str(), "w", data, nbytes) != 0) r = fail(rc::IMF_WRITE_ERR, errno, "cannot write " + file);
-			lept_free(data);
+			/* kernelapi_pdf.cpp: a page with the image alone, added to the PDF file when appending */
+			if (!append || !exists) unlink(file.c_str());
+			Page *tmp = page_new(pixClone(pix), dpix, dpiy);
+			r = pdf_insert_pages(sid, file, (size_t)-1, std::vector<const Page *>(1, tmp), II_CURRENT, PDFK_IMAGE);
+			page_free(tmp);
 			pixDestroy(&pix);
 			return r;
 		}
@@ -617,7 +604,7 @@ static void write_zone(FILE *f, const char *kind, const Zone &z)
 {
 	const ZONE &q = z.z;
 	fprintf(f, "%s %d %d %d %d %d %d %d %u %d %u %s\n", kind, q.rectBBox.left, q.rectBBox.top, q.rectBBox.right, q.rectBBox.bottom,
-		q.type, q.fm, q.rm, q.filter, q.chk_control, q.userdata, esc(z.name).c_str());
+		q.type, q.fm, q.rm, q.filter, q.chk_control, q.userdata, esc(z.rule.empty() ? z.name : z.name + u'\x1f' + z.rule).c_str());
 }
 
 static bool write_blob(FILE *f, const char *name, Pix *pix)
@@ -664,6 +651,7 @@ static bool read_zone(const char *line, Zone &z)
 	if (sscanf(line, "%*s %d %d %d %d %d %d %d %u %d %u %n", &q.rectBBox.left, &q.rectBBox.top, &q.rectBBox.right, &q.rectBBox.bottom,
 			&q.type, &q.fm, &q.rm, &q.filter, &q.chk_control, &q.userdata, &n) < 10) return false;
 	z.name = unesc(line + n);
+	if (size_t k = z.name.find(u'\x1f'); k != std::u16string::npos) { z.rule = z.name.substr(k + 1); z.name.resize(k); }
 	return true;
 }
 
@@ -839,6 +827,8 @@ static double dark_fraction(int sid, Page *p)
 	return (double)count / ((double)pixGetWidth(bw) * pixGetHeight(bw));
 }
 
+bool deskew_3d(int sid, Page *p);     /* kernelapi_recog.cpp */
+
 RECERR preprocess(int sid, Page *p)
 {
 	auto t0 = std::chrono::steady_clock::now();
@@ -848,6 +838,7 @@ RECERR preprocess(int sid, Page *p)
 	if ((r = rotate(p, rot))) return r;
 	int dsk = sint(sid, "Kernel.Img.Deskew");
 	if (dsk == DSK_SET) r = deskew(p, sint(sid, "Kernel.Img.Slope"));
+	else if ((dsk == DSK_3D || dsk == DSK_AUTO3D) && deskew_3d(sid, p)) r = rc::REC_OK;
 	else if (dsk != DSK_NO) r = deskew(p, detect_slope(sid, p));
 	if (r) return r;
 	int inv = sint(sid, "Kernel.Img.Inversion");
@@ -918,7 +909,6 @@ KAPI RECERR kRecGetImgFilePageCount(HIMGFILE h, int32_t *count)
 	file_exists(f->path, &size);
 	*count = 0;
 	if (size == 0) return warn(rc::IMF_EMPTYHANDLE_WARN, "the image file is empty: " + f->path);
-	if (pdf_file(f->path)) return fail(rc::IMF_NOTSUP_ERR, 0, "the engine stand-in reads no PDF image files: " + f->path);
 	int n = image_file_pages(f->path);
 	if (n < 0) return fail(rc::IMF_FILEFORMAT_ERR, 0, "unknown image file format: " + f->path);
 	*count = n;

@@ -21,6 +21,7 @@
  *     TEMPLATE <name>
  *     SIZE <width> <height> <dpi x> <dpi y>
  *     ZONE <left> <top> <right> <bottom> <type> <fm> <rm> <filter> <name>
+ *     RULE <rule name>|<kind>|<argument>       (optional: the data rule of the zone above, see kernelapi_forms.cpp)
  *     END
  * Applying a template puts its zones on the page as user zones, scaled from the template's size to the page's.
  * kRecFindFormTemplateW rates each template 0..100 by how well its zones, scaled, overlap the zones located on the page.
@@ -47,6 +48,9 @@ KINT const char *lang_tess(int lang);
 KINT bool lang_available(int lang);
 KINT RECERR progress(int sid, int processId, int percent);
 void count_processed_page();
+/* kernelapi_recog.cpp: OMR, bar code and table zones; the checking subsystem */
+bool recognize_special_zone(int sid, Page *p, tesseract::TessBaseAPI *api, int zi, const std::vector<int> &langs);
+void check_words(int sid, Page *p);
 
 enum { RM_AUTO = 0, RM_OMNIFONT_PLUS3W = 13, FM_DEFAULT = 0, FM_OMNIFONT = 1, FM_NO_OCR = 16, REJECT_CONFIDENCE = 20 };
 
@@ -251,7 +255,7 @@ static std::string whitelist(int sid, uint32_t filter, const std::vector<int> &l
 	if (filter & 16) w += "#$%&*+<=>@\\^_`|~";
 	if (filter & 32) w += u8(sustr(sid, "Kernel.Chr.FilterPlus"));
 	w += u8(sustr(sid, "Kernel.Languages.LanguagesPlus"));
-	return w;
+	return w + " ";     /* tesseract 5 runs the words of a line together unless the space is allowed */
 }
 
 /* ---- recognition ---- */
@@ -270,7 +274,10 @@ static void add_letter(Page *p, WCH code, int l, int t, int r, int b, int zone, 
 	p->conf.push_back(conf);
 }
 
-static void recognize_zone(int sid, Page *p, tesseract::TessBaseAPI *api, int zi, const std::vector<int> &langs)
+/* Chinese, Japanese and Korean are written without spaces between words */
+static bool cjk(char16_t c) { return (c >= 0x3000 && c <= 0x9FFF) || (c >= 0xAC00 && c <= 0xD7AF) || (c >= 0xF900 && c <= 0xFAFF) || (c >= 0xFF00 && c <= 0xFFEF); }
+
+void recognize_zone(int sid, Page *p, tesseract::TessBaseAPI *api, int zi, const std::vector<int> &langs)
 {
 	const ZONE &z = p->ocr[zi].z;
 	int l = z.rectBBox.left, t = z.rectBBox.top, w = z.rectBBox.right - l, h = z.rectBBox.bottom - t;
@@ -314,7 +321,7 @@ static void recognize_zone(int sid, Page *p, tesseract::TessBaseAPI *api, int zi
 			WCH code = y.conf < REJECT_CONFIDENCE ? rejected : y.text[k];
 			add_letter(p, code, y.l + k * cw, y.t, last ? y.r : y.l + (k + 1) * cw, y.b, zi, makeup, info, y.conf);
 		}
-		if (y.endWord && !y.endLine && i + 1 < syms.size()) {
+		if (y.endWord && !y.endLine && i + 1 < syms.size() && !(cjk(y.text.back()) && cjk(syms[i + 1].text[0]))) {
 			const Sym &nx = syms[i + 1];
 			add_letter(p, u' ', y.r, std::min(y.t, nx.t), std::max(y.r + 1, nx.l), std::max(y.b, nx.b), zi, 0, info, 100);
 		}
@@ -339,14 +346,15 @@ static void fill_statistics(Page *p, int recognitionMs)
 }
 
 static RECERR apply_template_file(int sid, Page *p, const std::string &file);
-static RECERR convert_dtxt(int sid, const std::vector<const Page *> &pages, const std::string &file, bool append);
 
 RECERR recognize(int sid, Page *p, const std::u16string &dtxtFile)
 {
 	auto t0 = std::chrono::steady_clock::now();
 	progress(sid, 4, 0);
 	if (p->user.empty()) {
-		if (RECERR r = locate_zones(sid, p)) return r;
+		/* the OCR zones of kRecLocateZones (updated or not) are read as they are, once */
+		if (p->ocr.empty() || p->recognized)
+			if (RECERR r = locate_zones(sid, p)) return r;
 	}
 	else p->ocr = p->user;
 	bool missing;
@@ -360,13 +368,15 @@ RECERR recognize(int sid, Page *p, const std::u16string &dtxtFile)
 	api->SetSourceResolution(p->dpix);
 	for (size_t i = 0; i < p->ocr.size(); i++) {
 		const ZONE &z = p->ocr[i].z;
-		if (z.type != WT_GRAPHIC && z.type != WT_IGNORE && z.fm != FM_NO_OCR) recognize_zone(sid, p, api, (int)i, langs);
+		if (!recognize_special_zone(sid, p, api, (int)i, langs) && z.type != WT_GRAPHIC && z.type != WT_IGNORE && z.fm != FM_NO_OCR)
+			recognize_zone(sid, p, api, (int)i, langs);
 		progress(sid, 4, (int)(100 * (i + 1) / p->ocr.size()));
 	}
 	api->SetVariable("tessedit_char_whitelist", "");
 	api->Clear();
 	if (!p->letters.empty()) p->letters.back().makeup |= R_ENDOFPAGE;
 	p->langs = langs;
+	check_words(sid, p);
 	p->recognized = true;
 	fill_statistics(p, (int)std::chrono::duration_cast<std::chrono::milliseconds>(std::chrono::steady_clock::now() - t0).count());
 	g_stats[sid] = p->stat;
@@ -562,8 +572,9 @@ static RECERR write_text(const std::string &file, const std::string &data, bool 
 	return rc::REC_OK;
 }
 
-static RECERR convert_dtxt(int sid, const std::vector<const Page *> &pages, const std::string &file, bool append)
+RECERR convert_dtxt(int sid, const std::vector<const Page *> &pages, const std::string &file, bool append, int ii)
 {
+	if (StreamFile sf = stream_out(file, append); sf.stream) return stream_done(sf, convert_dtxt(sid, pages, sf.path, append, ii));
 	int fmt = sint(sid, "Kernel.DTxt.Format");
 	switch (fmt) {
 	case DTXT_TXTS: case DTXT_TXTF: {
@@ -577,6 +588,8 @@ static RECERR convert_dtxt(int sid, const std::vector<const Page *> &pages, cons
 	}
 	case DTXT_TXTCSV: return write_pages_csv(sid, pages, file);
 	case DTXT_XMLCOORD: return write_pages_xml(pages, file);
+	case DTXT_PDFIOT: case DTXT_IOTPDF: case DTXT_IOTPDF_MRC:
+		return pdf_insert_pages(sid, file, (size_t)-1, pages, ii, fmt == DTXT_PDFIOT ? PDFK_SEARCHABLE : fmt == DTXT_IOTPDF ? PDFK_SEARCHABLE_JPX : PDFK_SEARCHABLE_MRC);
 	default: return fail(rc::API_FILEFORMAT_ERR, fmt, "the engine stand-in does not write DTXT format " + std::to_string(fmt));
 	}
 }
@@ -591,6 +604,12 @@ static const Converter k_converters[] = {
 	{ "Converters.Text.RTF2000", "Rich Text Format (Word 2000)", "rtf" },
 	{ "Converters.Text.HTML", "HTML", "htm" },
 	{ "Converters.Text.XML", "XML", "xml" },
+	{ "Converters.Text.DocX", "Word 2007 document (DOCX)", "docx" },
+	{ "Converters.Text.DocXEssay", "Word 2007 document, essay mode", "docx" },
+	{ "Converters.Text.Rtf2000Essay", "Rich Text Format, essay mode", "rtf" },
+	{ "Converters.Text.Html50Essay", "HTML 5, essay mode", "htm" },
+	{ "Converters.Text.XlsX", "Excel 2007 workbook (XLSX)", "xlsx" },
+	{ "Converters.Text.PDF", "PDF, text on the page image", "pdf" },
 };
 
 KINT void output_converter_names(std::vector<std::string> &names)
@@ -642,7 +661,7 @@ RECERR process_files(int sid, const WCH *const *files, ONETOUCH_CB cb, void *ctx
 		WCH *name = nullptr;
 		while (cb(ctx, 1, &name) && name) { names.push_back(name); name = nullptr; }
 	}
-	else return fail(rc::RSD_NA, 0, "no image files and no scanner");
+	else if (RECERR r = scan_files(sid, names); r & 0x80000000u) return r;
 	bool errors = false;
 	for (const std::u16string &n : names) {
 		std::string file = u8(n);
@@ -714,6 +733,7 @@ static RECERR read_templates(const std::string &file, std::vector<Template> &out
 			z.name = u16(rest.substr(m));
 			cur->zones.push_back(z);
 		}
+		else if (!strcmp(kind, "RULE") && !cur->zones.empty()) cur->zones.back().rule = u16(rest);
 		else if (!strcmp(kind, "END")) cur = nullptr;
 	}
 	fclose(f);
@@ -1240,7 +1260,7 @@ KAPI RECERR kRecGetFormTemplateNameW(HPAGE h, WCH **name)
 	return rc::REC_OK;
 }
 
-static RECERR convert(int32_t sid, const HPAGE *pages, int32_t n, const WCH *file)
+static RECERR convert(int32_t sid, const HPAGE *pages, int32_t n, const WCH *file, int ii = II_CURRENT)
 {
 	if (!valid_sid(sid)) return fail(rc::API_INVALIDSESSION_ERR, sid, "no settings collection " + std::to_string(sid));
 	if (!pages || n <= 0) return fail(rc::API_PARAMETER_ERR, 0, "no pages");
@@ -1252,13 +1272,13 @@ static RECERR convert(int32_t sid, const HPAGE *pages, int32_t n, const WCH *fil
 		unrecognized |= !p->recognized;
 		ps.push_back(p);
 	}
-	RECERR r = convert_dtxt(sid, ps, u8(file), false);
+	RECERR r = convert_dtxt(sid, ps, u8(file), true, ii);
 	if (!r && unrecognized) return warn(rc::NO_TXT_WARN, "a page is not recognised: it has no text");
 	return r;
 }
 
 KAPI RECERR kRecConvert2DTXT(int32_t sid, const HPAGE *pages, int32_t n, const WCH *file) { KLOCK; return convert(sid, pages, n, file); }
-KAPI RECERR kRecConvert2DTXTEx(int32_t sid, const HPAGE *pages, int32_t n, int32_t ii, const WCH *file) { KLOCK; (void)ii; return convert(sid, pages, n, file); }
+KAPI RECERR kRecConvert2DTXTEx(int32_t sid, const HPAGE *pages, int32_t n, int32_t ii, const WCH *file) { KLOCK; return convert(sid, pages, n, file, ii); }
 
 KAPI RECERR kRecProcessPages(int32_t sid, const WCH *docFile, const WCH *const *files, ONETOUCH_CB cb, void *ctx, const WCH *templateFile)
 {

@@ -233,6 +233,9 @@ static const Def k_defs[] = {
 	{ "Kernel.Imf.PDF.Compatibility", STS_ENUM, "0", &E_PDFCOMPAT },
 	{ "Kernel.Imf.DataStream.TryToLoad", STS_BOOL, "0", nullptr },
 	{ "Kernel.Imf.LoadFlags", STS_INT, "0", nullptr },
+	{ "Kernel.Imf.PDF.Resolution", STS_INT, "300", nullptr },
+	{ "Kernel.Imf.Compression.Level", STS_INT, "3", nullptr },
+	{ "Kernel.Imf.Compression.Tradeoff", STS_INT, "0", nullptr },
 	{ "Kernel.BarTypes", STS_ARRAY_BOOL, "41:1", nullptr },
 	{ "Kernel.UILanguage", STS_STRING, "en", nullptr },
 	{ "Kernel.DTxt.Format", STS_ENUM, "0", &E_DTXT },
@@ -253,6 +256,8 @@ static const Def k_defs[] = {
 	{ "APIPlus.HPageSaveFlags", STS_INT, "3", nullptr },
 	{ "APIPlus.DocFormatterMode", STS_INT, "47", nullptr },
 	{ "APIPlus.HWND", STS_INT, "0", nullptr },
+	{ "Converters.Text.DocX.Styles", STS_BOOL, "0", nullptr },
+	{ "Converters.Text.PDF.FillableForm", STS_BOOL, "0", nullptr },
 };
 /* other names of the same settings */
 static const char *const k_links[][2] = {
@@ -1462,9 +1467,7 @@ KAPI RECERR kRecFindLanguage(const WCH *name, int32_t *lang)
 	return fail(rc::CHR_LANG_NOTFOUND_ERR, 0, "no language " + n);
 }
 
-/* the stand-in has no spelling checker */
-KAPI RECERR kRecGetFirstSpellLanguage(int32_t *lang) { if (lang) *lang = -1; return rc::SPL_NOMORE_WARN; }
-KAPI RECERR kRecGetNextSpellLanguage(int32_t *lang) { if (lang) *lang = -1; return rc::SPL_NOMORE_WARN; }
+/* the spell languages: kernelapi_recog.cpp */
 
 /* ---- bar code types (Kernel.BarTypes; the names are the BAR_TYPE names) ---- */
 static const char *const k_barNames[41] = { "EAN13", "EAN8", "UPC_A", "UPC_E", "ITF", "C39", "C39_EXT", "C93", "C128", "UCC128",

@@ -13,6 +13,7 @@
  *                                      OL_FLOWINGPAGE the letters' sizes, OL_TRUEPAGE the zones in frames at their place
  *   Converters.Text.HTML               HTML, OL_TRUEPAGE with the zones at their place
  *   Converters.Text.XML                the XML of DTXT_XMLCOORD (pages, zones, lines, words, coordinates, confidence)
+ *   Converters.Text.DocX, DocXEssay, Rtf2000Essay, Html50Essay, XlsX, PDF: the document formatter, see recapiplus_formats.cpp
  * Pages of a document that are not recognised yet are recognised by the conversion.
  *
  * Document file (.opd), plain text with the pages in the page file form of kernelapi_image.cpp:
@@ -223,6 +224,7 @@ std::string to_html(const std::vector<Page *> &pages, int level)
 
 RECERR convert_pages(int sid, std::vector<Page *> &pages, const std::string &file)
 {
+	if (StreamFile sf = stream_out(file, false); sf.stream) return stream_done(sf, convert_pages(sid, pages, sf.path));
 	for (Page *p : pages)
 		if (!p->recognized)
 			if (RECERR r = recognize(sid, p, std::u16string()); r & 0x80000000u) return r;
@@ -244,6 +246,7 @@ RECERR convert_pages(int sid, std::vector<Page *> &pages, const std::string &fil
 		}
 		return write_file(file, encode_cp(sid, text));
 	}
+	if (RECERR r = rc::REC_OK; formats_convert(sid, pages, file, fmt, r)) return r;
 	return fail(rc::L_ERROR_CONVERTER, 0, "the engine stand-in has no output format " + fmt);
 }
 

@@ -65,7 +65,7 @@ namespace CSObjectsSamples
                     "Selectable languages\n");
 
                 Languages Langs = new Languages(null);
-                foreach (LANGUAGES Lang in Enum.GetValues(typeof(LANGUAGES)))
+                foreach (LANGUAGES Lang in System.Linq.Enumerable.Distinct(System.Linq.Enumerable.Cast<LANGUAGES>(Enum.GetValues(typeof(LANGUAGES)))))
                 {
                     if ((((int)Lang >= 0)
                          && ((int)Lang < 127)))

@@ -410,17 +410,17 @@ namespace CSObjectsSamples
                     // load the image page only for streaming-samples
                     using (Page page = new Page("inputstreamMem", RecAPIConstants.IMGF_FIRSTPAGE, settings, false))
                     {
-                        page[IMAGEINDEX.SOURCE_IMAGE].Save(logger.outputfolder + "outputstreamTIFF", IMF_FORMAT.TIFF_LZW, true, true);
+                        page[IMAGEINDEX.SOURCE_IMAGE].Save("outputstreamTIFF", IMF_FORMAT.TIFF_LZW, true, true);
 
                         // recognition stream
-                        page.Recognize(logger.outputfolder + "outputstreamTxt");
+                        page.Recognize("outputstreamTxt");
 
                         settings.DTXTOutputformat = DTXTOUTPUTFORMATS.PDF;
-                        page.Convert2DTXT(logger.outputfolder + "outputstreamPDF");
+                        page.Convert2DTXT("outputstreamPDF");
 
                         settings.DTXTOutputformat = DTXTOUTPUTFORMATS.XML;
 
-                        page.Convert2DTXT(logger.outputfolder + "outputstreamXML");
+                        page.Convert2DTXT("outputstreamXML");
 
                         string fpout = string.Format("{0}{1}Sam71_dtxt.xml", logger.outputfolder, System.IO.Path.DirectorySeparatorChar);
 
