@@ -1,5 +1,5 @@
 /*
- * kernelapi.h -- the C surface of the stand-in for the OCR engine's C API (kernelapi, recapiplus, recdiag).
+ * kernelapi.h -- the C surface of the stand-in for the OCR engine's C API (kernelapi, recapiplus).
  *
  * NOT the maker's engine: a plain stand-in that does the work through Debian's leptonica (image files and image
  * operations) and tesseract 5 with its eng/deu data (recognition). It has the entry points that the .NET layers
@@ -10,8 +10,7 @@
  *    kRecRecognize, kRecGetErrorUIText, the kRecSetting* family...) exist once, with that type.
  *  - integers are 32 bits (a Windows long), BOOL is a 4-byte int, handles are pointers.
  *  - structs have the layouts of the C# ArgTypes (RECT, SIZE, IMG_INFO, ZONE, LETTER, STATISTIC...).
- * One engine state lives in libkernelapi.so; librecapiplus.so links to it (rpath $ORIGIN); librecdiag.so holds
- * only plain file calls and no engine state.
+ * One engine state lives in libkernelapi.so; librecapiplus.so links to it (rpath $ORIGIN).
  */
 #ifndef GALTARIX_KERNELAPI_H
 #define GALTARIX_KERNELAPI_H
@@ -96,7 +95,6 @@ KAPI RECERR kRecGetErrorUIText(RECERR rc, int32_t ext, const WCH *text, WCH *buf
 KAPI RECERR kRecFree(void *p);
 KAPI void *enter_recapiLogO(const WCH *function, const WCH *parameters);
 KAPI void leave_recapiLogO(void *trace, const WCH *function, int32_t result);
-KAPI RECERR kRecSetCBProgMon(int32_t sid, void *callback, void *context);
 
 /* ---- settings collections and the setting tree (kernelapi_settings.cpp) ---- */
 KAPI int32_t kRecCreateSettingsCollection(int32_t baseSid);
@@ -151,45 +149,15 @@ KAPI RECERR kRecSettingDeleteSubtree(HSETTING h);
 KAPI RECERR kRecSettingClone(HSETTING h, const char *newName);
 KAPI RECERR kRecSettingGetCloneOrigin(HSETTING h, HSETTING *origin);
 KAPI RECERR kRecSettingSaveW(int32_t sid, HSETTING root, const WCH *file, BOOL32 saveAll, BOOL32 append);
-KAPI RECERR kRecSettingLoadW(int32_t sid, const WCH *file);
-KAPI RECERR kRecGetStringSettingW(int32_t sid, const WCH *name, WCH **value);
 /* the classic per-setting functions, each one a setting of the tree */
-KAPI RECERR kRecSetImgConvMode(int32_t sid, int32_t v);      KAPI RECERR kRecGetImgConvMode(int32_t sid, int32_t *v);
-KAPI RECERR kRecSetImgBrightness(int32_t sid, int32_t v);    KAPI RECERR kRecGetImgBrightness(int32_t sid, int32_t *v);
-KAPI RECERR kRecSetImgThreshold(int32_t sid, int32_t v);     KAPI RECERR kRecGetImgThreshold(int32_t sid, int32_t *v);
-KAPI RECERR kRecSetImgDeskew(int32_t sid, int32_t v);        KAPI RECERR kRecGetImgDeskew(int32_t sid, int32_t *v);
-KAPI RECERR kRecSetImgSlope(int32_t sid, int32_t v);         KAPI RECERR kRecGetImgSlope(int32_t sid, int32_t *v);
-KAPI RECERR kRecSetImgRotation(int32_t sid, int32_t v);      KAPI RECERR kRecGetImgRotation(int32_t sid, int32_t *v);
-KAPI RECERR kRecSetImgInvert(int32_t sid, int32_t v);        KAPI RECERR kRecGetImgInvert(int32_t sid, int32_t *v);
-KAPI RECERR kRecSetImgDespeckleMode(int32_t sid, BOOL32 v);  KAPI RECERR kRecGetImgDespeckleMode(int32_t sid, BOOL32 *v);
-KAPI RECERR kRecSetImgResolEnhancement(int32_t sid, int32_t v); KAPI RECERR kRecGetImgResolEnhancement(int32_t sid, int32_t *v);
-KAPI RECERR kRecSetImgStretchMode(int32_t sid, int32_t v);   KAPI RECERR kRecGetImgStretchMode(int32_t sid, int32_t *v);
-KAPI RECERR kRecSetDecompMethod(int32_t sid, int32_t v);     KAPI RECERR kRecGetDecompMethod(int32_t sid, int32_t *v);
-KAPI RECERR kRecSetPageDescription(int32_t sid, uint32_t v); KAPI RECERR kRecGetPageDescription(int32_t sid, uint32_t *v);
-KAPI RECERR kRecSetDefaultRecognitionModule(int32_t sid, int32_t v); KAPI RECERR kRecGetDefaultRecognitionModule(int32_t sid, int32_t *v);
-KAPI RECERR kRecSetDefaultFillingMethod(int32_t sid, int32_t v); KAPI RECERR kRecGetDefaultFillingMethod(int32_t sid, int32_t *v);
-KAPI RECERR kRecSetRMTradeoff(int32_t sid, int32_t v);       KAPI RECERR kRecGetRMTradeoff(int32_t sid, int32_t *v);
-KAPI RECERR kRecSetDefaultFilter(int32_t sid, uint32_t v);   KAPI RECERR kRecGetDefaultFilter(int32_t sid, uint32_t *v);
-KAPI RECERR kRecSetDTXTFormat(int32_t sid, int32_t v);       KAPI RECERR kRecGetDTXTFormat(int32_t sid, int32_t *v);
-KAPI RECERR kRecSetTimeOut(int32_t sid, uint32_t v);         KAPI RECERR kRecGetTimeOut(int32_t sid, uint32_t *v);
-KAPI RECERR kRecSetSpell(int32_t sid, BOOL32 v);             KAPI RECERR kRecGetSpell(int32_t sid, BOOL32 *v);
-KAPI RECERR kRecSetSpellLanguage(int32_t sid, int32_t v);    KAPI RECERR kRecGetSpellLanguage(int32_t sid, int32_t *v);
-KAPI RECERR kRecSetRejectionSymbol(int32_t sid, WCH v);      KAPI RECERR kRecGetRejectionSymbol(int32_t sid, WCH *v);
-KAPI RECERR kRecSetMissingSymbol(int32_t sid, WCH v);        KAPI RECERR kRecGetMissingSymbol(int32_t sid, WCH *v);
 KAPI RECERR kRecSetSingleLanguageDetection(int32_t sid, BOOL32 v); KAPI RECERR kRecGetSingleLanguageDetection(int32_t sid, BOOL32 *v);
-KAPI RECERR kRecSetOmrParams(int32_t sid, BOOL32 fill, int32_t frame, int32_t sense);
-KAPI RECERR kRecGetOmrParams(int32_t sid, BOOL32 *fill, int32_t *frame, int32_t *sense);
 KAPI RECERR kRecSetImgFormat(int32_t sid, int32_t lineOrder, int32_t padding, int32_t rgbOrder);
 KAPI RECERR kRecGetImgFormat(int32_t sid, int32_t *lineOrder, int32_t *padding, int32_t *rgbOrder);
-KAPI RECERR kRecSetFilterPlusW(int32_t sid, const WCH *v);   KAPI RECERR kRecSetFilterPlus(int32_t sid, const char *v);
-KAPI RECERR kRecGetFilterPlus(int32_t sid, WCH *buf, int32_t bytes);
-KAPI RECERR kRecSetDefaults(int32_t sid);
 /* code pages (names as the engine gives them: "Windows ANSI", "Code Page 437", ...) */
 KAPI RECERR kRecSetCodePageW(int32_t sid, const WCH *name);  KAPI RECERR kRecSetCodePage(int32_t sid, const char *name);
 KAPI RECERR kRecGetCodePage(int32_t sid, WCH *buf, int32_t bytes);
 KAPI RECERR kRecGetFirstCodePage(WCH *buf, int32_t bytes);
 KAPI RECERR kRecGetNextCodePage(WCH *buf, int32_t bytes);
-KAPI RECERR kRecGetCodePageInfo(const WCH *name, WCH *desc, int32_t bytes, int32_t *type);
 KAPI RECERR kRecConvertCodePage2Unicode(int32_t sid, const uint8_t *bytes, size_t *len, WCH *code);
 KAPI RECERR kRecConvertUnicode2CodePage(int32_t sid, WCH code, uint8_t *bytes, size_t *len);
 /* languages (LANGUAGES index; tesseract data: eng, deu, and any other *.traineddata installed) */
@@ -212,47 +180,34 @@ KAPI RECERR kRecOpenImgFileW(const WCH *file, HIMGFILE *h, int32_t mode, int32_t
 KAPI RECERR kRecOpenImgFile(const char *file, HIMGFILE *h, int32_t mode, int32_t format);
 KAPI RECERR kRecCloseImgFile(HIMGFILE h);
 KAPI RECERR kRecGetImgFilePageCount(HIMGFILE h, int32_t *count);
-KAPI RECERR kRecGetImgFilePageInfo(int32_t sid, HIMGFILE h, int32_t page, IMG_INFO *info, int32_t *format);
 KAPI RECERR kRecLoadImg(int32_t sid, HIMGFILE h, HPAGE *page, int32_t index);
 KAPI RECERR kRecLoadImgFW(int32_t sid, const WCH *file, HPAGE *page, int32_t index);
 KAPI RECERR kRecLoadImgF(int32_t sid, const char *file, HPAGE *page, int32_t index);
-KAPI RECERR kRecLoadImgM(int32_t sid, const uint8_t *data, size_t len, HPAGE *page, int32_t index);
-KAPI RECERR kRecSaveImg(int32_t sid, HIMGFILE h, int32_t format, HPAGE page, int32_t ii, BOOL32 append);
 KAPI RECERR kRecSaveImgFW(int32_t sid, const WCH *file, int32_t format, HPAGE page, int32_t ii, BOOL32 append);
-KAPI RECERR kRecSaveImgF(int32_t sid, const char *file, int32_t format, HPAGE page, int32_t ii, BOOL32 append);
 KAPI RECERR kRecSaveImgForceFW(int32_t sid, const WCH *file, int32_t format, HPAGE page, int32_t ii, BOOL32 append);
 KAPI RECERR kRecSaveImgForceF(int32_t sid, const char *file, int32_t format, HPAGE page, int32_t ii, BOOL32 append);
 KAPI RECERR kRecSaveImgArea(int32_t sid, HIMGFILE h, int32_t format, HPAGE page, int32_t ii, const RECT *rect, BOOL32 append);
 KAPI RECERR kRecSaveImgAreaF(int32_t sid, const WCH *file, int32_t format, HPAGE page, int32_t ii, const RECT *rect, BOOL32 append);
-KAPI RECERR kRecGetImgFileExtensions(int32_t format, WCH **extensions);
 KAPI RECERR kRecFreeImg(HPAGE page);
-KAPI RECERR kRecDuplicateImg(int32_t sid, HPAGE in, HPAGE *out);
 KAPI RECERR kRecGetImgInfo(int32_t sid, HPAGE page, int32_t ii, IMG_INFO *info);
 KAPI RECERR kRecGetImgArea(int32_t sid, HPAGE page, int32_t ii, const RECT *rect, const SIZE *dst, IMG_INFO *info, uint8_t **bits);
 KAPI RECERR kRecCreatePageFileW(int32_t sid, HPAGE page, const WCH *file);
 KAPI RECERR kRecOpenPageFileXW(int32_t sid, const WCH *file, HPAGE *page, uint32_t flags);
-KAPI RECERR kRecSavePageFile(int32_t sid, HPAGE page);
 KAPI RECERR kRecClosePageFile(int32_t sid, HPAGE page);
 KAPI RECERR kRecClosePageFileNoSave(int32_t sid, HPAGE page);
-KAPI RECERR kRecGetSerializationFlag(HPAGE page, int32_t bit, BOOL32 *value);
 KAPI RECERR kRecSetSerializationFlag(HPAGE page, int32_t bit, BOOL32 value);
 KAPI RECERR kRecPreprocessImg(int32_t sid, HPAGE page);
 KAPI RECERR kRecConvertImg2BW(int32_t sid, HPAGE page, int32_t conversion, int32_t brightness, int32_t threshold, int32_t resenh, HPAGE *out);
 KAPI RECERR kRecRotateImg(int32_t sid, HPAGE page, int32_t rotation);
 KAPI RECERR kRecDeskewImg(int32_t sid, HPAGE page, int32_t slope);
-KAPI RECERR kRecDetectImgSkew(int32_t sid, HPAGE page, int32_t *slope, int32_t *rotation);
-KAPI RECERR kRecInvertImg(int32_t sid, HPAGE page);
-KAPI RECERR kRecDespeckleImg(int32_t sid, HPAGE page);
 KAPI RECERR kRecForceDespeckleImg(int32_t sid, HPAGE page, const RECT *rect, int32_t method, int32_t level);
 KAPI RECERR kRecInvertImgArea(int32_t sid, HPAGE page, const RECT *rect);
-KAPI RECERR kRecClearImgArea(int32_t sid, HPAGE page, const RECT *rect);
 
 /* ---- recognition, letters, statistics, zones, zone files, form templates, output (kernelapi_ocr.cpp) ---- */
 KAPI RECERR kRecRecognize(int32_t sid, HPAGE page, const WCH *dtxtFile);
 KAPI RECERR kRecFreeRecognitionData(HPAGE page);
 KAPI RECERR kRecGetLetters(HPAGE page, int32_t ii, LETTER **letters, int32_t *count);
 KAPI RECERR kRecGetStatistics(int32_t sid, STATISTIC *stat);
-KAPI RECERR kRecGetPageLanguages(HPAGE page, int32_t *ena127);
 KAPI RECERR kRecLocateZones(int32_t sid, HPAGE page);
 KAPI RECERR kRecGetZoneCount(HPAGE page, int32_t *count);
 KAPI RECERR kRecGetOCRZoneCount(HPAGE page, int32_t *count);
@@ -263,29 +218,22 @@ KAPI RECERR kRecUpdateZone(HPAGE page, int32_t ii, const ZONE *zone, int32_t ind
 KAPI RECERR kRecUpdateOCRZone(HPAGE page, int32_t ii, const ZONE *zone, int32_t index);
 KAPI RECERR kRecDeleteZone(HPAGE page, int32_t index);
 KAPI RECERR kRecDeleteAllZones(HPAGE page);
-KAPI RECERR kRecDeleteAllOCRZones(HPAGE page);
 KAPI RECERR kRecCopyOCRZones(HPAGE page);
-KAPI RECERR kRecLoadZonesW(HPAGE page, const WCH *file);      KAPI RECERR kRecLoadZones(HPAGE page, const char *file);
-KAPI RECERR kRecSaveZonesW(HPAGE page, const WCH *file);      KAPI RECERR kRecSaveZones(HPAGE page, const char *file);
-KAPI RECERR kRecSaveOCRZonesW(HPAGE page, const WCH *file);   KAPI RECERR kRecSaveOCRZones(HPAGE page, const char *file);
+KAPI RECERR kRecLoadZonesW(HPAGE page, const WCH *file);
+KAPI RECERR kRecSaveZonesW(HPAGE page, const WCH *file);
+KAPI RECERR kRecSaveOCRZonesW(HPAGE page, const WCH *file);
 KAPI RECERR kRecGetOCRZoneText(int32_t sid, HPAGE page, int32_t zone, WCH **text, int32_t *size);
 KAPI RECERR kRecCreateFormTemplate(int32_t sid, HPAGE page);
 KAPI RECERR kRecSaveFormTemplateW(int32_t sid, HPAGE page, const WCH *file);
-KAPI RECERR kRecApplyFormTemplateW(int32_t sid, HPAGE page, const WCH *file);
 KAPI RECERR kRecApplyFormTemplateEx(int32_t sid, HPAGE page, void *templateOrMatchingId);
 KAPI RECERR kRecFindFormTemplateW(int32_t sid, HPAGE page, const HFORMTEMPLATE *tmpls, int32_t n, const WCH *formPath, int32_t first, int32_t last,
 	void **collection, void **bestMatchingId, int32_t *confidence, int32_t *matching);
 KAPI RECERR kRecGetMatchingInfoW(void *matchingId, WCH **fullName, WCH **formPath, int32_t *formPage, int32_t *pageCount);
-KAPI RECERR kRecGetFindFormTemplateInfoW(void *collection, WCH **info);
 KAPI RECERR kRecLoadFormTemplateLibraryW(int32_t sid, const WCH *file, BOOL32 loadSts, HFORMTEMPLATE **array, int32_t *count);
 KAPI RECERR kRecFreeFormTemplateArray(HFORMTEMPLATE *array, int32_t n, BOOL32 freeAll);
-KAPI RECERR kRecGetFormTemplateInfoW(HFORMTEMPLATE tmpl, WCH **fullName, WCH **formPath, int32_t *formPage);
-KAPI RECERR kRecGetFormTemplateNameW(HPAGE page, WCH **name);
 KAPI RECERR kRecConvert2DTXT(int32_t sid, const HPAGE *pages, int32_t n, const WCH *file);
 KAPI RECERR kRecConvert2DTXTEx(int32_t sid, const HPAGE *pages, int32_t n, int32_t ii, const WCH *file);
-KAPI RECERR kRecProcessPages(int32_t sid, const WCH *docFile, const WCH *const *files, ONETOUCH_CB cb, void *ctx, const WCH *templateFile);
 KAPI RECERR kRecProcessPagesEx(int32_t sid, const WCH *docFile, const WCH *const *files, ONETOUCH_CB cb, void *ctx, const WCH *templateFile);
-KAPI RECERR kRecGetRPPErrorList(RPPERRORS **list);
 
 /* ---- tables of user zones, anchor info, user dictionaries (kernelapi_recog.cpp; the spell languages above are there too) ---- */
 KAPI RECERR kRecLocateTable(int32_t sid, HPAGE page, int32_t zone, BOOL32 force);
@@ -304,14 +252,8 @@ KAPI RECERR kRecCloseUD(int32_t sid);
 /* ---- recapiplus (recapiplus.cpp, librecapiplus.so) ---- */
 KAPI RECERR RecInitPlusW(const WCH *company, const WCH *product);
 KAPI RECERR RecQuitPlus(void);
-KAPI RECERR RecSaveSettingsW(int32_t sid, const WCH *file);
-KAPI RECERR RecLoadSettingsW(int32_t sid, const WCH *file);
-KAPI RECERR RecSetDefaultSettings(int32_t sid);
-KAPI RECERR RecSetOCRThreadCount(int32_t sid, int32_t n);
-KAPI RECERR RecGetOCRThreadCount(int32_t sid, int32_t *n);
 KAPI RECERR RecCreateDocW(int32_t sid, const WCH *file, HDOC *doc, int32_t mode);
 KAPI RECERR RecOpenDocW(int32_t sid, const WCH *file, HDOC *doc);
-KAPI RECERR RecDeleteDocW(const WCH *file);
 KAPI RECERR RecCloseDoc(int32_t sid, HDOC doc);
 KAPI RECERR RecSaveDocW(int32_t sid, HDOC doc, const WCH *file);
 KAPI RECERR RecGetPageCount(int32_t sid, HDOC doc, int32_t *n);
@@ -319,8 +261,6 @@ KAPI RECERR RecInsertPage(int32_t sid, HDOC doc, HPAGE page, int32_t index);
 KAPI RECERR RecUpdatePage(int32_t sid, HDOC doc, int32_t index, HPAGE page);
 KAPI RECERR RecGetPage(int32_t sid, HDOC doc, int32_t index, HPAGE *page);
 KAPI RECERR RecDeletePage(int32_t sid, HDOC doc, int32_t index);
-KAPI RECERR RecMovePage(int32_t sid, HDOC doc, int32_t from, int32_t to);
-KAPI RECERR RecGetPageStatistics(int32_t sid, HDOC doc, int32_t index, STATISTIC *stat);
 KAPI RECERR RecConvert2DocW(int32_t sid, HDOC doc, const WCH *file);
 KAPI RECERR RecProcessPagesExW(int32_t sid, const WCH *docFile, const WCH *const *files, ONETOUCH_CB cb, void *ctx);
 KAPI RECERR RecGetRPPErrorList(RPPERRORS **list);
@@ -332,11 +272,5 @@ KAPI RECERR RecGetOutputFormatInfoW(const WCH *name, OUTPUTCONVERTERINFO *info);
 KAPI RECERR RecGetOutputSettingsHandle(int32_t sid, HSETTING *h);
 KAPI RECERR RecSetOutputLevel(int32_t sid, int32_t level);
 KAPI RECERR RecGetOutputLevel(int32_t sid, int32_t *level);
-
-/* ---- recdiag (recdiag.c, librecdiag.so; cdecl) ---- */
-KAPI RECERR kRecOpenW(const WCH *file, uint32_t flags, void **handle);
-KAPI RECERR kRecClose(void *handle);
-KAPI RECERR kRecWrite(void *handle, const uint8_t *buf, uint32_t len, uint32_t *written);
-KAPI RECERR kRecRemoveW(const WCH *file, intptr_t *bytes, intptr_t *length);
 
 #endif

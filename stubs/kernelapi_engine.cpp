@@ -449,26 +449,3 @@ KAPI void leave_recapiLogO(void *trace, const WCH *function, int32_t result)
 		}
 	}
 }
-
-/* progress monitors: kept per settings collection; the recognition reports to them */
-namespace kst {
-struct ProgMon { void *cb; void *ctx; };
-static std::map<int, ProgMon> g_progmon;
-typedef RECERR (*PROGMON_FN)(void *monitor, void *ctx);
-KINT RECERR progress(int sid, int processId, int percent)
-{
-	auto it = g_progmon.find(sid);
-	if (it == g_progmon.end() || !it->second.cb) return rc::REC_OK;
-	struct { int32_t ProcessId; int32_t Percent; } m = { processId, percent };
-	return ((PROGMON_FN)it->second.cb)(&m, it->second.ctx);
-}
-}
-
-KAPI RECERR kRecSetCBProgMon(int32_t sid, void *callback, void *context)
-{
-	KLOCK;
-	if (!valid_sid(sid)) return fail(rc::API_INVALIDSESSION_ERR, sid, "no settings collection " + std::to_string(sid));
-	if (callback) g_progmon[sid] = { callback, context };
-	else g_progmon.erase(sid);
-	return rc::REC_OK;
-}

@@ -13,7 +13,7 @@
  * with the image alone; append adds a page to any PDF file). G3/G4/RLE need a black-and-white image: other images are
  * binarised first.
  *
- * Page file (kRecCreatePageFileW, kRecOpenPageFileXW, kRecSavePageFile; documents use the same form), a text header
+ * Page file (kRecCreatePageFileW, kRecOpenPageFileXW, kRecClosePageFile; documents use the same form), a text header
  * with the images as PNG blobs:
  *     GALTARIX-STANDIN-PAGE 1
  *     dpi <x> <y>
@@ -505,26 +505,6 @@ static RECERR write_image(int sid, Pix *src, const std::string &file, int format
 	return r;
 }
 
-static int imf_of_file(const std::string &file)
-{
-	switch (lept_format(file)) {
-	case IFF_TIFF: return FF_TIFNO;
-	case IFF_TIFF_PACKBITS: return FF_TIFPB;
-	case IFF_TIFF_RLE: return FF_TIFHU;
-	case IFF_TIFF_G3: return FF_TIFG31;
-	case IFF_TIFF_G4: return FF_TIFG4;
-	case IFF_TIFF_LZW: return FF_TIFLZW;
-	case IFF_TIFF_ZIP: return FF_TIF;
-	case IFF_TIFF_JPEG: return FF_TIFJPGNEW;
-	case IFF_BMP: return FF_BMP_NO;
-	case IFF_JFIF_JPEG: return FF_JPG;
-	case IFF_PNG: return FF_PNG;
-	case IFF_GIF: return FF_GIF;
-	case IFF_JP2: return FF_JPG2K;
-	default: return is_pcx(file) ? FF_PCX : pdf_file(file) ? FF_PDF : -1;
-	}
-}
-
 /* ---- image files ---- */
 struct ImgFile {
 	std::string path;
@@ -915,19 +895,6 @@ KAPI RECERR kRecGetImgFilePageCount(HIMGFILE h, int32_t *count)
 	return rc::REC_OK;
 }
 
-KAPI RECERR kRecGetImgFilePageInfo(int32_t sid, HIMGFILE h, int32_t page, IMG_INFO *info, int32_t *format)
-{
-	KLOCK;
-	ImgFile *f = file_of(h);
-	if (!f) return fail(rc::FILE_INVALIDHANDLE_ERR, 0, "invalid image file handle");
-	Page *p = nullptr;
-	if (RECERR r = page_load(sid, f->path, page, &p)) return r;
-	if (info) fill_info(sid, p->orig, p->dpix, p->dpiy, info);
-	if (format) *format = imf_of_file(f->path);
-	page_free(p);
-	return rc::REC_OK;
-}
-
 KAPI RECERR kRecLoadImg(int32_t sid, HIMGFILE h, HPAGE *page, int32_t index)
 {
 	KLOCK;
@@ -959,42 +926,10 @@ KAPI RECERR kRecLoadImgF(int32_t sid, const char *file, HPAGE *page, int32_t ind
 	return kRecLoadImgFW(sid, u16(std::string(file ? file : "")).c_str(), page, index);
 }
 
-KAPI RECERR kRecLoadImgM(int32_t sid, const uint8_t *data, size_t len, HPAGE *page, int32_t index)
-{
-	KLOCK;
-	ENGINE_OR_FAIL();
-	if (!data || !len || !page) return fail(rc::API_PARAMETER_ERR, 0, "no image data");
-	std::string dir = tmp_dir() + "imgXXXXXX";
-	std::vector<char> tmpl(dir.begin(), dir.end());
-	tmpl.push_back(0);
-	int fd = mkstemp(tmpl.data());
-	if (fd < 0) return fail(rc::FILE_CREATE_ERR, errno, "cannot make a temporary file");
-	bool ok = write(fd, data, len) == (ssize_t)len;
-	close(fd);
-	RECERR r = ok ? kRecLoadImgF(sid, tmpl.data(), page, index) : fail(rc::FILE_WRITE_ERR, errno, "cannot write a temporary file");
-	unlink(tmpl.data());
-	return r;
-}
-
-KAPI RECERR kRecSaveImg(int32_t sid, HIMGFILE h, int32_t format, HPAGE page, int32_t ii, BOOL32 append)
-{
-	KLOCK;
-	ImgFile *f = file_of(h);
-	if (!f) return fail(rc::FILE_INVALIDHANDLE_ERR, 0, "invalid image file handle");
-	if (f->mode == 0) return fail(rc::FILE_ACCESS_ERR, 0, "the image file is open for reading: " + f->path);
-	return save_page(sid, f->path, format, page, ii, nullptr, append != 0);
-}
-
 KAPI RECERR kRecSaveImgFW(int32_t sid, const WCH *file, int32_t format, HPAGE page, int32_t ii, BOOL32 append)
 {
 	KLOCK;
 	return save_page(sid, u8(file), format, page, ii, nullptr, append != 0);
-}
-
-KAPI RECERR kRecSaveImgF(int32_t sid, const char *file, int32_t format, HPAGE page, int32_t ii, BOOL32 append)
-{
-	KLOCK;
-	return save_page(sid, file ? file : "", format, page, ii, nullptr, append != 0);
 }
 
 KAPI RECERR kRecSaveImgArea(int32_t sid, HIMGFILE h, int32_t format, HPAGE page, int32_t ii, const RECT *rect, BOOL32 append)
@@ -1012,38 +947,12 @@ KAPI RECERR kRecSaveImgAreaF(int32_t sid, const WCH *file, int32_t format, HPAGE
 	return save_page(sid, u8(file), format, page, ii, rect, append != 0);
 }
 
-KAPI RECERR kRecGetImgFileExtensions(int32_t format, WCH **ext)
-{
-	const char *e;
-	if ((format >= FF_TIFNO && format <= FF_TIFLZW) || format == FF_TIFJPGNEW || format == FF_TIF) e = "tif;tiff";
-	else if (format == FF_PCX) e = "pcx";
-	else if (format >= FF_BMP_NO && format <= FF_BMP_RLE4) e = "bmp";
-	else if ((format >= FF_JPG_SUPERB && format <= FF_JPG_MIN) || format == FF_JPG) e = "jpg;jpeg";
-	else if (format == FF_PNG) e = "png";
-	else if (format == FF_GIF) e = "gif";
-	else if ((format >= FF_JPG2K_SUPERB && format <= FF_JPG2K_MIN) || format == FF_JPG2K) e = "jp2";
-	else if ((format >= FF_PDF_MIN && format <= FF_PDF_MRC_SUPERB) || format == FF_PDF || format == FF_PDF_MRC) e = "pdf";
-	else return fail(rc::IMF_NOTSUP_ERR, format, "the engine stand-in has no image format " + std::to_string(format));
-	if (ext) *ext = dupw(u16(std::string(e)));
-	return rc::REC_OK;
-}
-
 /* ---- pages ---- */
 KAPI RECERR kRecFreeImg(HPAGE h)
 {
 	KLOCK;
 	if (!page_of(h)) return fail(rc::PAGE_HANDLE_ERR, 0, "invalid page handle");
 	unregister(h);
-	return rc::REC_OK;
-}
-
-KAPI RECERR kRecDuplicateImg(int32_t sid, HPAGE in, HPAGE *out)
-{
-	KLOCK;
-	PAGE_OR_FAIL(p, in);
-	if (!out) return fail(rc::API_PARAMETER_ERR, 0, "no page output");
-	(void)sid;
-	*out = page_register(page_copy(p));
 	return rc::REC_OK;
 }
 
@@ -1136,15 +1045,6 @@ KAPI RECERR kRecOpenPageFileXW(int32_t sid, const WCH *file, HPAGE *h, uint32_t 
 	return rc::REC_OK;
 }
 
-KAPI RECERR kRecSavePageFile(int32_t sid, HPAGE h)
-{
-	KLOCK;
-	PAGE_OR_FAIL(p, h);
-	(void)sid;
-	if (p->pageFile.empty()) return fail(rc::PAGE_NOTFOUND_ERR, 0, "the page has no page file");
-	return write_page_file(p);
-}
-
 /* writes the page file and ends the page's link to it; the page stays until kRecFreeImg */
 KAPI RECERR kRecClosePageFile(int32_t sid, HPAGE h)
 {
@@ -1167,15 +1067,6 @@ KAPI RECERR kRecClosePageFileNoSave(int32_t sid, HPAGE h)
 }
 
 /* bits: 0 letters, 1 frames (zones) */
-KAPI RECERR kRecGetSerializationFlag(HPAGE h, int32_t bit, BOOL32 *value)
-{
-	KLOCK;
-	PAGE_OR_FAIL(p, h);
-	if (bit < 0 || bit > 1 || !value) return fail(rc::API_PARAMETER_ERR, bit, "bad serialization flag");
-	*value = p->sflags[bit];
-	return rc::REC_OK;
-}
-
 KAPI RECERR kRecSetSerializationFlag(HPAGE h, int32_t bit, BOOL32 value)
 {
 	KLOCK;
@@ -1235,31 +1126,6 @@ KAPI RECERR kRecDeskewImg(int32_t sid, HPAGE h, int32_t slope)
 	return deskew(p, slope);
 }
 
-KAPI RECERR kRecDetectImgSkew(int32_t sid, HPAGE h, int32_t *slope, int32_t *rotation)
-{
-	KLOCK;
-	PAGE_OR_FAIL(p, h);
-	if (slope) *slope = detect_slope(sid, p);
-	if (rotation) *rotation = detect_orientation(sid, p);
-	return rc::REC_OK;
-}
-
-KAPI RECERR kRecInvertImg(int32_t sid, HPAGE h)
-{
-	KLOCK;
-	PAGE_OR_FAIL(p, h);
-	(void)sid;
-	return invert(p);
-}
-
-KAPI RECERR kRecDespeckleImg(int32_t sid, HPAGE h)
-{
-	KLOCK;
-	PAGE_OR_FAIL(p, h);
-	(void)sid;
-	return despeckle(p, 0);
-}
-
 /* level: the largest speck in pixels (0: by the resolution); a rectangle limits the work to that area */
 KAPI RECERR kRecForceDespeckleImg(int32_t sid, HPAGE h, const RECT *rect, int32_t method, int32_t level)
 {
@@ -1295,8 +1161,8 @@ KAPI RECERR kRecSaveImgForceF(int32_t sid, const char *file, int32_t format, HPA
 	return save_page(sid, file ? file : "", format, page, ii, nullptr, append != 0);
 }
 
-/* an area (the whole image without a rectangle) inverted, or cleared to white */
-static RECERR area_op(HPAGE h, const RECT *rect, bool clear)
+/* an area (the whole image without a rectangle) inverted */
+static RECERR area_op(HPAGE h, const RECT *rect)
 {
 	PAGE_OR_FAIL(p, h);
 	return both(p, [&](Pix *s) {
@@ -1305,8 +1171,7 @@ static RECERR area_op(HPAGE h, const RECT *rect, bool clear)
 		int l = rect ? std::max(0, (int)rect->left) : 0, t = rect ? std::max(0, (int)rect->top) : 0;
 		int r = rect ? std::min(w, (int)rect->right) : w, b = rect ? std::min(hh, (int)rect->bottom) : hh;
 		if (r > l && b > t) {
-			if (clear) pixRasterop(n, l, t, r - l, b - t, pixGetDepth(n) == 1 ? PIX_CLR : PIX_SET, nullptr, 0, 0);
-			else pixRasterop(n, l, t, r - l, b - t, PIX_NOT(PIX_DST), nullptr, 0, 0);
+			pixRasterop(n, l, t, r - l, b - t, PIX_NOT(PIX_DST), nullptr, 0, 0);
 		}
 		pixCopyResolution(n, s);
 		return n;
@@ -1317,12 +1182,5 @@ KAPI RECERR kRecInvertImgArea(int32_t sid, HPAGE h, const RECT *rect)
 {
 	KLOCK;
 	(void)sid;
-	return area_op(h, rect, false);
-}
-
-KAPI RECERR kRecClearImgArea(int32_t sid, HPAGE h, const RECT *rect)
-{
-	KLOCK;
-	(void)sid;
-	return area_op(h, rect, true);
+	return area_op(h, rect);
 }

@@ -1,7 +1,7 @@
 /*
  * kernelapi_ocr.cpp -- stand-in for the OCR engine's recognition (kernelapi): page layout (zones), recognition
  * with letters, positions and confidence, statistics, zone files, form templates, the text outputs (DTXT) and
- * kRecProcessPages. NOT the maker's engine: the work is tesseract 5's (eng, deu and any other installed data).
+ * kRecProcessPagesEx. NOT the maker's engine: the work is tesseract 5's (eng, deu and any other installed data).
  *
  * Recognition reads the page's user zones, or, without them, locates zones from the page layout (tesseract's layout
  * analysis, Kernel.Decomp.PageDescription); each text zone is recognised in the languages of Kernel.Languages with
@@ -9,9 +9,9 @@
  * A letter whose confidence is under 20 (of 100) is rejected: its code becomes the rejection symbol (Kernel.Chr.Rejected).
  * Letters include the spaces between words; makeup marks the ends of word, line, paragraph, zone and page. The
  * statistics of a collection (kRecGetStatistics) are those of its last recognition. kRecRecognize appends the text to
- * the DTXT file that it is given; kRecProcessPages loads, preprocesses and recognises every page of its files.
+ * the DTXT file that it is given; kRecProcessPagesEx loads, preprocesses and recognises every page of its files.
  *
- * Zone file (kRecLoadZones/kRecSaveZones), plain text, one zone a line:
+ * Zone file (kRecLoadZonesW/kRecSaveZonesW), plain text, one zone a line:
  *     # left top right bottom type [fillingmethod [recognitionmodule [filter [name]]]]
  *     120 80 1600 400 WT_FLOW FM_DEFAULT RM_AUTO 0x80000000 Title
  * coordinates in pixels of the image; type, filling method and recognition module by name (WT_FLOW, FM_OMNIFONT,
@@ -46,7 +46,6 @@ namespace kst {
 
 KINT const char *lang_tess(int lang);
 KINT bool lang_available(int lang);
-KINT RECERR progress(int sid, int processId, int percent);
 void count_processed_page();
 /* kernelapi_recog.cpp: OMR, bar code and table zones; the checking subsystem */
 bool recognize_special_zone(int sid, Page *p, tesseract::TessBaseAPI *api, int zi, const std::vector<int> &langs);
@@ -350,7 +349,6 @@ static RECERR apply_template_file(int sid, Page *p, const std::string &file);
 RECERR recognize(int sid, Page *p, const std::u16string &dtxtFile)
 {
 	auto t0 = std::chrono::steady_clock::now();
-	progress(sid, 4, 0);
 	if (p->user.empty()) {
 		/* the OCR zones of kRecLocateZones (updated or not) are read as they are, once */
 		if (p->ocr.empty() || p->recognized)
@@ -370,7 +368,6 @@ RECERR recognize(int sid, Page *p, const std::u16string &dtxtFile)
 		const ZONE &z = p->ocr[i].z;
 		if (!recognize_special_zone(sid, p, api, (int)i, langs) && z.type != WT_GRAPHIC && z.type != WT_IGNORE && z.fm != FM_NO_OCR)
 			recognize_zone(sid, p, api, (int)i, langs);
-		progress(sid, 4, (int)(100 * (i + 1) / p->ocr.size()));
 	}
 	api->SetVariable("tessedit_char_whitelist", "");
 	api->Clear();
@@ -914,16 +911,6 @@ KAPI RECERR kRecGetStatistics(int32_t sid, STATISTIC *stat)
 	return rc::REC_OK;
 }
 
-KAPI RECERR kRecGetPageLanguages(HPAGE h, int32_t *ena)
-{
-	KLOCK;
-	PAGE_OR_FAIL(p, h);
-	if (!ena) return fail(rc::API_PARAMETER_ERR, 0, "no output");
-	for (int i = 0; i < LANG_COUNT; i++) ena[i] = 0;
-	for (int l : p->langs) ena[l] = 1;
-	return rc::REC_OK;
-}
-
 KAPI RECERR kRecLocateZones(int32_t sid, HPAGE h)
 {
 	KLOCK;
@@ -1031,15 +1018,11 @@ KAPI RECERR kRecDeleteZone(HPAGE h, int32_t index)
 }
 
 KAPI RECERR kRecDeleteAllZones(HPAGE h) { KLOCK; PAGE_OR_FAIL(p, h); p->user.clear(); return rc::REC_OK; }
-KAPI RECERR kRecDeleteAllOCRZones(HPAGE h) { KLOCK; PAGE_OR_FAIL(p, h); p->ocr.clear(); return rc::REC_OK; }
 KAPI RECERR kRecCopyOCRZones(HPAGE h) { KLOCK; PAGE_OR_FAIL(p, h); p->user = p->ocr; return rc::REC_OK; }
 
 KAPI RECERR kRecLoadZonesW(HPAGE h, const WCH *file) { KLOCK; PAGE_OR_FAIL(p, h); return load_zones(p, u8(file)); }
-KAPI RECERR kRecLoadZones(HPAGE h, const char *file) { KLOCK; PAGE_OR_FAIL(p, h); return load_zones(p, file ? file : ""); }
 KAPI RECERR kRecSaveZonesW(HPAGE h, const WCH *file) { KLOCK; PAGE_OR_FAIL(p, h); return save_zones(p->user, u8(file)); }
-KAPI RECERR kRecSaveZones(HPAGE h, const char *file) { KLOCK; PAGE_OR_FAIL(p, h); return save_zones(p->user, file ? file : ""); }
 KAPI RECERR kRecSaveOCRZonesW(HPAGE h, const WCH *file) { KLOCK; PAGE_OR_FAIL(p, h); return save_zones(p->ocr, u8(file)); }
-KAPI RECERR kRecSaveOCRZones(HPAGE h, const char *file) { KLOCK; PAGE_OR_FAIL(p, h); return save_zones(p->ocr, file ? file : ""); }
 
 /* the text of an OCR zone (freed with kRecFree); size: its length in characters */
 KAPI RECERR kRecGetOCRZoneText(int32_t sid, HPAGE h, int32_t zone, WCH **text, int32_t *size)
@@ -1118,13 +1101,6 @@ KAPI RECERR kRecSaveFormTemplateW(int32_t sid, HPAGE h, const WCH *file)
 	return save_template(p, u8(file));
 }
 
-KAPI RECERR kRecApplyFormTemplateW(int32_t sid, HPAGE h, const WCH *file)
-{
-	KLOCK;
-	PAGE_OR_FAIL(p, h);
-	return apply_template_file(sid, p, u8(file));
-}
-
 /* tmpl: a form template handle or a matching id of kRecFindFormTemplateW */
 KAPI RECERR kRecApplyFormTemplateEx(int32_t sid, HPAGE h, void *tmpl)
 {
@@ -1173,17 +1149,6 @@ KAPI RECERR kRecFreeFormTemplateArray(HFORMTEMPLATE *array, int32_t n, BOOL32 fr
 		g_tmpls.erase(it);
 		array[i] = nullptr;
 	}
-	return rc::REC_OK;
-}
-
-KAPI RECERR kRecGetFormTemplateInfoW(HFORMTEMPLATE tmpl, WCH **fullName, WCH **formPath, int32_t *formPage)
-{
-	KLOCK;
-	Template *t = tmpl_of(tmpl);
-	if (!t) return fail(rc::API_PARAMETER_ERR, 0, "invalid form template handle");
-	if (fullName) *fullName = dupw(t->name);
-	if (formPath) *formPath = dupw(t->path);
-	if (formPage) *formPage = t->index;
 	return rc::REC_OK;
 }
 
@@ -1237,29 +1202,6 @@ KAPI RECERR kRecGetMatchingInfoW(void *id, WCH **fullName, WCH **formPath, int32
 	return rc::REC_OK;
 }
 
-KAPI RECERR kRecGetFindFormTemplateInfoW(void *collection, WCH **info)
-{
-	KLOCK;
-	MatchCollection *c = (MatchCollection *)collection;
-	if (!c || c->magic != MATCH_MAGIC) return fail(rc::API_PARAMETER_ERR, 0, "invalid form template collection");
-	std::u16string s;
-	for (int i = 0; i < c->count; i++) {
-		Template *t = tmpl_of(c->m[i].tmpl);
-		s += (t ? t->name : u"?") + u": " + u16(std::to_string(c->m[i].confidence)) + u"\n";
-	}
-	if (info) *info = dupw(s);
-	return rc::REC_OK;
-}
-
-KAPI RECERR kRecGetFormTemplateNameW(HPAGE h, WCH **name)
-{
-	KLOCK;
-	PAGE_OR_FAIL(p, h);
-	if (!p->hasForm) return fail(rc::IMG_TEMPLATENOTMATCHED_ERR, 0, "no form template on the page");
-	if (name) *name = dupw(p->formName);
-	return rc::REC_OK;
-}
-
 static RECERR convert(int32_t sid, const HPAGE *pages, int32_t n, const WCH *file, int ii = II_CURRENT)
 {
 	if (!valid_sid(sid)) return fail(rc::API_INVALIDSESSION_ERR, sid, "no settings collection " + std::to_string(sid));
@@ -1280,7 +1222,7 @@ static RECERR convert(int32_t sid, const HPAGE *pages, int32_t n, const WCH *fil
 KAPI RECERR kRecConvert2DTXT(int32_t sid, const HPAGE *pages, int32_t n, const WCH *file) { KLOCK; return convert(sid, pages, n, file); }
 KAPI RECERR kRecConvert2DTXTEx(int32_t sid, const HPAGE *pages, int32_t n, int32_t ii, const WCH *file) { KLOCK; return convert(sid, pages, n, file, ii); }
 
-KAPI RECERR kRecProcessPages(int32_t sid, const WCH *docFile, const WCH *const *files, ONETOUCH_CB cb, void *ctx, const WCH *templateFile)
+KAPI RECERR kRecProcessPagesEx(int32_t sid, const WCH *docFile, const WCH *const *files, ONETOUCH_CB cb, void *ctx, const WCH *templateFile)
 {
 	KLOCK;
 	if (!valid_sid(sid)) return fail(rc::API_INVALIDSESSION_ERR, sid, "no settings collection " + std::to_string(sid));
@@ -1299,17 +1241,4 @@ KAPI RECERR kRecProcessPages(int32_t sid, const WCH *docFile, const WCH *const *
 	}
 	for (Page *p : pages) page_free(p);
 	return r;
-}
-
-KAPI RECERR kRecProcessPagesEx(int32_t sid, const WCH *docFile, const WCH *const *files, ONETOUCH_CB cb, void *ctx, const WCH *templateFile)
-{
-	return kRecProcessPages(sid, docFile, files, cb, ctx, templateFile);
-}
-
-KAPI RECERR kRecGetRPPErrorList(RPPERRORS **list)
-{
-	KLOCK;
-	if (!list) return fail(rc::API_PARAMETER_ERR, 0, "no output");
-	*list = rpp_list();
-	return rc::REC_OK;
 }

@@ -27,7 +27,7 @@
  * white or gray scan, scales it to the scanning resolution, applies brightness and contrast (percent, 50 is neutral),
  * makes it 1-bit (at the middle gray), 8-bit gray or 24-bit colour and writes it in the image format asked for.
  * The scan parameters are kept per settings collection (kRecSetScanDefaults sets them back: ADF, 300 dpi, 1-bit).
- * kRecProcessPages/RecProcessPagesExW with no image files scan from the collection's selected scanner: the ADF all
+ * kRecProcessPagesEx/RecProcessPagesExW with no image files scan from the collection's selected scanner: the ADF all
  * its sheets, the flatbed one page. The scanner wizard has no window: it selects the virtual scanner for the
  * collections that select none.
  */
@@ -249,7 +249,7 @@ static RECERR scan_to_file(int sid, const ScanParams &pa, const std::u16string &
 	return r;
 }
 
-/* kRecProcessPages and RecProcessPagesExW with no image files: the sheets of the collection's scanner, in temp files */
+/* kRecProcessPagesEx and RecProcessPagesExW with no image files: the sheets of the collection's scanner, in temp files */
 RECERR scan_files(int sid, std::vector<std::u16string> &files)
 {
 	SCANNER_OR_FAIL(sid, pa);

@@ -1,6 +1,6 @@
 /*
  * kernelapi_settings.cpp -- stand-in for the OCR engine's settings manager (kernelapi): settings collections, the
- * setting tree (kRecSetting*), the classic per-setting calls (kRecSetImgDeskew...), code pages and languages.
+ * setting tree (kRecSetting*), the classic per-setting calls (kRecSetImgFormat...), code pages and languages.
  * NOT the maker's engine.
  *
  * The tree holds the settings that the .NET layers name (CAPI Settings.cs, DefaultValues.cs, the samples'
@@ -8,13 +8,13 @@
  * only the values set in it; a value not set there comes from its base collection, and finally from the default.
  * Collection 0 exists from kRecInit to kRecQuit.
  *
- * Settings file (kRecSettingSaveW, RecSaveSettingsW, RecLoadSettingsW), plain UTF-8 text, one setting a line:
+ * Settings file (kRecSettingSaveW), plain UTF-8 text, one setting a line:
  *     # comment
  *     Kernel.Img.Deskew = DSK_AUTO
  *     Kernel.Img.Brightness = 50
  *     Kernel.Chr.FilterPlus = e.,
  *     Kernel.Languages = 1,0,0,...
- * int and bool values are decimal numbers, enums their element names (a number is read too), doubles decimal
+ * int and bool values are decimal numbers, enums their element names, doubles decimal
  * numbers, strings the text to the end of the line (\\ and \n escaped), arrays comma-separated numbers.
  * Saving writes the settings under the given node: all of them, or only those whose value is not the default.
  *
@@ -429,19 +429,6 @@ static void subtree(Node *n, std::vector<Node *> &out)
 	for (Node *c : n->children) subtree(c, out);
 }
 
-RECERR settings_default(int sid)
-{
-	if (!valid_sid(sid)) return fail(rc::STSMN_NOSESSION_ERR, sid, "no settings collection " + std::to_string(sid));
-	Collection &c = g_colls[sid];
-	if (c.base < 0) c.vals.clear();
-	else {
-		std::vector<Node *> all;
-		subtree(&g_root, all);
-		for (Node *n : all) c.vals[n] = n->def;
-	}
-	return rc::REC_OK;
-}
-
 /* ---- settings file ---- */
 static std::string symbolic(Node *n, const Value &v)
 {
@@ -481,19 +468,6 @@ static std::string escape(const std::string &s)
 	return o;
 }
 
-static std::string unescape(const std::string &s)
-{
-	std::string o;
-	for (size_t i = 0; i < s.size(); i++) {
-		if (s[i] == '\\' && i + 1 < s.size()) {
-			char c = s[++i];
-			o += c == 'n' ? '\n' : c == 'r' ? '\r' : c;
-		}
-		else o += s[i];
-	}
-	return o;
-}
-
 RECERR settings_save(int sid, HSETTING root, const std::string &file, bool all, bool append)
 {
 	if (!valid_sid(sid)) return fail(rc::STSMN_NOSESSION_ERR, sid, "no settings collection " + std::to_string(sid));
@@ -515,74 +489,6 @@ RECERR settings_save(int sid, HSETTING root, const std::string &file, bool all, 
 	bool ok = !ferror(f);
 	if (fclose(f) != 0 || !ok) return fail(rc::FILE_WRITE_ERR, errno, "cannot write " + file);
 	return rc::REC_OK;
-}
-
-static bool parse_value(Node *n, const std::string &text, Value &v)
-{
-	n = target(n);
-	const char *s = text.c_str();
-	char *end;
-	switch (n->type) {
-	case STS_STRING: v.s = unescape(text); return true;
-	case STS_USTRING: v.u = u16(unescape(text)); return true;
-	case STS_DOUBLE: v.d = strtod(s, &end); return end != s;
-	case STS_ARRAY_DOUBLE: {
-		std::vector<double> a;
-		while (*s) { a.push_back(strtod(s, &end)); if (end == s) return false; s = end; while (*s == ',' || *s == ' ') s++; }
-		if (a.size() != n->def.da.size()) return false;
-		v.da = a;
-		return true;
-	}
-	default:
-		if (is_intarray(n->type)) {
-			std::vector<int> a;
-			while (*s) { a.push_back((int)strtol(s, &end, 0)); if (end == s) return false; s = end; while (*s == ',' || *s == ' ') s++; }
-			if (a.size() != n->def.ia.size()) return false;
-			v.ia = a;
-			return true;
-		}
-		if (n->enums)
-			for (auto &e : *n->enums)
-				if (e.first == text) { v.i = e.second; return true; }
-		v.i = (int)strtol(s, &end, 0);
-		if (end == s || *end) return false;
-		return check_int_value(n, v.i) == rc::REC_OK;
-	}
-}
-
-static std::string trim(const std::string &s)
-{
-	size_t a = s.find_first_not_of(" \t\r\n"), b = s.find_last_not_of(" \t\r\n");
-	return a == std::string::npos ? std::string() : s.substr(a, b - a + 1);
-}
-
-RECERR settings_load(int sid, const std::string &file)
-{
-	if (!valid_sid(sid)) return fail(rc::STSMN_NOSESSION_ERR, sid, "no settings collection " + std::to_string(sid));
-	FILE *f = fopen(file.c_str(), "r");
-	if (!f) return fail(rc::FILE_NOTFOUND_ERR, errno, "cannot read " + file);
-	char line[65536];
-	int lineNo = 0;
-	RECERR result = rc::REC_OK;
-	while (fgets(line, sizeof line, f)) {
-		lineNo++;
-		std::string l = line;
-		while (!l.empty() && (l.back() == '\n' || l.back() == '\r')) l.pop_back();
-		std::string t = trim(l);
-		if (t.empty() || t[0] == '#' || t[0] == ';') continue;
-		size_t eq = l.find('=');
-		if (eq == std::string::npos) { result = fail(rc::STSMN_INVALIDFILE_ERR, lineNo, file + ": line " + std::to_string(lineNo) + " has no '='"); break; }
-		std::string name = trim(l.substr(0, eq)), text = l.substr(eq + 1);
-		if (!text.empty() && text[0] == ' ') text = text.substr(1);
-		Node *n = find_node(&g_root, name);
-		if (!n || target(n)->type == STS_UNDEFINED) continue;     /* a setting this engine does not have */
-		Value v = value_of(sid, n);
-		if (target(n)->type != STS_STRING && target(n)->type != STS_USTRING) text = trim(text);
-		if (!parse_value(n, text, v)) { result = fail(rc::STSMN_INVALIDFILE_ERR, lineNo, file + ": bad value for " + name); break; }
-		g_colls[sid].vals[target(n)] = v;
-	}
-	fclose(f);
-	return result;
 }
 
 /* ---- code pages ---- */
@@ -1215,69 +1121,13 @@ KAPI RECERR kRecSettingSaveW(int32_t sid, HSETTING root, const WCH *file, BOOL32
 	return settings_save(sid, root, u8(file), saveAll != 0, append != 0);
 }
 
-KAPI RECERR kRecSettingLoadW(int32_t sid, const WCH *file)
-{
-	KLOCK;
-	return settings_load(sid, u8(file));
-}
-
-KAPI RECERR kRecGetStringSettingW(int32_t sid, const WCH *name, WCH **value)
-{
-	KLOCK;
-	Node *n = find_node(&g_root, u8(name));
-	if (RECERR r = check(sid, n, nullptr)) return r;
-	if (value) *value = dupw(target(n)->type == STS_USTRING ? value_of(sid, n).u : u16(symbolic(n, value_of(sid, n))));
-	return rc::REC_OK;
-}
-
 /* ---- the classic per-setting calls ---- */
 #define INTSETTING(setfn, getfn, T, name) \
 	KAPI RECERR setfn(int32_t sid, T v) { KLOCK; return sset_int(sid, name, (int)v); } \
 	KAPI RECERR getfn(int32_t sid, T *v) { KLOCK; if (!valid_sid(sid)) { return fail(rc::API_INVALIDSESSION_ERR, sid, "no settings collection"); } \
 		if (!v) { return fail(rc::API_PARAMETER_ERR, 0, "no output"); } *v = (T)sint(sid, name); return rc::REC_OK; }
 
-INTSETTING(kRecSetImgConvMode, kRecGetImgConvMode, int32_t, "Kernel.Img.Binarization")
-INTSETTING(kRecSetImgBrightness, kRecGetImgBrightness, int32_t, "Kernel.Img.Brightness")
-INTSETTING(kRecSetImgThreshold, kRecGetImgThreshold, int32_t, "Kernel.Img.Threshold")
-INTSETTING(kRecSetImgDeskew, kRecGetImgDeskew, int32_t, "Kernel.Img.Deskew")
-INTSETTING(kRecSetImgSlope, kRecGetImgSlope, int32_t, "Kernel.Img.Slope")
-INTSETTING(kRecSetImgRotation, kRecGetImgRotation, int32_t, "Kernel.Img.Rotation")
-INTSETTING(kRecSetImgInvert, kRecGetImgInvert, int32_t, "Kernel.Img.Inversion")
-INTSETTING(kRecSetImgDespeckleMode, kRecGetImgDespeckleMode, BOOL32, "Kernel.Img.Despeckle")
-INTSETTING(kRecSetImgResolEnhancement, kRecGetImgResolEnhancement, int32_t, "Kernel.Img.ResEnhancement")
-INTSETTING(kRecSetImgStretchMode, kRecGetImgStretchMode, int32_t, "Kernel.Img.StretchMode")
-INTSETTING(kRecSetDecompMethod, kRecGetDecompMethod, int32_t, "Kernel.Decomp.Method")
-INTSETTING(kRecSetPageDescription, kRecGetPageDescription, uint32_t, "Kernel.Decomp.PageDescription")
-INTSETTING(kRecSetDefaultRecognitionModule, kRecGetDefaultRecognitionModule, int32_t, "Kernel.OcrMgr.DefaultRM")
-INTSETTING(kRecSetDefaultFillingMethod, kRecGetDefaultFillingMethod, int32_t, "Kernel.OcrMgr.DefaultFillingMethod")
-INTSETTING(kRecSetRMTradeoff, kRecGetRMTradeoff, int32_t, "Kernel.OcrMgr.TradeOff")
-INTSETTING(kRecSetDefaultFilter, kRecGetDefaultFilter, uint32_t, "Kernel.Chr.DefaultFilter")
-INTSETTING(kRecSetDTXTFormat, kRecGetDTXTFormat, int32_t, "Kernel.DTxt.Format")
-INTSETTING(kRecSetTimeOut, kRecGetTimeOut, uint32_t, "Kernel.OcrMgr.TimeOut")
-INTSETTING(kRecSetSpell, kRecGetSpell, BOOL32, "Kernel.OcrMgr.Spell")
-INTSETTING(kRecSetSpellLanguage, kRecGetSpellLanguage, int32_t, "Kernel.OcrMgr.SpellLanguage")
-INTSETTING(kRecSetRejectionSymbol, kRecGetRejectionSymbol, WCH, "Kernel.Chr.Rejected")
-INTSETTING(kRecSetMissingSymbol, kRecGetMissingSymbol, WCH, "Kernel.Chr.Missing")
 INTSETTING(kRecSetSingleLanguageDetection, kRecGetSingleLanguageDetection, BOOL32, "Kernel.Languages.SingleLanguageDetection")
-
-KAPI RECERR kRecSetOmrParams(int32_t sid, BOOL32 fill, int32_t frame, int32_t sense)
-{
-	KLOCK;
-	RECERR r = sset_int(sid, "Kernel.OMR.Fill", fill);
-	if (!r) r = sset_int(sid, "Kernel.OMR.Frame", frame);
-	if (!r) r = sset_int(sid, "Kernel.OMR.Sense", sense);
-	return r;
-}
-
-KAPI RECERR kRecGetOmrParams(int32_t sid, BOOL32 *fill, int32_t *frame, int32_t *sense)
-{
-	KLOCK;
-	if (!valid_sid(sid)) return fail(rc::API_INVALIDSESSION_ERR, sid, "no settings collection");
-	if (fill) *fill = sint(sid, "Kernel.OMR.Fill");
-	if (frame) *frame = sint(sid, "Kernel.OMR.Frame");
-	if (sense) *sense = sint(sid, "Kernel.OMR.Sense");
-	return rc::REC_OK;
-}
 
 KAPI RECERR kRecSetImgFormat(int32_t sid, int32_t lineOrder, int32_t padding, int32_t rgbOrder)
 {
@@ -1296,23 +1146,6 @@ KAPI RECERR kRecGetImgFormat(int32_t sid, int32_t *lineOrder, int32_t *padding, 
 	if (padding) *padding = sint(sid, "Kernel.Img.Padding");
 	if (rgbOrder) *rgbOrder = sint(sid, "Kernel.Img.RGBOrder");
 	return rc::REC_OK;
-}
-
-KAPI RECERR kRecSetFilterPlusW(int32_t sid, const WCH *v) { KLOCK; return sset_ustr(sid, "Kernel.Chr.FilterPlus", u16(v)); }
-KAPI RECERR kRecSetFilterPlus(int32_t sid, const char *v) { KLOCK; return sset_ustr(sid, "Kernel.Chr.FilterPlus", u16(std::string(v ? v : ""))); }
-
-KAPI RECERR kRecGetFilterPlus(int32_t sid, WCH *buf, int32_t bytes)
-{
-	KLOCK;
-	if (!valid_sid(sid)) return fail(rc::API_INVALIDSESSION_ERR, sid, "no settings collection");
-	copyw(buf, bytes / 2, sustr(sid, "Kernel.Chr.FilterPlus"));
-	return rc::REC_OK;
-}
-
-KAPI RECERR kRecSetDefaults(int32_t sid)
-{
-	KLOCK;
-	return settings_default(sid);
 }
 
 /* ---- code pages ---- */
@@ -1346,15 +1179,6 @@ KAPI RECERR kRecGetCodePage(int32_t sid, WCH *buf, int32_t bytes)
 	KLOCK;
 	if (!valid_sid(sid)) return fail(rc::API_INVALIDSESSION_ERR, sid, "no settings collection");
 	copyw(buf, bytes / 2, u16(sstr(sid, "Kernel.Chr.CodePage")));
-	return rc::REC_OK;
-}
-
-KAPI RECERR kRecGetCodePageInfo(const WCH *name, WCH *desc, int32_t bytes, int32_t *type)
-{
-	const CodePage *c = find_cp(u8(name));
-	if (!c) return fail(rc::CHR_ILLEGALSETTING_ERR, 0, "unknown code page " + u8(name));
-	copyw(desc, bytes / 2, u16(std::string(c->desc)));
-	if (type) *type = c->multibyte;
 	return rc::REC_OK;
 }
 

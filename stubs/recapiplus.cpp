@@ -1,6 +1,6 @@
 /*
  * recapiplus.cpp -- stand-in for the OCR engine's "API Plus" library (recapiplus): documents, output formats and
- * levels, conversion of documents, RecProcessPagesExW, settings files. NOT the maker's engine. It is a thin library
+ * levels, conversion of documents, RecProcessPagesExW. NOT the maker's engine. It is a thin library
  * linked to libkernelapi.so (rpath $ORIGIN): the pages and settings collections are the kernel's.
  *
  * Output formats (RecSetOutputFormatW; their names are setting nodes too):
@@ -276,19 +276,6 @@ KAPI RECERR RecQuitPlus(void)
 	return engine_quit();
 }
 
-KAPI RECERR RecSaveSettingsW(int32_t sid, const WCH *file) { KLOCK; return settings_save(sid, nullptr, u8(file), true, false); }
-KAPI RECERR RecLoadSettingsW(int32_t sid, const WCH *file) { KLOCK; return settings_load(sid, u8(file)); }
-KAPI RECERR RecSetDefaultSettings(int32_t sid) { KLOCK; return settings_default(sid); }
-KAPI RECERR RecSetOCRThreadCount(int32_t sid, int32_t n) { KLOCK; return sset_int(sid, "Kernel.OcrMgr.ThreadCount", n); }
-
-KAPI RECERR RecGetOCRThreadCount(int32_t sid, int32_t *n)
-{
-	KLOCK;
-	SID_OR_FAIL(sid);
-	if (n) *n = sint(sid, "Kernel.OcrMgr.ThreadCount");
-	return rc::REC_OK;
-}
-
 /* ---- documents ---- */
 KAPI RECERR RecCreateDocW(int32_t sid, const WCH *file, HDOC *doc, int32_t mode)
 {
@@ -311,13 +298,6 @@ KAPI RECERR RecOpenDocW(int32_t sid, const WCH *file, HDOC *doc)
 	if (RECERR r = doc_load(u8(file), &d)) return r;
 	d->path = u16(file);
 	*doc = doc_register(d);
-	return rc::REC_OK;
-}
-
-KAPI RECERR RecDeleteDocW(const WCH *file)
-{
-	std::string f = u8(file);
-	if (unlink(f.c_str()) != 0) return fail(rc::DOCUMENT_NOTEXIST_ERR, errno, "cannot delete the document " + f);
 	return rc::REC_OK;
 }
 
@@ -399,29 +379,6 @@ KAPI RECERR RecDeletePage(int32_t sid, HDOC h, int32_t index)
 	if (index < 0 || index >= (int)d->pages.size()) return fail(rc::PAGE_NOTFOUND_ERR, index, "no page " + std::to_string(index));
 	page_free(d->pages[index]);
 	d->pages.erase(d->pages.begin() + index);
-	return rc::REC_OK;
-}
-
-KAPI RECERR RecMovePage(int32_t sid, HDOC h, int32_t from, int32_t to)
-{
-	KLOCK;
-	(void)sid;
-	DOC_OR_FAIL(d, h);
-	int n = (int)d->pages.size();
-	if (from < 0 || from >= n || to < 0 || to >= n) return fail(rc::PAGE_NOTFOUND_ERR, from, "no such page");
-	Page *p = d->pages[from];
-	d->pages.erase(d->pages.begin() + from);
-	d->pages.insert(d->pages.begin() + to, p);
-	return rc::REC_OK;
-}
-
-KAPI RECERR RecGetPageStatistics(int32_t sid, HDOC h, int32_t index, STATISTIC *stat)
-{
-	KLOCK;
-	(void)sid;
-	DOC_OR_FAIL(d, h);
-	if (index < 0 || index >= (int)d->pages.size()) return fail(rc::PAGE_NOTFOUND_ERR, index, "no page " + std::to_string(index));
-	if (stat) *stat = d->pages[index]->stat;
 	return rc::REC_OK;
 }
 
