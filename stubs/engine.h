@@ -1,6 +1,6 @@
 /*
  * engine.h -- internals of the OCR engine stand-in (NOT the maker's engine), shared by the sources of
- * libkernelapi.so and by librecapiplus.so, which links to it: one engine state for every front end.
+ * libkernelapi.so and by librecapiplus.so and librecpdf.so, which link to it: one engine state for every front end.
  * The pages, settings collections and image files live in libkernelapi.so; the functions below are exported from it
  * (C++ names in namespace kst) so that the other stand-ins reach the same state.
  */
@@ -15,6 +15,8 @@
 #include <vector>
 #include <map>
 #include <cstdio>
+
+class QPDF;
 
 #define KINT __attribute__((visibility("default")))
 
@@ -62,7 +64,6 @@ KINT std::string tmp_dir();
 /* settings: the effective value of a named setting in a collection (falls back to the base collections, then the default) */
 KINT bool valid_sid(int sid);
 KINT int sint(int sid, const char *name);
-KINT double sdbl(int sid, const char *name);
 KINT std::string sstr(int sid, const char *name);
 KINT std::u16string sustr(int sid, const char *name);
 KINT std::vector<int> sarr(int sid, const char *name);
@@ -126,6 +127,8 @@ enum { PDFK_IMAGE = 0, PDFK_SEARCHABLE = 1, PDFK_SEARCHABLE_JPX = 2, PDFK_SEARCH
 KINT RECERR pdf_insert_pages(int sid, const std::string &file, size_t position, const std::vector<const Page *> &pages, int ii, int kind);
 KINT RECERR pdf_merge_text(const std::string &file, size_t position, const std::vector<const Page *> &pages);
 KINT int jp2k_quality(int sid);
+/* writes a qpdf document to file through a temporary file beside it */
+KINT RECERR save_pdf(QPDF &pdf, const std::string &file, bool linearize = false);
 /* DataMatrix codes (kernelapi_datamatrix.cpp, libdmtx), which zbar does not read: text and box of each code in a grey image */
 enum { BAR_DMATRIX = 30 };
 struct BarHit { std::u16string text; int left, top, right, bottom; };
@@ -161,10 +164,11 @@ KINT RPPERRORS *rpp_list();
    stream_in: path is a temp copy of the stream to read, or the name itself; stream_out: path is the temp file to write
    in place of the stream (holding the stream's content when appending), or the name itself; stream_done copies an
    output into its stream unless r is an error, removes the temp file and returns r or the stream's error. */
-/* the document profiles of kernelapi_forms.cpp (kRecUseProfile of kernelapi_pdf.cpp asks for those it does not have) */
+/* the processing profiles of kernelapi_forms.cpp (kRecUseProfile of kernelapi_pdf.cpp sets them) */
 KINT RECERR use_document_profile(int sid, const std::string &name);
 /* the document converters of recapiplus_formats.cpp (librecapiplus.so): true if fmt is one of them, r its result */
 bool formats_convert(int sid, std::vector<Page *> &pages, const std::string &file, const std::string &fmt, RECERR &r);
+RECERR write_bytes(const std::string &file, const std::string &data);     /* the file holds data, nothing else */
 struct StreamFile { std::string name, path; bool stream = false, output = false; };
 KINT StreamFile stream_in(const std::string &name);
 KINT StreamFile stream_out(const std::string &name, bool append);

@@ -25,7 +25,6 @@ void settings_quit();
 void pages_quit();
 void ocr_quit();
 bool ocr_available(std::string &why);
-std::string tessdata_dir();
 void set_tessdata_dir(const std::string &dir);
 
 static bool g_inited = false;

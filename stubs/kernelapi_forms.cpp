@@ -24,8 +24,8 @@
  * uses (the hue that most coloured ink pixels have) is dropped and every other ink is kept, as black on white; the new
  * page's user zones are the areas of the kept ink. On a page without colour no ink can be told apart: all is kept.
  *
- * Profiles of document output (kRecUseProfile, through use_document_profile) set a group of settings in the
- * collection; see k_profiles.
+ * Processing profiles (kRecUseProfile, through use_document_profile) set a group of settings in the collection;
+ * see k_profiles.
  */
 #include "engine.h"
 #include <cstring>
@@ -227,9 +227,9 @@ static std::vector<Zone> ink_areas(Pix *ink, int dpi)
 	return zones;
 }
 
-/* ---- profiles of document output: the settings each one sets ---- */
+/* ---- processing profiles: the settings each one sets ---- */
 struct ProfileSetting { const char *name; int i; const char *s; };
-struct Profile { const char *name; ProfileSetting settings[4]; };
+struct Profile { const char *name; ProfileSetting settings[6]; };
 enum { OL_RETAINFONT_ = 1, OL_FLOWINGPAGE_ = 2, OL_TRUEPAGE_ = 3, DF_ESSAY = 47 };
 static const Profile k_profiles[] = {
 	{ "ExtractContent2Doc", { { "APIPlus.OutputFormat", 0, "Converters.Text.DocXEssay" }, { "APIPlus.DocFormatterMode", DF_ESSAY, nullptr },
@@ -238,6 +238,12 @@ static const Profile k_profiles[] = {
 	{ "Convert2EditableDoc", { { "APIPlus.OutputFormat", 0, "Converters.Text.DocX" }, { "APIPlus.OutputLevel", OL_FLOWINGPAGE_, nullptr } } },
 	{ "ExtractTables", { { "APIPlus.OutputFormat", 0, "Converters.Text.XlsX" }, { "APIPlus.OutputLevel", OL_RETAINFONT_, nullptr } } },
 	{ "CreateFillableForm", { { "APIPlus.OutputFormat", 0, "Converters.Text.PDF" }, { "Converters.Text.PDF.FillableForm", 1, nullptr } } },
+	{ "Archive2PDF", { { "Kernel.Img.Rotation", 0, nullptr }, { "Kernel.Img.Deskew", 0, nullptr }, { "Kernel.OcrMgr.TradeOff", 1, nullptr },
+		{ "Kernel.DTxt.Format", 7, nullptr }, { "Kernel.Imf.Compression.Level", 4, nullptr }, { "Kernel.Imf.JPG.Quality", 55, nullptr } } },
+	{ "MakePDFSearchable", { { "Kernel.Img.Rotation", 0, nullptr }, { "Kernel.Img.Deskew", 0, nullptr }, { "Kernel.OcrMgr.TradeOff", 1, nullptr },
+		{ "Kernel.OcrMgr.PDF.ProcessingMode", 2, nullptr }, { "Kernel.DTxt.Format", 3, nullptr } } },
+	{ "ExtractContent2Text", { { "Kernel.Img.Rotation", 0, nullptr }, { "Kernel.Img.Deskew", 0, nullptr }, { "Kernel.OcrMgr.TradeOff", 0, nullptr },
+		{ "Kernel.DTxt.Format", 0, nullptr } } },
 };
 
 RECERR use_document_profile(int sid, const std::string &name)

@@ -1162,25 +1162,18 @@ KAPI RECERR kRecSaveImgForceF(int32_t sid, const char *file, int32_t format, HPA
 }
 
 /* an area (the whole image without a rectangle) inverted */
-static RECERR area_op(HPAGE h, const RECT *rect)
+KAPI RECERR kRecInvertImgArea(int32_t sid, HPAGE h, const RECT *rect)
 {
+	KLOCK;
+	(void)sid;
 	PAGE_OR_FAIL(p, h);
 	return both(p, [&](Pix *s) {
 		Pix *n = pixGetColormap(s) ? pixRemoveColormap(s, REMOVE_CMAP_BASED_ON_SRC) : pixCopy(nullptr, s);
 		int w = pixGetWidth(n), hh = pixGetHeight(n);
 		int l = rect ? std::max(0, (int)rect->left) : 0, t = rect ? std::max(0, (int)rect->top) : 0;
 		int r = rect ? std::min(w, (int)rect->right) : w, b = rect ? std::min(hh, (int)rect->bottom) : hh;
-		if (r > l && b > t) {
-			pixRasterop(n, l, t, r - l, b - t, PIX_NOT(PIX_DST), nullptr, 0, 0);
-		}
+		if (r > l && b > t) pixRasterop(n, l, t, r - l, b - t, PIX_NOT(PIX_DST), nullptr, 0, 0);
 		pixCopyResolution(n, s);
 		return n;
 	});
-}
-
-KAPI RECERR kRecInvertImgArea(int32_t sid, HPAGE h, const RECT *rect)
-{
-	KLOCK;
-	(void)sid;
-	return area_op(h, rect);
 }

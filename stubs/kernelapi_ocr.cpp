@@ -264,7 +264,7 @@ struct Sym {
 	bool endWord, endLine, endPara;
 };
 
-static void add_letter(Page *p, WCH code, int l, int t, int r, int b, int zone, uint32_t makeup, uint32_t info, int conf)
+void add_letter(Page *p, WCH code, int l, int t, int r, int b, int zone, uint32_t makeup, uint32_t info, int conf)
 {
 	LETTER x = {};
 	x.left = l; x.top = t; x.width = std::max(1, r - l); x.height = std::max(1, b - t);

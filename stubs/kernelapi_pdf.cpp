@@ -24,7 +24,7 @@
  * kRecSetCompressionLevel (1 best quality .. 5 smallest) and kRecSetCompressionTradeoff (ADVANCED_QUALITY: 5 better)
  * set Kernel.Imf.Compression.Level/.Tradeoff and from them Kernel.Imf.JPG.Quality: 90, 80, 70, 55, 40 (+5).
  *
- * Profiles (kRecUseProfile): a named group of settings set in the collection, listed in k_profiles below.
+ * Profiles (kRecUseProfile): a named group of settings set in the collection, listed in kernelapi_forms.cpp.
  */
 #include "engine.h"
 #include <poppler-document.h>
@@ -137,7 +137,7 @@ static bool nonempty_file(const std::string &file)
 }
 
 /* writes the PDF to a temporary file beside the target, then puts it in the target's place */
-static RECERR save_pdf(QPDF &pdf, const std::string &file, bool linearize = false)
+RECERR save_pdf(QPDF &pdf, const std::string &file, bool linearize)
 {
 	std::string tmp = file + ".tmp" + std::to_string(getpid());
 	try {
@@ -427,26 +427,10 @@ KAPI RECERR kRecSetCompressionTradeoff(int32_t sid, int32_t tradeoff)
 	return set_quality(sid);
 }
 
-/* profiles: the settings each one sets, as "name=value" (enum values by name) */
-static const struct { const char *name; std::vector<std::pair<const char *, const char *>> settings; } k_profiles[] = {
-	{ "Archive2PDF", { { "Kernel.Img.Rotation", "0" }, { "Kernel.Img.Deskew", "0" }, { "Kernel.OcrMgr.TradeOff", "1" },
-		{ "Kernel.DTxt.Format", "7" }, { "Kernel.Imf.Compression.Level", "4" }, { "Kernel.Imf.JPG.Quality", "55" } } },
-	{ "MakePDFSearchable", { { "Kernel.Img.Rotation", "0" }, { "Kernel.Img.Deskew", "0" }, { "Kernel.OcrMgr.TradeOff", "1" },
-		{ "Kernel.OcrMgr.PDF.ProcessingMode", "2" }, { "Kernel.DTxt.Format", "3" } } },
-	{ "ExtractContent2Text", { { "Kernel.Img.Rotation", "0" }, { "Kernel.Img.Deskew", "0" }, { "Kernel.OcrMgr.TradeOff", "0" },
-		{ "Kernel.DTxt.Format", "0" } } },
-};
-
+/* the profiles are those of kernelapi_forms.cpp */
 KAPI RECERR kRecUseProfile(int32_t sid, const WCH *name)
 {
 	KLOCK;
 	if (!valid_sid(sid)) return fail(rc::API_INVALIDSESSION_ERR, sid, "no settings collection " + std::to_string(sid));
-	std::string n = u8(name);
-	for (const auto &p : k_profiles)
-		if (n == p.name) {
-			for (const auto &s : p.settings)
-				if (RECERR r = sset_int(sid, s.first, atoi(s.second))) return r;
-			return rc::REC_OK;
-		}
-	return use_document_profile(sid, n);
+	return use_document_profile(sid, u8(name));
 }

@@ -51,14 +51,7 @@ enum { FM_BARCODE = 3, FM_OMR = 4, FM_NO_OCR = 16, FM_BARCODE2D = 11, RM_BAR = 4
 const uint32_t R_ENDOFCELL = 0x20, R_ENDOFROW = 0x40, R_INTABLE = 0x80, RR_DICTIONARY_WORD = 0x40000000u;
 const int LANG_AUTO = -2, LANG_NO = -1;
 
-static void add_letter(Page *p, WCH code, int l, int t, int r, int b, int zone, uint32_t makeup, uint32_t info, int conf)
-{
-	LETTER x = {};
-	x.left = l; x.top = t; x.width = std::max(1, r - l); x.height = std::max(1, b - t);
-	x.zone = zone; x.code = code; x.makeup = makeup; x.info = info;
-	p->letters.push_back(x);
-	p->conf.push_back(conf);
-}
+void add_letter(Page *p, WCH code, int l, int t, int r, int b, int zone, uint32_t makeup, uint32_t info, int conf);   /* kernelapi_ocr.cpp */
 
 /* the zone clipped to the image; false if nothing is left */
 static bool clip(Pix *pix, RECT r, RECT &out)

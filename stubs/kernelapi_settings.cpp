@@ -389,7 +389,6 @@ static Node *named(const char *name)
 	return n ? target(n) : nullptr;
 }
 int sint(int sid, const char *name) { Node *n = named(name); return n ? value_of(valid_sid(sid) ? sid : 0, n).i : 0; }
-double sdbl(int sid, const char *name) { Node *n = named(name); return n ? value_of(valid_sid(sid) ? sid : 0, n).d : 0; }
 std::string sstr(int sid, const char *name) { Node *n = named(name); return n ? value_of(valid_sid(sid) ? sid : 0, n).s : std::string(); }
 std::u16string sustr(int sid, const char *name) { Node *n = named(name); return n ? value_of(valid_sid(sid) ? sid : 0, n).u : std::u16string(); }
 std::vector<int> sarr(int sid, const char *name) { Node *n = named(name); return n ? value_of(valid_sid(sid) ? sid : 0, n).ia : std::vector<int>(); }

@@ -97,15 +97,6 @@ RECERR doc_load(const std::string &file, Doc **out)
 }
 
 /* ---- writers ---- */
-RECERR write_file(const std::string &file, const std::string &data)
-{
-	FILE *f = fopen(file.c_str(), "wb");
-	if (!f) return fail(rc::L_ERROR_FILE_OPEN, errno, "cannot create " + file);
-	bool ok = fwrite(data.data(), 1, data.size(), f) == data.size();
-	if (fclose(f) != 0 || !ok) return fail(rc::L_ERROR_FILE_WRITE, errno, "cannot write " + file);
-	return rc::REC_OK;
-}
-
 std::string rtf_text(const std::u16string &s)
 {
 	std::string o;
@@ -231,8 +222,8 @@ RECERR convert_pages(int sid, std::vector<Page *> &pages, const std::string &fil
 	std::string fmt = sstr(sid, "APIPlus.OutputFormat"), desc, ext;
 	int level = sint(sid, "APIPlus.OutputLevel");
 	std::vector<const Page *> cp(pages.begin(), pages.end());
-	if (!strcasecmp(fmt.c_str(), "Converters.Text.RTF2000")) return write_file(file, to_rtf(pages, level));
-	if (!strcasecmp(fmt.c_str(), "Converters.Text.HTML")) return write_file(file, to_html(pages, level));
+	if (!strcasecmp(fmt.c_str(), "Converters.Text.RTF2000")) return write_bytes(file, to_rtf(pages, level));
+	if (!strcasecmp(fmt.c_str(), "Converters.Text.HTML")) return write_bytes(file, to_html(pages, level));
 	if (!strcasecmp(fmt.c_str(), "Converters.Text.XML")) return write_pages_xml(cp, file);
 	if (!strcasecmp(fmt.c_str(), "Converters.Text.CSV")) return write_pages_csv(sid, cp, file);
 	if (!strcasecmp(fmt.c_str(), "Converters.Text.Text") || !strcasecmp(fmt.c_str(), "Converters.Text.TextWithLinebreaks") ||
@@ -244,7 +235,7 @@ RECERR convert_pages(int sid, std::vector<Page *> &pages, const std::string &fil
 			else text += page_text(pages[i], !strcasecmp(fmt.c_str(), "Converters.Text.TextWithLinebreaks"));
 			if (text.empty() || text.back() != u'\n') text += u"\n";
 		}
-		return write_file(file, encode_cp(sid, text));
+		return write_bytes(file, encode_cp(sid, text));
 	}
 	if (RECERR r = rc::REC_OK; formats_convert(sid, pages, file, fmt, r)) return r;
 	return fail(rc::L_ERROR_CONVERTER, 0, "the engine stand-in has no output format " + fmt);

@@ -91,15 +91,6 @@ struct Zip {
 	}
 };
 
-RECERR write_bytes(const std::string &file, const std::string &data)
-{
-	FILE *f = fopen(file.c_str(), "wb");
-	if (!f) return fail(rc::L_ERROR_FILE_OPEN, errno, "cannot create " + file);
-	bool ok = fwrite(data.data(), 1, data.size(), f) == data.size();
-	if (fclose(f) != 0 || !ok) return fail(rc::L_ERROR_FILE_WRITE, errno, "cannot write " + file);
-	return rc::REC_OK;
-}
-
 /* ---- lines and paragraphs of the pages ---- */
 struct TextLine {
 	size_t first, last;      /* letters */
@@ -876,6 +867,15 @@ RECERR write_pdf(int sid, const std::vector<Page *> &pages, const std::string &f
 }
 
 } /* namespace */
+
+RECERR write_bytes(const std::string &file, const std::string &data)
+{
+	FILE *f = fopen(file.c_str(), "wb");
+	if (!f) return fail(rc::L_ERROR_FILE_OPEN, errno, "cannot create " + file);
+	bool ok = fwrite(data.data(), 1, data.size(), f) == data.size();
+	if (fclose(f) != 0 || !ok) return fail(rc::L_ERROR_FILE_WRITE, errno, "cannot write " + file);
+	return rc::REC_OK;
+}
 
 /* the converters of this file: true if fmt is one of them (r: the result) */
 bool formats_convert(int sid, std::vector<Page *> &pages, const std::string &file, const std::string &fmt, RECERR &r)

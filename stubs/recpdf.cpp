@@ -1,7 +1,7 @@
 /*
  * recpdf.cpp -- stand-in for the OCR engine's PDF library (recpdf): PDF documents, operations that change them, and
  * the optimizer. NOT the maker's library: qpdf reads and writes the files; it links to libkernelapi.so (rpath
- * $ORIGIN), so the pages (HPAGE) it puts into PDF files are the engine's, and so are the errors (kRecGetLastError).
+ * $ORIGIN), so the pages (HPAGE) it puts into PDF files are the engine's, and so are the errors (kRecGetLastErrorExW).
  *
  * A document (rPdfOpenW) is a PDF file; its page count is read from the file each time it is asked. An operation
  * (rPdfOpStart) holds documents (rPdfOpAddFile; a document is in one operation at a time, rPdfGetOp tells which, or
@@ -18,10 +18,8 @@
 #include "engine.h"
 #define POINTERHOLDER_TRANSITION 4
 #include <qpdf/QPDF.hh>
-#include <qpdf/QPDFWriter.hh>
 #include <qpdf/QPDFPageDocumentHelper.hh>
 #include <qpdf/QPDFPageObjectHelper.hh>
-#include <cerrno>
 #include <algorithm>
 #include <strings.h>
 #include <unistd.h>
@@ -110,26 +108,6 @@ RECERR read_pdf(QPDF &pdf, const std::string &path)
 	return rc::REC_OK;
 }
 
-/* writes to a temporary file beside the target, then puts it in the target's place */
-RECERR write_pdf(QPDF &pdf, const std::string &path, bool linearize)
-{
-	std::string tmp = path + ".tmp" + std::to_string(getpid());
-	try {
-		QPDFWriter w(pdf, tmp.c_str());
-		w.setLinearization(linearize);
-		w.write();
-	}
-	catch (std::exception &e) {
-		unlink(tmp.c_str());
-		return fail(rc::FILE_WRITE_ERR, 0, "cannot write " + path + ": " + e.what());
-	}
-	if (rename(tmp.c_str(), path.c_str()) != 0) {
-		unlink(tmp.c_str());
-		return fail(rc::FILE_WRITE_ERR, errno, "cannot write " + path);
-	}
-	return rc::REC_OK;
-}
-
 RECERR bad_page(size_t page, const std::string &path)
 {
 	return fail(rc::API_PARAMETER_ERR, (int)page, "no page " + std::to_string(page) + " in " + path);
@@ -147,7 +125,7 @@ RECERR delete_pages(const Step &s)
 	std::sort(pages.begin(), pages.end());
 	pages.erase(std::unique(pages.begin(), pages.end()), pages.end());
 	for (size_t p : pages) doc.removePage(all[p]);
-	return write_pdf(pdf, s.doc->path, false);
+	return save_pdf(pdf, s.doc->path, false);
 }
 
 RECERR copy_pages(const Step &s)
@@ -169,7 +147,7 @@ RECERR copy_pages(const Step &s)
 		if (at >= all.size()) { ddoc.addPage(page, false); all.push_back(page); }
 		else { ddoc.addPageAt(page, true, all[at]); all.insert(all.begin() + at, page); }
 	}
-	return write_pdf(dst, s.doc->path, false);
+	return save_pdf(dst, s.doc->path, false);
 }
 
 RECERR execute(Op *op)
@@ -454,5 +432,5 @@ KAPI RECERR rPdfOptimizeW(void *h, const WCH *file)
 	if (out.empty()) return fail(rc::API_PARAMETER_ERR, 0, "no file name");
 	QPDF pdf;
 	if (RECERR r = read_pdf(pdf, d->path)) return r;
-	return write_pdf(pdf, out, !d->commands.empty());
+	return save_pdf(pdf, out, !d->commands.empty());
 }
