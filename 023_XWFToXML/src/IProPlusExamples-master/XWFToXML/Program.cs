@@ -1,5 +1,6 @@
 using Galtarix.OmniPageCSDK.IproPlus;
 using Galtarix.OmniPageCSDK.IproPlus.JobDesign.BuiltIn;
+using CSDK = Galtarix.OmniPageCSDK.IproPlus.JobDesign.BuiltIn.CSDK;
 using System;
 using System.Collections;
 using System.Linq;
@@ -28,19 +29,19 @@ namespace XWFToXML
                     string arg = args[i].ToLower();
                     if (arg.StartsWith("/i:") || arg.StartsWith("/input:"))
                     {
-                        input = arg.Substring(arg.IndexOf(':') + 1);
+                        input = args[i].Substring(arg.IndexOf(':') + 1);
                         input.Trim(new char[] { '\"' });
                         input.Trim();
                     }
                     else if (arg.StartsWith("/o:") || arg.StartsWith("/output:"))
                     {
-                        output = arg.Substring(arg.IndexOf(':') + 1);
+                        output = args[i].Substring(arg.IndexOf(':') + 1);
                         output.Trim(new char[] { '\"' });
                         output.Trim();
                     }
                     else if (arg.StartsWith("/s:") || arg.StartsWith("/sts:"))
                     {
-                        settings = arg.Substring(arg.IndexOf(':') + 1);
+                        settings = args[i].Substring(arg.IndexOf(':') + 1);
                         settings.Trim(new char[] { '\"' });
                         settings.Trim();
                     }
@@ -181,7 +182,7 @@ namespace XWFToXML
             {
                 Console.WriteLine(ex.Message);
                 Console.WriteLine("Press any key!");
-                Console.ReadKey(true);
+                if (!Console.IsInputRedirected) Console.ReadKey(true);
             }
         }
 
