@@ -31,7 +31,7 @@ namespace CustomOmniPageJobItem
 
         public void RunStarted(object automationobject, Dictionary<string, string> replacementsdictionary, WizardRunKind runkind, object[] customparams)
         {
-            _DTE dte = (DTE)automationobject;
+            DTE dte = (DTE)automationobject;
             string version = dte.Version;
             replacementsdictionary.Add("$jobitemguid$", Guid.NewGuid().ToString());
             replacementsdictionary.Add("$toolversion$", version);
