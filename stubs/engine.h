@@ -167,6 +167,8 @@ KINT RPPERRORS *rpp_list();
 /* the processing profiles of kernelapi_forms.cpp (kRecUseProfile of kernelapi_pdf.cpp sets them) */
 KINT RECERR use_document_profile(int sid, const std::string &name);
 /* the document converters of recapiplus_formats.cpp (librecapiplus.so): true if fmt is one of them, r its result */
+/* the pages converted to a file in the collection's output format (APIPlus.OutputFormat; recapiplus.cpp) */
+KINT RECERR convert_pages(int sid, std::vector<Page *> &pages, const std::string &file);
 bool formats_convert(int sid, std::vector<Page *> &pages, const std::string &file, const std::string &fmt, RECERR &r);
 RECERR write_bytes(const std::string &file, const std::string &data);     /* the file holds data, nothing else */
 struct StreamFile { std::string name, path; bool stream = false, output = false; };

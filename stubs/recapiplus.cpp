@@ -213,7 +213,9 @@ std::string to_html(const std::vector<Page *> &pages, int level)
 	return o + "</body>\n</html>\n";
 }
 
-RECERR convert_pages(int sid, std::vector<Page *> &pages, const std::string &file)
+} /* namespace */
+
+KINT RECERR kst::convert_pages(int sid, std::vector<Page *> &pages, const std::string &file)
 {
 	if (StreamFile sf = stream_out(file, false); sf.stream) return stream_done(sf, convert_pages(sid, pages, sf.path));
 	for (Page *p : pages)
@@ -240,6 +242,8 @@ RECERR convert_pages(int sid, std::vector<Page *> &pages, const std::string &fil
 	if (RECERR r = rc::REC_OK; formats_convert(sid, pages, file, fmt, r)) return r;
 	return fail(rc::L_ERROR_CONVERTER, 0, "the engine stand-in has no output format " + fmt);
 }
+
+namespace {
 
 RECERR enum_format(WCH *buf, int32_t bytes)
 {
