@@ -8,8 +8,11 @@ export OMP_THREAD_LIMIT=1
 make -C stubs
 dotnet build Galtarix.OmniPageCSDK.sln -nologo -v quiet
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+# the windowed programs' tests need a display: a virtual one where there is none
+xvfb=""
+[ -z "${DISPLAY:-}" ] && xvfb="xvfb-run -a"
 set +e
-mono "$runner" bin/Galtarix.OmniPageCSDK.Tests.dll -noshadow 2>&1 | tee bin/tests.log
+$xvfb mono "$runner" bin/Galtarix.OmniPageCSDK.Tests.dll -noshadow 2>&1 | tee bin/tests.log
 rc=${PIPESTATUS[0]}
 set -e
 summary=$(grep -E 'Total: [0-9]+' bin/tests.log | tail -1)

@@ -1,0 +1,18 @@
+using System.IO;
+using Xunit;
+
+namespace Galtarix.OmniPageCSDK.Tests
+{
+    /// <summary>ISAppCSharp71's samples through RecSampleFactory and Do() with the real Form1, on the IproPlus stand-in.</summary>
+    public class ISAppSamplesTests
+    {
+        [Fact]
+        public void Sample01_ReportsTheEngineVersionAndModules()
+        {
+            var lines = ISAppRunner.Run(1);
+            Assert.Contains("Api > Capture SDK version number = 2200", lines);
+            Assert.Contains(lines, l => l.StartsWith("Loop> Module = INFO_OMR, 2200, MODULE_OK"));
+            Assert.DoesNotContain(lines, l => l.StartsWith("Err >"));
+        }
+    }
+}
