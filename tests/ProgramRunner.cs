@@ -17,7 +17,7 @@ namespace Galtarix.OmniPageCSDK.Tests
             Console.SetOut(writer);
             try
             {
-                return (int)program.EntryPoint.Invoke(null, new object[] { args });
+                return program.EntryPoint.Invoke(null, new object[] { args }) is int rc ? rc : 0;
             }
             finally
             {
