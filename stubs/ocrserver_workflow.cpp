@@ -190,7 +190,7 @@ struct Job {
 			RECERR r = kRecGetImgFilePageCount(f, &count);
 			std::vector<int32_t> indexes;
 			for (xmlNodePtr p : nodes(ctx, in, "Pages/Page")) indexes.push_back(atoi(attr(p, "value").c_str()));
-			for (int32_t i = 0; indexes.empty() && i < count; i++) indexes.push_back(i);
+			for (int32_t i = 0, all = indexes.empty(); all && i < count; i++) indexes.push_back(i);
 			for (size_t i = 0; i < indexes.size() && !failed(r); i++) {
 				HPAGE h = nullptr;
 				if (!failed(r = kRecLoadImg(sid, f, &h, indexes[i]))) pages.push_back(h);
