@@ -150,7 +150,7 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
             {
                 throw new InvalidActiveXStateException("GetCommandState", ActiveXInvokeKind.MethodInvoke);
             }
-            axCtl.GetCommandState(CommandID, out Enabled, out Checked);
+            axCtl.GetCommandState(CommandID, ref Enabled, ref Checked);
         }
 
         public void GetCommandState(THUMBNAILVIEWCOMMAND Command, ref bool Checked, ref bool Enabled)

@@ -45,6 +45,23 @@ internal class CActivationContext : IDisposable
 
 	public IntPtr m_ulActivationCookie;
 
+	public CActivationContext()
+	{
+		m_hActCtx = new IntPtr(-1);
+		m_ulActivationCookie = IntPtr.Zero;
+		ACTCTX actx = default(ACTCTX);
+		actx.cbSize = (uint)Marshal.SizeOf(typeof(ACTCTX));
+		PrepareContext(ref actx);
+		if (actx.lpSource != null)
+		{
+			m_hActCtx = CreateActCtx(ref actx);
+			if (new IntPtr(-1) != m_hActCtx)
+			{
+				ActivateActCtx(m_hActCtx, out m_ulActivationCookie);
+			}
+		}
+	}
+
 	[MethodImpl(MethodImplOptions.ForwardRef)]
 	[DllImport("Kernel32.dll", EntryPoint = "ActivateActCtx")]
 	public static extern int ActivateActCtx(IntPtr hActCtx, out IntPtr lpCookie);

@@ -511,7 +511,7 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
 			{
 				throw new InvalidActiveXStateException("GetCommandState", ActiveXInvokeKind.MethodInvoke);
 			}
-			oCX.GetCommandState(CommandID, out Enabled, out Checked);
+			oCX.GetCommandState(CommandID, ref Enabled, ref Checked);
 		}
 
 		public void GetCommandState(WFINFOVIEWCOMMAND Command, ref bool Checked, ref bool Enabled)

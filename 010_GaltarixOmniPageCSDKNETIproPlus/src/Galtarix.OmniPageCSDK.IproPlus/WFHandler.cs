@@ -91,6 +91,10 @@ namespace Galtarix.OmniPageCSDK.IproPlus
         [EditorBrowsable(EditorBrowsableState.Never), DebuggerBrowsable(DebuggerBrowsableState.Never)]
         internal VTable vtable = new VTable();
 
+        // A workflow handler that the ToolBoxes controls hand over as a COM object
+        [SecuritySafeCritical]
+        internal WFHandler(object obj) : this(Marshal.GetIUnknownForObject(obj), false) { }
+
         [SecuritySafeCritical]
         internal WFHandler(IntPtr ptrinterface, bool addref)
         {

@@ -9,7 +9,7 @@ using Galtarix.OmniPageCSDK.IproPlus.NativeMarshalers;
 namespace Galtarix.OmniPageCSDK.IproPlus
 {
 	[EditorBrowsable(EditorBrowsableState.Never)]
-	public abstract class CoClass : IDisposable
+	public abstract class CoClass : IproPlusClass, IDisposable
 	{
 		internal static StringBuilder stringbuilder = new StringBuilder();
 
@@ -52,6 +52,13 @@ namespace Galtarix.OmniPageCSDK.IproPlus
 				}
 				stack = stringbuilder.ToString();
 			}
+		}
+
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		public override object IproPlusInterface
+		{
+			[SecuritySafeCritical]
+			get { return pInterface == IntPtr.Zero ? null : Marshal.GetObjectForIUnknown(pInterface); }
 		}
 
 		[SecuritySafeCritical]

@@ -299,7 +299,7 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
                 throw new InvalidActiveXStateException("GetCommandState",
                     ActiveXInvokeKind.MethodInvoke);
 			}
-			ocx.GetCommandState(CommandID, out Enabled, out Checked);
+			ocx.GetCommandState(CommandID, ref Enabled, ref Checked);
 		}
 		#endregion
 

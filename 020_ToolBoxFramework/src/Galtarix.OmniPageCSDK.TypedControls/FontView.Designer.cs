@@ -134,7 +134,7 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
             {
                 throw new InvalidActiveXStateException("GetCommandState", ActiveXInvokeKind.MethodInvoke);
             }
-            _IUIHelper.GetCommandState(CommandID, out Enabled, out Checked);
+            _IUIHelper.GetCommandState(CommandID, ref Enabled, ref Checked);
         }
 
         public void GetCommandState(FONTVIEWCOMMAND Command, ref bool Checked, ref bool Enabled)

@@ -90,6 +90,10 @@ namespace Galtarix.OmniPageCSDK.IproPlus {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         internal VTable vtable = new VTable();
 
+        // A converter that the ToolBoxes controls hand over as a COM object
+        [SecuritySafeCritical]
+        internal Converter(object obj) : this(Marshal.GetIUnknownForObject(obj), false) { }
+
         [SecuritySafeCritical]
         internal Converter(IntPtr ptrinterface, bool addref ) {
             pInterface = ptrinterface;

@@ -18,6 +18,10 @@ namespace Galtarix.OmniPageCSDK.IproPlus
 		internal VTable vtable = new();
 		[EditorBrowsable(EditorBrowsableState.Never), DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		internal override VTable VTable => vtable;
+		// A document that the ToolBoxes controls hand over as a COM object
+		[SecuritySafeCritical]
+		internal Document(object obj) : this(Marshal.GetIUnknownForObject(obj), false) { }
+
 		[SecuritySafeCritical]
 		internal Document(nint ptrinterface, bool addref)
 		{

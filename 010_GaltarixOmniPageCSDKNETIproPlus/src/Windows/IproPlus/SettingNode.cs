@@ -438,6 +438,10 @@ namespace Galtarix.OmniPageCSDK.IproPlus
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 		[System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
 		internal VTable vtable = new VTable();
+		// A setting node that the ToolBoxes controls hand over as a COM object
+		[System.Security.SecuritySafeCritical]
+		internal SettingNode(object obj) : this(System.Runtime.InteropServices.Marshal.GetIUnknownForObject(obj), false) { }
+
 		[System.Security.SecuritySafeCritical]
 		internal SettingNode(System.IntPtr ptrinterface, bool addref)
 		{

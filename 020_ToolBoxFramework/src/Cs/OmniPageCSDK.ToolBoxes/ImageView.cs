@@ -1494,7 +1494,7 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
                 throw new InvalidActiveXStateException(
                     "GetCommandState", AxHost.ActiveXInvokeKind.MethodInvoke);
 
-            pOcx.GetCommandState(CommandID, out Enabled, out Checked);
+            pOcx.GetCommandState(CommandID, ref Enabled, ref Checked);
         }
 
         public void GetCommandState(IVCTOOLBARBUTTON Command, ref bool Checked, ref bool Enabled)

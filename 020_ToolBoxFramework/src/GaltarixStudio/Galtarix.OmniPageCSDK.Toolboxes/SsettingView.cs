@@ -637,7 +637,7 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
 			{
 				throw new AxHost.InvalidActiveXStateException("GetCommandState", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			f.GetCommandState(CommandID, out Enabled, out Checked);
+			f.GetCommandState(CommandID, ref Enabled, ref Checked);
 		}
 
 		public virtual void ExecuteCommand(int CommandID)

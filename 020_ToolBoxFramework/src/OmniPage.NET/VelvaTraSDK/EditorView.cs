@@ -121,7 +121,7 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
             {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("Int_Attach", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            Target.Int_Attach(Galtarix.OmniPageCSDK.ToolBoxes.ICmnVisualConvertInParameter.ObjectToObject(IproObject));
+            Target.Int_Attach(global::ICmnVisualConvertInParameter.ObjectToObject(IproObject));
         }
         
         public virtual void Int_Detach()
@@ -141,7 +141,7 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
             {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("Attach", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            Target.Attach(Galtarix.OmniPageCSDK.ToolBoxes.IEditorViewConvertInParameter.ObjectToObject(Document));
+            Target.Attach(global::IEditorViewConvertInParameter.ObjectToObject(Document));
         }
         
         public void Detach()
@@ -2325,7 +2325,7 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
             {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetCommandState", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            Target.GetCommandState(CommandID, out Enabled, out Checked);
+            Target.GetCommandState(CommandID, ref Enabled, ref Checked);
         }
         
         public void GetCommandState(TECCOMMAND Command, ref bool Checked, ref bool Enabled)

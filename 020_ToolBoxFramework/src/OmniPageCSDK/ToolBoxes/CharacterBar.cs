@@ -108,7 +108,7 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
             {
                 throw new InvalidActiveXStateException("GetCommandState", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            oCX.GetCommandState(CommandID, out Enabled, out Checked);
+            oCX.GetCommandState(CommandID, ref Enabled, ref Checked);
         }
 
         public void GetCommandState(CHARACTERBARCOMMAND Command, ref bool Checked, ref bool Enabled)

@@ -174,7 +174,7 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
         {
            ICmnVisualUIHelper ax = (ICmnVisualUIHelper)GetOcx();
            if (ax == null) throw new AxHost.InvalidActiveXStateException("GetCommandState", AxHost.ActiveXInvokeKind.MethodInvoke);
-           ax.GetCommandState(CommandID, out Enabled, out Checked);
+           ax.GetCommandState(CommandID, ref Enabled, ref Checked);
         }
         public void GetCommandState(FORMVIEWCOMMAND Command, ref bool Checked, ref bool Enabled)
         {

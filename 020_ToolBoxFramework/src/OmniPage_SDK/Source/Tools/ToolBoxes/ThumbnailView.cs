@@ -123,7 +123,7 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
             {
                 throw new AxHost.InvalidActiveXStateException("GetCommandState", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            ocxDelegateToInvoke.GetCommandState(CommandID, out Enabled, out Checked);
+            ocxDelegateToInvoke.GetCommandState(CommandID, ref Enabled, ref Checked);
         }
 
         public void GetCommandState(THUMBNAILVIEWCOMMAND Command, ref bool Checked, ref bool Enabled)

@@ -186,7 +186,7 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes {
 		[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.BStr)]
 		string GetMessageString([global::System.Runtime.InteropServices.In] int CommandID);
 		[global::System.Runtime.InteropServices.DispId(23)]
-		void GetCommandState([global::System.Runtime.InteropServices.In] int CommandID, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.VariantBool)] out bool Enabled, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.VariantBool)] out bool Checked);
+		void GetCommandState([global::System.Runtime.InteropServices.In] int CommandID, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.VariantBool)] ref bool Enabled, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.VariantBool)] ref bool Checked);
 		[global::System.Runtime.InteropServices.DispId(24)]
 		void ExecuteCommand([global::System.Runtime.InteropServices.In] int CommandID);
 		[global::System.Runtime.InteropServices.DispId(29)]
