@@ -1,0 +1,2 @@
+// MainWindow imports this namespace; nothing in it is used
+namespace Galtarix.OmniPageCSDK.NET.Objects { }
