@@ -70,7 +70,7 @@ namespace Galtarix.OmniPageCSDK.Tests
         }
 
         [Fact]
-        public void MissingInputFileIsReportedWithoutWaitingForAKey()
+        public void MissingInputFileIsReportedAndNothingWritten()
         {
             string xml = Path.Combine(Path.GetTempPath(), "XWFToXML-missing.xml");
             File.Delete(xml);
@@ -81,8 +81,11 @@ namespace Galtarix.OmniPageCSDK.Tests
             };
             using (Process p = Process.Start(start))
             {
+                bool exited = p.WaitForExit(60000);
+                if (!exited)
+                    p.Kill();
+                Assert.True(exited);
                 string output = p.StandardOutput.ReadToEnd();
-                Assert.True(p.WaitForExit(60000));
                 Assert.Contains("/no/such/Workflow.xwf", output);
                 Assert.Contains("Press any key!", output);
             }
