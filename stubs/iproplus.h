@@ -133,6 +133,9 @@ std::vector<kst::Page *> raw_pages(const DocState &d, const std::vector<int> &wh
 /* the workflow flags (CWFF_*) of CreateWF's type: an IWFTYPE value or flags */
 int wf_flags(int type);
 HR wf_run(const DocRef &d);                           /* runs the workflow that CreateWF and AddWF* built */
+/* scanning (iproplus_scan.cpp): the sheets that a scanner (empty: the selected one) scans, into the document before
+   pos (-1: at the end); added: their page indices */
+HR scan_into(const DocRef &d, const std::u16string &scanner, int pos, std::vector<int> &added);
 HR convert(const DocRef &d, const std::vector<int> &which, const std::u16string &file, const std::u16string &converter);
 
 } /* namespace ipro */

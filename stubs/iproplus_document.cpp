@@ -440,16 +440,8 @@ HR wf_run(const DocRef &d)
 				work.push_back((int)d->pages.size() - 1);
 			}
 		}
-	if (f & CWFF_SCANIMAGE) {
-		std::vector<std::u16string> files;
-		if (RECERR r = kst::scan_files(d->sid, files); r & 0x80000000u) return (HR)r;
-		for (const std::u16string &file : files) {
-			kst::Page *p = nullptr;
-			if (RECERR r = kst::page_load(d->sid, kst::u8(file), 0, &p); r & 0x80000000u) return (HR)r;
-			d->pages.push_back(std::make_shared<PageBox>(p));
-			work.push_back((int)d->pages.size() - 1);
-		}
-	}
+	if (f & CWFF_SCANIMAGE)   /* the scanner of SP_SCI_SCANNERNAME (iproplus_scan.cpp) */
+		if (HR r = scan_into(d, temp_str(*d, u"sscSCNAME"), -1, work)) return r;
 	if (!work.empty()) d->active = work.front();
 	else if (d->active < 0 && !d->pages.empty()) d->active = 0;
 	std::vector<kst::Page *> pages = raw_pages(*d, work);
