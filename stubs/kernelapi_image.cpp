@@ -7,9 +7,9 @@
  * both. II_BW is the current image binarised with the settings of the collection that asks for it
  * (Kernel.Img.Binarization/Brightness/Threshold); II_THUMBNAIL is a scaled copy (Kernel.Img.Thumbnail.*).
  *
- * Formats read: those leptonica reads (TIFF with its pages, JPEG, PNG, BMP, GIF, PNM, JPEG 2000, WebP) and PCX.
+ * Formats read: those leptonica reads (TIFF with its pages, JPEG, PNG, BMP, GIF, PNM, JPEG 2000, WebP), PCX and DCX.
  * Formats written (IMF_FORMAT): TIFF uncompressed, PackBits, RLE, G3, G4, LZW, JPEG (the FF_TIF* ones; append adds a
- * page), PCX (written here: leptonica has no PCX), BMP, JPEG, PNG, GIF, JPEG 2000, and PDF (kernelapi_pdf.cpp: a page
+ * page), PCX and DCX (multi-page PCX; append adds a page) (written here: leptonica has no PCX), BMP, JPEG, PNG, GIF, JPEG 2000, and PDF (kernelapi_pdf.cpp: a page
  * with the image alone; append adds a page to any PDF file). G3/G4/RLE need a black-and-white image: other images are
  * binarised first.
  *
@@ -255,7 +255,7 @@ static void rle_line(std::vector<uint8_t> &out, const uint8_t *line, int n)
 	}
 }
 
-static RECERR write_pcx(Pix *src, const std::string &file, int dpix, int dpiy)
+static RECERR write_pcx(Pix *src, const std::string &file, int dpix, int dpiy, std::vector<uint8_t> *mem = nullptr)
 {
 	Pix *pix = normalize(src);
 	int w = pixGetWidth(pix), h = pixGetHeight(pix), d = pixGetDepth(pix);
@@ -290,6 +290,7 @@ static RECERR write_pcx(Pix *src, const std::string &file, int dpix, int dpiy)
 		}
 	}
 	pixDestroy(&pix);
+	if (mem) { mem->swap(out); return rc::REC_OK; }
 	FILE *f = fopen(file.c_str(), "wb");
 	if (!f) return fail(rc::IMF_CREATE_ERR, errno, "cannot create " + file);
 	bool ok = fwrite(out.data(), 1, out.size(), f) == out.size();
@@ -307,7 +308,7 @@ static bool is_pcx(const std::string &file)
 	return ok;
 }
 
-static Pix *read_pcx(const std::string &file)
+static Pix *read_pcx(const std::string &file, size_t from = 0, size_t to = SIZE_MAX)
 {
 	FILE *f = fopen(file.c_str(), "rb");
 	if (!f) return nullptr;
@@ -316,6 +317,7 @@ static Pix *read_pcx(const std::string &file)
 	size_t n;
 	while ((n = fread(buf, 1, sizeof buf, f)) > 0) data.insert(data.end(), buf, buf + n);
 	fclose(f);
+	data = std::vector<uint8_t>(data.begin() + std::min(from, data.size()), data.begin() + std::min(to, data.size()));
 	if (data.size() < 128) return nullptr;
 	const uint8_t *h = data.data();
 	int bpp = h[3], w = (h[8] | h[9] << 8) - (h[4] | h[5] << 8) + 1, hh = (h[10] | h[11] << 8) - (h[6] | h[7] << 8) + 1;
@@ -349,6 +351,55 @@ static Pix *read_pcx(const std::string &file)
 	return pix;
 }
 
+/* ---- DCX: a header (987654321, the offsets of the PCX pages, 0), then the pages ---- */
+static std::vector<uint32_t> dcx_offsets(const std::string &file, std::vector<uint8_t> *all = nullptr)
+{
+	std::vector<uint32_t> o;
+	FILE *f = fopen(file.c_str(), "rb");
+	if (!f) return o;
+	std::vector<uint8_t> data;
+	uint8_t buf[65536];
+	for (size_t n; (n = fread(buf, 1, sizeof buf, f)) > 0;) data.insert(data.end(), buf, buf + n);
+	fclose(f);
+	uint32_t w = 0;
+	for (size_t i = 0; i + 4 <= data.size() && i < 4 * 1025; i += 4) {
+		memcpy(&w, data.data() + i, 4);
+		if (i == 0 && w != 987654321u) break;
+		if (i > 0 && (!w || w >= data.size())) break;
+		if (i > 0) o.push_back(w);
+	}
+	if (all) all->swap(data);
+	return o;
+}
+
+/* a page of a DCX file, or the PCX file */
+static Pix *read_dcx(const std::string &file, int index)
+{
+	std::vector<uint32_t> o = dcx_offsets(file);
+	if (o.empty()) return read_pcx(file);
+	return index >= 0 && index < (int)o.size() ? read_pcx(file, o[index], index + 1 < (int)o.size() ? o[index + 1] : SIZE_MAX) : nullptr;
+}
+
+static RECERR write_dcx(Pix *pix, const std::string &file, int dpix, int dpiy, bool append)
+{
+	std::vector<uint8_t> all, page;
+	std::vector<uint32_t> o = append ? dcx_offsets(file, &all) : std::vector<uint32_t>();
+	if (append && o.empty()) return fail(rc::IMF_APPEND_ERR, 0, "cannot add a DCX page to " + file + ": it is no DCX file");
+	if (o.size() >= 1023) return fail(rc::IMF_APPEND_ERR, 0, "a DCX file holds 1023 pages: " + file);
+	if (RECERR r = write_pcx(pix, file, dpix, dpiy, &page)) return r;
+	uint32_t head = 4 * (uint32_t)(o.size() + 3), shift = head - (o.empty() ? head : o[0]);
+	std::vector<uint32_t> words = { 987654321u };
+	for (uint32_t x : o) words.push_back(x + shift);
+	words.push_back(o.empty() ? head : (uint32_t)all.size() + shift);
+	words.push_back(0);
+	FILE *f = fopen(file.c_str(), "wb");
+	if (!f) return fail(rc::IMF_CREATE_ERR, errno, "cannot create " + file);
+	bool ok = fwrite(words.data(), 4, words.size(), f) == words.size() && (o.empty() || fwrite(all.data() + o[0], 1, all.size() - o[0], f) == all.size() - o[0]) &&
+		fwrite(page.data(), 1, page.size(), f) == page.size();
+	if (fclose(f) != 0 || !ok) return fail(rc::IMF_WRITE_ERR, errno, "cannot write " + file);
+	return rc::REC_OK;
+}
+
 /* ---- reading ---- */
 static bool file_exists(const std::string &f, off_t *size = nullptr)
 {
@@ -377,7 +428,7 @@ int image_file_pages(const std::string &file)
 		if (f) { tiffGetCount(f, &n); fclose(f); }
 		return n;
 	}
-	if (fmt == IFF_UNKNOWN) return is_pcx(file) ? 1 : -1;
+	if (fmt == IFF_UNKNOWN) return !dcx_offsets(file).empty() ? (int)dcx_offsets(file).size() : is_pcx(file) ? 1 : -1;
 	if (fmt == IFF_LPDF) return pdf_page_count(file);
 	return 1;
 }
@@ -403,7 +454,7 @@ RECERR page_load(int sid, const std::string &file, int index, Page **out)
 	if (index < 0 || index >= pages) return fail(rc::IMF_PAGENUM_ERR, index, "no page " + std::to_string(index) + " in " + file);
 	int fmt = lept_format(file);
 	Pix *raw = (is_tiff(fmt) || fmt == IFF_TIFF_JPEG) ? pixReadTiff(file.c_str(), index) : fmt == IFF_LPDF ? pdf_render(sid, file, index)
-		: fmt == IFF_UNKNOWN ? read_pcx(file) : pixRead(file.c_str());
+		: fmt == IFF_UNKNOWN ? read_dcx(file, index) : pixRead(file.c_str());
 	if (!raw) return fail(rc::IMF_READ_ERR, 0, "cannot read page " + std::to_string(index) + " of " + file);
 	Pix *img = normalize(raw);
 	int dx = pixGetXRes(raw), dy = pixGetYRes(raw);
@@ -458,6 +509,11 @@ static RECERR write_image(int sid, Pix *src, const std::string &file, int format
 			r = fail(rc::IMF_APPEND_ERR, 0, "cannot add a TIFF page to " + file + ": it is no TIFF file");
 		else if (pixWriteTiff(file.c_str(), pix, tiff, append && exists ? "a" : "w") != 0)
 			r = fail(rc::IMF_WRITE_ERR, errno, "cannot write " + file);
+		pixDestroy(&pix);
+		return r;
+	}
+	if (format == FF_DCX) {
+		r = write_dcx(pix, file, dpix, dpiy, append && exists);
 		pixDestroy(&pix);
 		return r;
 	}
