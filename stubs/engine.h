@@ -153,6 +153,12 @@ KINT RECERR convert_dtxt(int sid, const std::vector<const Page *> &pages, const 
 /* the output converters of recapiplus: names, description and file extension */
 KINT void output_converter_names(std::vector<std::string> &names);
 KINT bool converter_info(const std::string &name, std::string &desc, std::string &ext);
+/* text marks in LETTER.info (IproPlus text marking; bits the engine leaves free): highlighted, struck out, marked for
+   redaction. redact_letters (recapiplus_text.cpp) blackens the letters' boxes in the page's images and blanks them */
+enum { LI_HIGHLIGHT = 0x10000, LI_STRIKEOUT = 0x20000, LI_REDACT = 0x40000 };
+KINT void redact_letters(Page *p, const std::vector<int> &letters);
+/* runs a workflow file of recapiplus_workflow.cpp in the collection sid; pages: the pages it loaded (the caller frees them) */
+KINT RECERR run_workflow(int sid, const std::string &file, std::vector<HPAGE> &pages);
 KINT RECERR process_files(int sid, const WCH *const *files, ONETOUCH_CB cb, void *ctx, std::vector<Page *> &pages);
 /* scanning (kernelapi_scan.cpp): the sheets that the collection's selected scanner scans, in temp image files */
 KINT RECERR scan_files(int sid, std::vector<std::u16string> &files);

@@ -122,6 +122,7 @@ struct DocState {
 	std::vector<int> wfpages;                         /* pages of the document added to the workflow */
 	std::vector<std::pair<std::u16string, std::u16string>> outputs;
 	std::u16string userDict, userDictSection;
+	std::u16string wfFile;                            /* the workflow file of LoadWF (iproplus_workflow.cpp); empty: CreateWF's */
 	~DocState();
 };
 typedef std::shared_ptr<DocState> DocRef;
@@ -136,6 +137,10 @@ HR wf_run(const DocRef &d);                           /* runs the workflow that 
 /* scanning (iproplus_scan.cpp): the sheets that a scanner (empty: the selected one) scans, into the document before
    pos (-1: at the end); added: their page indices */
 HR scan_into(const DocRef &d, const std::u16string &scanner, int pos, std::vector<int> &added);
+/* workflow steps (iproplus_workflow.cpp): the workflow file of LoadWF, text marking on pages, saving the .opd */
+HR run_wf_file(const DocRef &d);
+HR mark_text(const DocRef &d, const std::vector<PageRef> &pages);
+HR save_opd(const DocRef &d);
 HR convert(const DocRef &d, const std::vector<int> &which, const std::u16string &file, const std::u16string &converter);
 
 } /* namespace ipro */

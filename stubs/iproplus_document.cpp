@@ -311,6 +311,7 @@ HR w_createwf(void *self, int32_t type, BSTR, BSTR)
 	KLOCK;
 	DocState &d = st<DocState>(self);
 	d.wfflags = wf_flags(type);
+	d.wfFile.clear();
 	d.inputs.clear();
 	d.wfpages.clear();
 	d.outputs.clear();
@@ -405,6 +406,7 @@ std::u16string temp_str(const DocState &d, const char16_t *name)
 HR wf_run(const DocRef &d)
 {
 	KLOCK;
+	if (!d->wfFile.empty()) return run_wf_file(d);   /* a workflow of LoadWF (iproplus_workflow.cpp) */
 	int f = d->wfflags;
 	std::vector<int> work = d->wfpages;
 	if (f & (CWFF_LOADIMG | CWFF_SCANIMAGE | CWFF_LOADOPD)) work.clear();
@@ -461,9 +463,13 @@ HR wf_run(const DocRef &d)
 	if (f & CWFF_RECOGNIZE)
 		for (kst::Page *p : pages)
 			if (RECERR r = kst::recognize(d->sid, p, u""); r & 0x80000000u) return (HR)r;
+	if (f & CWFF_MARKTEXT)   /* text marking and redaction, saving the .opd (iproplus_workflow.cpp) */
+		if (HR r = mark_text(d, boxes)) return r;
 	if (f & CWFF_EXPORTDOC)
 		for (auto &o : d->outputs)
 			if (HR r = convert(d, work, o.first, o.second)) return r;
+	if (f & CWFF_SAVEOPD)
+		if (HR r = save_opd(d)) return r;
 	return S_OK;
 }
 

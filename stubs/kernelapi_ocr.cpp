@@ -607,6 +607,7 @@ static const Converter k_converters[] = {
 	{ "Converters.Text.Html50Essay", "HTML 5, essay mode", "htm" },
 	{ "Converters.Text.XlsX", "Excel 2007 workbook (XLSX)", "xlsx" },
 	{ "Converters.Text.PDF", "PDF, text on the page image", "pdf" },
+	{ "Converters.Text.PDFEdited", "PDF with the text edits: words marked for redaction blacked out", "pdf" },
 };
 
 KINT void output_converter_names(std::vector<std::string> &names)

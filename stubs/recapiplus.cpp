@@ -11,9 +11,11 @@
  *   Converters.Text.RTF2000            Rich Text Format; the output level (APIPlus.OutputLevel) decides how much of
  *                                      the page it keeps: OL_NOFORMAT plain paragraphs, OL_RETAINFONT and
  *                                      OL_FLOWINGPAGE the letters' sizes, OL_TRUEPAGE the zones in frames at their place
+ *                                      the text marks (LI_HIGHLIGHT, LI_STRIKEOUT, LI_REDACT) are highlighted in yellow, struck
+ *                                      out, highlighted in gray
  *   Converters.Text.HTML               HTML, OL_TRUEPAGE with the zones at their place
  *   Converters.Text.XML                the XML of DTXT_XMLCOORD (pages, zones, lines, words, coordinates, confidence)
- *   Converters.Text.DocX, DocXEssay, Rtf2000Essay, Html50Essay, XlsX, PDF: the document formatter, see recapiplus_formats.cpp
+ *   Converters.Text.DocX, DocXEssay, Rtf2000Essay, Html50Essay, XlsX, PDF, PDFEdited: the document formatter, see recapiplus_formats.cpp
  * Pages of a document that are not recognised yet are recognised by the conversion.
  *
  * Document file (.opd), plain text with the pages in the page file form of kernelapi_image.cpp:
@@ -97,22 +99,29 @@ RECERR doc_load(const std::string &file, Doc **out)
 }
 
 /* ---- writers ---- */
-std::string rtf_text(const std::u16string &s)
+std::string rtf_text(const std::u16string &s, const std::u16string &marks = u"")
 {
 	std::string o;
-	for (char16_t c : s) {
+	int cur = 0;
+	for (size_t i = 0; i < s.size(); i++) {
+		char16_t c = s[i];
+		if (int m = i < marks.size() ? marks[i] : 0; m != cur) {
+			o += std::string(cur ? "}" : "") + (m ? "{" : "") + (m & 1 ? "\\highlight2" : "") + (m & 2 ? "\\strike" : "") + (m & 4 ? "\\highlight3" : "") + (m ? " " : "");
+			cur = m;
+		}
 		if (c == u'\\' || c == u'{' || c == u'}') { o += '\\'; o += (char)c; }
 		else if (c == u'\t') o += "\\tab ";
 		else if (c < 0x80) o += (char)c;
 		else o += "\\u" + std::to_string((int16_t)c) + "?";
 	}
-	return o;
+	return o + (cur ? "}" : "");
 }
 
 struct Line {
 	std::u16string text;
 	int left, top, right, bottom, zone;
 	bool endPara;
+	std::u16string marks;     /* the text marks of each character (LETTER.info >> 16) */
 };
 
 std::vector<Line> lines_of(const Page *p)
@@ -121,6 +130,7 @@ std::vector<Line> lines_of(const Page *p)
 	Line cur = { u"", INT32_MAX, INT32_MAX, 0, 0, 0, false };
 	for (const LETTER &l : p->letters) {
 		cur.text += l.code;
+		cur.marks += (char16_t)((l.info >> 16) & 7);
 		cur.left = std::min(cur.left, l.left); cur.top = std::min(cur.top, l.top);
 		cur.right = std::max(cur.right, l.left + l.width); cur.bottom = std::max(cur.bottom, l.top + l.height);
 		cur.zone = l.zone;
@@ -149,7 +159,8 @@ int half_points(const Page *p, const Line &ln)
 
 std::string to_rtf(const std::vector<Page *> &pages, int level)
 {
-	std::string o = "{\\rtf1\\ansi\\ansicpg1252\\deff0{\\fonttbl{\\f0\\froman Times New Roman;}{\\f1\\fswiss Arial;}}\n";
+	std::string o = "{\\rtf1\\ansi\\ansicpg1252\\deff0{\\fonttbl{\\f0\\froman Times New Roman;}{\\f1\\fswiss Arial;}}"
+		"{\\colortbl;\\red0\\green0\\blue0;\\red255\\green255\\blue0;\\red192\\green192\\blue192;}\n";
 	for (size_t pi = 0; pi < pages.size(); pi++) {
 		const Page *p = pages[pi];
 		auto tw = [&](int px, int dpi) { return (int)lround(px * 1440.0 / dpi); };
@@ -164,20 +175,22 @@ std::string to_rtf(const std::vector<Page *> &pages, int level)
 					if (ln.zone != (int)zi) continue;
 					o += "{\\pard\\plain\\pvpg\\phpg\\posx" + std::to_string(tw(ln.left, p->dpix)) + "\\posy" + std::to_string(tw(ln.top, p->dpiy)) +
 						"\\absw" + std::to_string(tw(std::max(ln.right, (int)r.right) - ln.left, p->dpix)) + "\\f0\\fs" +
-						std::to_string(half_points(p, ln)) + " " + rtf_text(ln.text) + "\\par}\n";
+						std::to_string(half_points(p, ln)) + " " + rtf_text(ln.text, ln.marks) + "\\par}\n";
 				}
 			}
 			continue;
 		}
-		std::u16string para;
+		std::u16string para, marks;
 		int fs = 24;
 		for (const Line &ln : lines) {
 			if (level != OL_NOFORMAT && para.empty()) fs = half_points(p, ln);
-			if (!para.empty()) para += u' ';
+			if (!para.empty()) { para += u' '; marks += u'\0'; }
 			para += ln.text;
+			marks += ln.marks;
 			if (ln.endPara) {
-				o += "{\\pard\\plain\\f0\\fs" + std::to_string(level == OL_NOFORMAT ? 24 : fs) + " " + rtf_text(para) + "\\par}\n";
+				o += "{\\pard\\plain\\f0\\fs" + std::to_string(level == OL_NOFORMAT ? 24 : fs) + " " + rtf_text(para, marks) + "\\par}\n";
 				para.clear();
+				marks.clear();
 			}
 		}
 	}

@@ -1,7 +1,7 @@
 /*
  * recapiplus_formats.cpp -- stand-in for the document formatter and the document output converters of the OCR
- * engine's "API Plus" library (recapiplus): Converters.Text.DocX, DocXEssay, Rtf2000Essay, Html50Essay, XlsX and PDF.
- * NOT the maker's engine: the plainest valid files, written from the recognised pages (zlib for the zip checksums,
+ * engine's "API Plus" library (recapiplus): Converters.Text.DocX, DocXEssay, Rtf2000Essay, Html50Essay, XlsX, PDF and
+ * PDFEdited. NOT the maker's engine: the plainest valid files, written from the recognised pages (zlib for the zip checksums,
  * qpdf for the form fields of a PDF).
  *
  * The formatter makes paragraphs of the pages' lines (the lines of a zone up to a paragraph end; a line of another
@@ -32,6 +32,8 @@
  * PDF: the pages in the kernel's DTXT PDF (Kernel.DTxt.Format when it is a PDF format, DTXT_PDFIOT otherwise); with
  * Converters.Text.PDF.FillableForm the frames of a form (hollow rectangles at least 0.8 inch wide and 0.12 to 1.5
  * inch high) become text fields: named after the text on their left (its colon dropped), their value the text in them.
+ * PDFEdited: the PDF of the pages with their text edits done: the words marked for redaction (LI_REDACT) are redacted
+ * (blacked out in the image, gone from the text).
  *
  * DOCX and XLSX are zip files of stored (not compressed) parts, written here.
  */
@@ -888,6 +890,18 @@ bool formats_convert(int sid, std::vector<Page *> &pages, const std::string &fil
 	else if (!strcasecmp(f, "Converters.Text.Html50Essay")) r = write_bytes(file, write_html(format_pages(sid, pages, true)));
 	else if (!strcasecmp(f, "Converters.Text.XlsX")) r = write_bytes(file, write_xlsx(pages, level));
 	else if (!strcasecmp(f, "Converters.Text.PDF")) r = write_pdf(sid, pages, file);
+	else if (!strcasecmp(f, "Converters.Text.PDFEdited")) {   /* the PDF of copies with the words marked for redaction redacted */
+		std::vector<Page *> copies;
+		for (Page *p : pages) {
+			copies.push_back(page_copy(p));
+			std::vector<int> marked;
+			for (size_t i = 0; i < p->letters.size(); i++)
+				if (p->letters[i].info & LI_REDACT) marked.push_back((int)i);
+			redact_letters(copies.back(), marked);
+		}
+		r = write_pdf(sid, copies, file);
+		for (Page *p : copies) page_free(p);
+	}
 	else return false;
 	return true;
 }

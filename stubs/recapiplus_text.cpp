@@ -143,27 +143,38 @@ RECERR redact(HDOC doc, const std::vector<Hit> &hits)
 		HPAGE hp;
 		Page *p = doc_page(doc, bp.first, &hp);
 		if (!p) return fail(rc::PAGE_NOTFOUND_ERR, bp.first, "no page " + std::to_string(bp.first) + " in the document");
-		std::vector<int> letterOf;
+		std::vector<int> letterOf, letters;
 		page_string(p, &letterOf);
 		for (const Hit &h : bp.second)
-			for (int i = h.start; i < h.start + h.len && i < (int)letterOf.size(); i++) {
-				if (letterOf[i] < 0) continue;
-				LETTER &l = p->letters[letterOf[i]];
-				Box *box = boxCreate(l.left, l.top, l.width, l.height);
-				for (Pix *pix : { p->orig, p->cur })
-					if (pix) pixSetInRectArbitrary(pix, box, pixGetDepth(pix) == 1 ? 1 : 0);
-				boxDestroy(&box);
-				l.code = u' ';
-			}
-		if (p->bw) pixDestroy(&p->bw);
-		if (p->thumb) pixDestroy(&p->thumb);
-		p->bwKey[0] = -1;
+			for (int i = h.start; i < h.start + h.len && i < (int)letterOf.size(); i++)
+				if (letterOf[i] >= 0) letters.push_back(letterOf[i]);
+		redact_letters(p, letters);
 		RECERR r = RecUpdatePage(0, doc, bp.first, hp);
 		kRecFreeImg(hp);
 		if (r) return r;
 	}
 	return rc::REC_OK;
 }
+
+} /* namespace */
+
+void kst::redact_letters(Page *p, const std::vector<int> &letters)
+{
+	for (int i : letters) {
+		LETTER &l = p->letters[i];
+		Box *box = boxCreate(l.left, l.top, l.width, l.height);
+		for (Pix *pix : { p->orig, p->cur })
+			if (pix) pixSetInRectArbitrary(pix, box, pixGetDepth(pix) == 1 ? 1 : 0);
+		boxDestroy(&box);
+		l.code = u' ';
+		l.info &= ~(uint32_t)LI_REDACT;
+	}
+	if (p->bw) pixDestroy(&p->bw);
+	if (p->thumb) pixDestroy(&p->thumb);
+	p->bwKey[0] = -1;
+}
+
+namespace {
 
 Find *find_of(void *h)
 {

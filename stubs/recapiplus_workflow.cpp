@@ -20,6 +20,7 @@
 #include <cstring>
 #include <cstdlib>
 #include <sstream>
+#include <filesystem>
 
 using namespace kst;
 
@@ -98,6 +99,8 @@ RECERR run(int sid, const std::string &file, std::vector<HPAGE> &pages)
 		}
 		else if (!strcasecmp(step.c_str(), "EXPORT") && w.size() == 3) {
 			if (pages.empty()) return fail(rc::WORKFLOW_DOCUMENT_ERR, 0, where + "no page to export");
+			std::error_code ec;   /* the save dialog's default file: in its folder, made if missing */
+			if (prompt) std::filesystem::create_directories(std::filesystem::path(resolve(w[2], folder)).parent_path(), ec);
 			if (RECERR r = RecSetOutputFormatW(sid, u16(w[1]).c_str()); r & 0x80000000u) return r;
 			HDOC doc = nullptr;
 			if (RECERR r = RecCreateDocW(sid, u"", &doc, 0); r & 0x80000000u) return r;
@@ -113,6 +116,8 @@ RECERR run(int sid, const std::string &file, std::vector<HPAGE> &pages)
 }
 
 } /* namespace */
+
+KINT RECERR kst::run_workflow(int sid, const std::string &file, std::vector<HPAGE> &pages) { return run(sid, file, pages); }
 
 KAPI RECERR RecExecuteWorkflowW(int32_t sid, const WCH *file)
 {
