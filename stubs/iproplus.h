@@ -100,6 +100,7 @@ struct DocState;
 struct PageBox {
 	kst::Page *p;
 	HPAGE h = nullptr;                                 /* its handle for the kernel's C calls, made on first use */
+	bool selected = false;                             /* Page.Selected (iproplus_workflow.cpp) */
 	explicit PageBox(kst::Page *page) : p(page) {}
 	HPAGE handle() { if (!h) h = kst::page_register(p); return h; }
 	~PageBox();
