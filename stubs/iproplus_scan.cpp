@@ -9,8 +9,8 @@
  * Engine.GetScanners starts the kernel's scanning interface (kRecScanInit with SCANNER.INI, SCINI_APPDATA) once.
  * The scanner's settings are the engine's (settings collection 0), which every document's scan uses. Scanner.Init
  * starts the scanning interface again: the feeder holds the folder's sheets again and the settings are the defaults.
- * Brightness and contrast are percents of the scanner's maximum (kRecGetScanBrightnessMaxVal) unless given as
- * percents. SetScanArea(left, top, width, height) is in 1/1200 inch. The scanner wizard has no window: it selects the
+ * Brightness and contrast are given in the scanner's units, 0 to its maximum (kRecGetScanBrightnessMaxVal,
+ * kRecGetScanContrastMaxVal), or in percent. SetScanArea(left, top, width, height) is in 1/1200 inch. The scanner wizard has no window: it selects the
  * virtual scanner (kRecScannerWizard). A scan (Document.ScanImage, the workflow's scan step, Scanner.ScanPages) takes
  * every sheet of the ADF, or the one sheet of the flatbed; the workflow parameter SP_SCI_SCANNERNAME, when set, names
  * the scanner.
@@ -33,6 +33,7 @@
  */
 #include "iproplus.h"
 #include <cstring>
+#include <cerrno>
 #include <algorithm>
 #include <unistd.h>
 
