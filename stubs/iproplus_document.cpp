@@ -311,6 +311,7 @@ HR w_createwf(void *self, int32_t type, BSTR, BSTR)
 	KLOCK;
 	DocState &d = st<DocState>(self);
 	d.wfflags = wf_flags(type);
+	d.wfFile.clear();
 	d.inputs.clear();
 	d.wfpages.clear();
 	d.outputs.clear();
@@ -405,6 +406,7 @@ std::u16string temp_str(const DocState &d, const char16_t *name)
 HR wf_run(const DocRef &d)
 {
 	KLOCK;
+	if (!d->wfFile.empty()) return run_wf_file(d);   /* a workflow of LoadWF (iproplus_workflow.cpp) */
 	int f = d->wfflags;
 	std::vector<int> work = d->wfpages;
 	if (f & (CWFF_LOADIMG | CWFF_SCANIMAGE | CWFF_LOADOPD)) work.clear();
@@ -440,16 +442,8 @@ HR wf_run(const DocRef &d)
 				work.push_back((int)d->pages.size() - 1);
 			}
 		}
-	if (f & CWFF_SCANIMAGE) {
-		std::vector<std::u16string> files;
-		if (RECERR r = kst::scan_files(d->sid, files); r & 0x80000000u) return (HR)r;
-		for (const std::u16string &file : files) {
-			kst::Page *p = nullptr;
-			if (RECERR r = kst::page_load(d->sid, kst::u8(file), 0, &p); r & 0x80000000u) return (HR)r;
-			d->pages.push_back(std::make_shared<PageBox>(p));
-			work.push_back((int)d->pages.size() - 1);
-		}
-	}
+	if (f & CWFF_SCANIMAGE)   /* the scanner of SP_SCI_SCANNERNAME (iproplus_scan.cpp) */
+		if (HR r = scan_into(d, temp_str(*d, u"sscSCNAME"), -1, work)) return r;
 	if (!work.empty()) d->active = work.front();
 	else if (d->active < 0 && !d->pages.empty()) d->active = 0;
 	std::vector<kst::Page *> pages = raw_pages(*d, work);
@@ -469,9 +463,13 @@ HR wf_run(const DocRef &d)
 	if (f & CWFF_RECOGNIZE)
 		for (kst::Page *p : pages)
 			if (RECERR r = kst::recognize(d->sid, p, u""); r & 0x80000000u) return (HR)r;
+	if (f & CWFF_MARKTEXT)   /* text marking and redaction, saving the .opd (iproplus_workflow.cpp) */
+		if (HR r = mark_text(d, boxes)) return r;
 	if (f & CWFF_EXPORTDOC)
 		for (auto &o : d->outputs)
 			if (HR r = convert(d, work, o.first, o.second)) return r;
+	if (f & CWFF_SAVEOPD)
+		if (HR r = save_opd(d)) return r;
 	return S_OK;
 }
 
