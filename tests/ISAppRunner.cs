@@ -14,16 +14,6 @@ namespace Galtarix.OmniPageCSDK.Tests
     {
         public static readonly string Output = Path.GetDirectoryName(RecSampleBase.MkOutputPath("x"));
 
-        /// <summary>The samples read their inputs from {StartupPath}/../Samples/Inputs; under the test runner StartupPath is
-        /// the runner's folder, so that Samples is made a link to this tree's Samples (beside bin/).</summary>
-        static ISAppRunner()
-        {
-            string link = Path.GetFullPath(Path.Combine(Application.StartupPath, "..", "Samples"));
-            string ours = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "Samples"));
-            if (link != ours)
-                System.Diagnostics.Process.Start("ln", "-sfn \"" + ours + "\" \"" + link + "\"").WaitForExit();
-        }
-
         public static List<string> Run(int number)
         {
             List<string> lines = new List<string>();
