@@ -75,7 +75,7 @@ KINT RECERR settings_save(int sid, HSETTING root, const std::string &file, bool 
 
 /* code pages */
 KINT std::string cp_iconv_name(const std::u16string &engineName);
-KINT std::string encode_cp(int sid, const std::u16string &text);
+KINT std::string encode_cp(int sid, const std::u16string &text, int codePage = 0);   /* codePage: a Windows code page number, 0: Kernel.Chr.CodePage */
 
 /* pages */
 struct Zone {

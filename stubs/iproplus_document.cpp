@@ -97,8 +97,8 @@ template <int I> HR prop_set(void *self, intptr_t value)
 	kRecSettingGetType(h, &type);
 	if (p.kind == STR) {
 		std::u16string s = ws((BSTR)value);
-		if (type == 4 /* STS_USTRING */ || type == 5) return hr(kst::sset_ustr(sid, p.setting, s));
-		if (s.size() == 1 && type != 3) return hr(kst::sset_int(sid, p.setting, s[0]));   /* a character setting */
+		if (type == 6 /* STS_USTRING */) return hr(kst::sset_ustr(sid, p.setting, s));
+		if (s.size() == 1 && type != 5 /* STS_STRING */) return hr(kst::sset_int(sid, p.setting, s[0]));   /* a character setting */
 		return hr(kst::sset_str(sid, p.setting, kst::u8(s)));
 	}
 	int v = p.kind == SHORT ? ((int16_t)value ? 1 : 0) : (int32_t)value;
@@ -113,8 +113,8 @@ template <int I> HR prop_get(void *self, void *out)
 		HSETTING h = kst::shandle(p.setting);
 		int32_t type = 0;
 		kRecSettingGetType(h, &type);
-		if (type == 4 || type == 5) *(BSTR *)out = bstr(kst::sustr(sid, p.setting));
-		else if (type == 3) *(BSTR *)out = bstr(kst::sstr(sid, p.setting));
+		if (type == 6) *(BSTR *)out = bstr(kst::sustr(sid, p.setting));
+		else if (type == 5) *(BSTR *)out = bstr(kst::sstr(sid, p.setting));
 		else { int c = kst::sint(sid, p.setting); *(BSTR *)out = bstr(c ? std::u16string(1, (char16_t)c) : std::u16string()); }
 	}
 	else if (p.kind == SHORT) *(int16_t *)out = vb(kst::sint(sid, p.setting) != 0);
@@ -184,8 +184,10 @@ HR d_locatezones(void *self, int32_t flags, VARIANT pages)
 	(void)flags;
 	KLOCK;
 	DocRef d = doc_of(self);
-	for (kst::Page *p : raw_pages(*d, pages_of(*d, pages)))
+	for (kst::Page *p : raw_pages(*d, pages_of(*d, pages))) {
 		if (RECERR r = kst::locate_zones(d->sid, p); r & 0x80000000u) return (HR)r;
+		p->user = p->ocr;   /* the located zones are the page's user zones */
+	}
 	return S_OK;
 }
 
@@ -271,7 +273,13 @@ SLOT(Pages, 9, ps_count);
 kst::Page *pg(void *self) { return st<PageObj>(self).page->p; }
 HR p_recognized(void *self, VBOOL *v) { KLOCK; *v = vb(pg(self)->recognized); return S_OK; }
 HR p_recognize(void *self) { KLOCK; return hr(kst::recognize(st<PageObj>(self).doc->sid, pg(self), u"")); }
-HR p_locatezones(void *self, int32_t) { KLOCK; return hr(kst::locate_zones(st<PageObj>(self).doc->sid, pg(self))); }
+HR p_locatezones(void *self, int32_t)
+{
+	KLOCK;
+	RECERR r = kst::locate_zones(st<PageObj>(self).doc->sid, pg(self));
+	if (!(r & 0x80000000u)) pg(self)->user = pg(self)->ocr;   /* the located zones are the page's user zones */
+	return hr(r);
+}
 SLOT(Page, 10, p_recognized);
 SLOT(Page, 35, p_locatezones);
 SLOT(Page, 37, p_recognize);
@@ -332,13 +340,15 @@ HR w_addoutput(void *self, BSTR file, BSTR converter)
 	return S_OK;
 }
 HR w_addpagebyindex(void *self, int32_t index) { KLOCK; st<DocState>(self).wfpages.push_back(index); return S_OK; }
-/* AddPagesByState(set, notSet): the pages whose state (recognised: 1) has the flags of set and none of notSet */
+/* AddPagesByState(set, notSet): the pages whose state (PAGESTATE: PS_LOADED 1, PS_RECOGNIZED 2, PS_HAS_ZONES 256,
+   PS_ACTIVE 0x40000) has the flags of set and none of notSet */
 HR w_addpagesbystate(void *self, int32_t set, int32_t notSet)
 {
 	KLOCK;
 	DocState &d = st<DocState>(self);
 	for (int i = 0; i < (int)d.pages.size(); i++) {
-		int state = d.pages[i]->p->recognized ? 1 : 0;
+		const kst::Page *p = d.pages[i]->p;
+		int state = 1 | (p->recognized ? 2 : 0) | (p->user.empty() && p->ocr.empty() ? 0 : 256) | (i == d.active ? 0x40000 : 0);
 		if ((state & set) == set && !(state & notSet)) d.wfpages.push_back(i);
 	}
 	return S_OK;

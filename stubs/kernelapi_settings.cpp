@@ -257,6 +257,9 @@ static const Def k_defs[] = {
 	{ "APIPlus.DocFormatterMode", STS_INT, "47", nullptr },
 	{ "APIPlus.HWND", STS_INT, "0", nullptr },
 	{ "Converters.Text.DocX.Styles", STS_BOOL, "0", nullptr },
+	{ "Converters.Text.Text.CodePage", STS_INT, "0", nullptr },     /* the text converters' code page (0: Kernel.Chr.CodePage) */
+	{ "Converters.Text.TextWithLinebreaks.CodePage", STS_INT, "0", nullptr },
+	{ "Converters.Text.FormattedTxt.CodePage", STS_INT, "0", nullptr },
 	{ "Converters.Text.PDF.FillableForm", STS_BOOL, "0", nullptr },
 };
 /* other names of the same settings */
@@ -527,9 +530,9 @@ std::string cp_iconv_name(const std::u16string &name)
 }
 
 /* text in the collection's code page; a character the code page does not have becomes the missing symbol */
-std::string encode_cp(int sid, const std::u16string &text)
+std::string encode_cp(int sid, const std::u16string &text, int codePage)
 {
-	std::string cs = cp_iconv_name(u16(sstr(sid, "Kernel.Chr.CodePage")));
+	std::string cs = codePage ? "CP" + std::to_string(codePage) : cp_iconv_name(u16(sstr(sid, "Kernel.Chr.CodePage")));
 	if (cs == "UTF-8") return u8(text);
 	iconv_t cd = iconv_open(cs.c_str(), "UTF-16LE");
 	if (cd == (iconv_t)-1) return u8(text);

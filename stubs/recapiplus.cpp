@@ -4,7 +4,8 @@
  * linked to libkernelapi.so (rpath $ORIGIN): the pages and settings collections are the kernel's.
  *
  * Output formats (RecSetOutputFormatW; their names are setting nodes too):
- *   Converters.Text.Text               text, a paragraph a line, in the code page of Kernel.Chr.CodePage
+ *   Converters.Text.Text               text, a paragraph a line, in the code page of Kernel.Chr.CodePage, or of the
+ *                                      converter's CodePage setting (<converter>.CodePage, a Windows code page number)
  *   Converters.Text.TextWithLinebreaks text with the lines of the page
  *   Converters.Text.FormattedTxt       text laid out with spaces as on the page
  *   Converters.Text.CSV                lines and their columns as comma-separated values
@@ -237,7 +238,7 @@ KINT RECERR kst::convert_pages(int sid, std::vector<Page *> &pages, const std::s
 			else text += page_text(pages[i], !strcasecmp(fmt.c_str(), "Converters.Text.TextWithLinebreaks"));
 			if (text.empty() || text.back() != u'\n') text += u"\n";
 		}
-		return write_bytes(file, encode_cp(sid, text));
+		return write_bytes(file, encode_cp(sid, text, sint(sid, (fmt + ".CodePage").c_str())));
 	}
 	if (RECERR r = rc::REC_OK; formats_convert(sid, pages, file, fmt, r)) return r;
 	return fail(rc::L_ERROR_CONVERTER, 0, "the engine stand-in has no output format " + fmt);
