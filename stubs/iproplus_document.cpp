@@ -184,10 +184,9 @@ HR d_locatezones(void *self, int32_t flags, VARIANT pages)
 	(void)flags;
 	KLOCK;
 	DocRef d = doc_of(self);
-	for (kst::Page *p : raw_pages(*d, pages_of(*d, pages))) {
+	for (kst::Page *p : raw_pages(*d, pages_of(*d, pages)))
 		if (RECERR r = kst::locate_zones(d->sid, p); r & 0x80000000u) return (HR)r;
-		p->user = p->ocr;   /* the located zones are the page's user zones */
-	}
+		else p->user = p->ocr;    /* the located zones become the page's user zones */
 	return S_OK;
 }
 
@@ -277,7 +276,7 @@ HR p_locatezones(void *self, int32_t)
 {
 	KLOCK;
 	RECERR r = kst::locate_zones(st<PageObj>(self).doc->sid, pg(self));
-	if (!(r & 0x80000000u)) pg(self)->user = pg(self)->ocr;   /* the located zones are the page's user zones */
+	if (!(r & 0x80000000u)) pg(self)->user = pg(self)->ocr;    /* the located zones become the page's user zones */
 	return hr(r);
 }
 SLOT(Page, 10, p_recognized);
@@ -470,7 +469,7 @@ HR wf_run(const DocRef &d)
 		for (kst::Page *p : pages)
 			if (RECERR r = kst::preprocess(d->sid, p); r & 0x80000000u) return (HR)r;
 	if (f & CWFF_ZONEIMG) {
-		std::u16string zones = temp_str(*d, u"SP_ATM_TEMPFILENAME");
+		std::u16string zones = temp_str(*d, u"atmZoneTemplateFile");   /* WFStepParameters.SP_ATM_TEMPFILENAME */
 		for (PageRef &b : boxes) {   /* the zone file's zones as the page's user zones, else auto-zoning */
 			RECERR r = zones.empty() ? kst::locate_zones(d->sid, b->p) : kRecLoadZonesW(b->handle(), zones.c_str());
 			if (r & 0x80000000u) return (HR)r;

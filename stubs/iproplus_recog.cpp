@@ -189,13 +189,6 @@ SLOT(RecognitionLanguages, 9, ls_count);
 SLOT(RecognitionLanguages, 12, ls_disableall);
 
 HR l_id(void *self, int32_t *id) { *id = st<LangState>(self).id; return S_OK; }
-HR l_name(void *self, BSTR *s)
-{
-	LANGUAGE_INFO info = {};
-	RECERR r = kRecGetLanguageInfo(st<LangState>(self).id, &info);
-	*s = bstr(kst::u16(info.EnglishName));
-	return hr(r);
-}
 HR l_setenabled(void *self, VBOOL v)
 {
 	KLOCK;
@@ -211,7 +204,6 @@ HR l_enabled(void *self, VBOOL *v)
 	return S_OK;
 }
 SLOT(RecognitionLanguage, 7, l_id);
-SLOT(RecognitionLanguage, 8, l_name);
 SLOT(RecognitionLanguage, 17, l_setenabled);
 SLOT(RecognitionLanguage, 18, l_enabled);
 

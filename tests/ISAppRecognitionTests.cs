@@ -48,9 +48,11 @@ namespace Galtarix.OmniPageCSDK.Tests
             string output = ISAppRunner.Fresh("SAMPLE10.TXT");
             ISAppRunner.Run(10);
             string text = File.ReadAllText(output);
-            Assert.Contains("250", text);
-            Assert.Contains("2024", text);
-            Assert.Contains("form.", text);
+            string[] zones = text.Split(new[] { "\n\n" }, StringSplitOptions.RemoveEmptyEntries);
+            Assert.Equal(2, zones.Length);                              /* SAMPLE4.ZON's two zones, one a line */
+            Assert.Contains("form.", zones[0]);
+            Assert.StartsWith("250", zones[1]);
+            Assert.Contains("2024", zones[1]);
             Assert.DoesNotContain(text, c => c >= 'A' && c <= 'Z');   /* the filter: digits, lower case, "e.," */
         }
 
