@@ -1,14 +1,10 @@
 /*
- * iproplus_settings.cpp -- stand-in for IproPlus.dll (see iproplus.h): the Engine's SettingManager and its SettingNodes,
- * and the properties of a converter (Converter.Item, ConverterProperty). NOT the maker's engine.
+ * iproplus_settings.cpp -- stand-in for IproPlus.dll (see iproplus.h): the Engine's SettingManager and its SettingNodes.
+ * NOT the maker's engine.
  * The Engine's SettingManager is the kernel's global settings collection (0); its nodes are the kernel's setting tree
  * (kernelapi_settings.cpp), a node's value is the collection's. Save writes the kernel's settings file; Load reads one
  * ("name = value" lines as Save writes them: numbers, enum element names, escaped strings, comma-separated arrays) into
  * the collection, and passes over the settings that this engine does not have.
- * A converter's properties are the settings under its name (e.g. Converters.Text.PDF.FillableForm): the property "."
- * is the converter's node, a property's full name is its setting's name below the converter's, its type follows the
- * setting's type (a node without a value is a group), it is visible unless the setting is hidden, and its value is the
- * engine's.
  */
 #include "iproplus.h"
 #include <cstring>
@@ -20,10 +16,8 @@ namespace {
 
 enum { STS_UNDEFINED = 0, STS_ENUM, STS_INT, STS_DOUBLE, STS_BOOL, STS_STRING, STS_USTRING, STS_ARRAY_INT, STS_ARRAY_DOUBLE,
 	STS_ARRAY_ENUM, STS_ARRAY_BOOL, STS_SET };
-enum { PROPERTY_BOOL = 1, PROPERTY_STRING, PROPERTY_LONG, PROPERTY_DOUBLE, PROPERTY_ENUM, PROPERTY_GROUP };
 
 struct NodeState { int sid; HSETTING h; };           /* h: NULL is the root of the tree */
-struct PropState { HSETTING conv, h; };              /* a converter's node and a node below it */
 
 int type_of(HSETTING h) { int32_t t = STS_UNDEFINED; kRecSettingGetType(h, &t); return t; }
 bool is_intarray(int t) { return t == STS_ARRAY_INT || t == STS_ARRAY_ENUM || t == STS_ARRAY_BOOL || t == STS_SET; }
@@ -206,93 +200,5 @@ SLOT(SettingNode, 14, n_value);
 SLOT(SettingNode, 17, n_enum);
 SLOT(SettingNode, 18, n_count);
 SLOT(SettingNode, 19, n_item);
-
-/* ---- Converter.Item and ConverterProperty ---- */
-HR c_item(void *self, VARIANT index, void **out)
-{
-	BSTR name = nullptr;                                /* the converter's name (its Name, slot 10) */
-	if (HR r = ((HR (*)(void *, BSTR *))((Obj *)self)->vtbl[10])(self, &name)) return r;
-	std::string conv = s8(name);
-	SysFreeString(name);
-	HSETTING ch = nullptr, h = nullptr;
-	if (RECERR r = kRecSettingGetHandle(nullptr, conv.c_str(), &ch, nullptr)) return hr(r);
-	if (index.vt != VT_BSTR || s8(index.bstrVal) != ".") {
-		if (HR r = child(ch, index, &h)) return r;
-	}
-	else h = ch;
-	return give(out, "ConverterProperty", std::make_shared<PropState>(PropState{ ch, h }));
-}
-HR c_count(void *self, int32_t *n)
-{
-	BSTR name = nullptr;
-	if (HR r = ((HR (*)(void *, BSTR *))((Obj *)self)->vtbl[10])(self, &name)) return r;
-	HSETTING ch = nullptr;
-	RECERR r = kRecSettingGetHandle(nullptr, s8(name).c_str(), &ch, nullptr);
-	SysFreeString(name);
-	*n = r ? 0 : (int32_t)children(ch).size();
-	return hr(r);
-}
-Coll prop_coll(PropState p)
-{
-	return Coll{ [p] { return (int)children(p.h).size(); },
-		[p](int i, void **out) -> HR {
-			auto c = children(p.h);
-			if (i < 0 || i >= (int)c.size()) return DISP_E_BADINDEX;
-			return give(out, "ConverterProperty", std::make_shared<PropState>(PropState{ p.conv, c[i] }));
-		} };
-}
-HR p_enum(void *self, void **out) { return new_enum(prop_coll(st<PropState>(self)), out); }
-HR p_count(void *self, int32_t *n) { *n = prop_coll(st<PropState>(self)).count(); return S_OK; }
-HR p_value(void *self, VARIANT *v) { return value(engine_sid(), st<PropState>(self).h, 0, false, v); }
-HR p_name(void *self, BSTR *s)
-{
-	std::string n = name_of(st<PropState>(self).h);
-	*s = bstr(n.substr(n.rfind('.') == std::string::npos ? 0 : n.rfind('.') + 1));
-	return S_OK;
-}
-HR p_fullname(void *self, BSTR *s)
-{
-	PropState &p = st<PropState>(self);
-	std::string c = name_of(p.conv), n = name_of(p.h);
-	*s = bstr(n.size() > c.size() ? n.substr(c.size() + 1) : std::string("."));
-	return S_OK;
-}
-HR p_type(void *self, int32_t *t)
-{
-	switch (type_of(st<PropState>(self).h)) {
-	case STS_BOOL: *t = PROPERTY_BOOL; break;
-	case STS_STRING: case STS_USTRING: *t = PROPERTY_STRING; break;
-	case STS_INT: *t = PROPERTY_LONG; break;
-	case STS_DOUBLE: *t = PROPERTY_DOUBLE; break;
-	case STS_ENUM: *t = PROPERTY_ENUM; break;
-	default: *t = PROPERTY_GROUP; break;
-	}
-	return S_OK;
-}
-HR p_item(void *self, VARIANT item, void **out)
-{
-	PropState p = st<PropState>(self);
-	if (HR r = child(p.h, item, &p.h)) return r;
-	return give(out, "ConverterProperty", std::make_shared<PropState>(p));
-}
-HR p_enabled(void *, VBOOL *b) { *b = vb(true); return S_OK; }
-HR p_visible(void *self, VBOOL *b)
-{
-	BOOL32 hidden = 0;
-	kRecSettingIsFlagSet(st<PropState>(self).h, 1 /* STSFLG_HIDDEN */, &hidden);
-	*b = vb(!hidden);
-	return S_OK;
-}
-SLOT(Converter, 22, c_item);
-SLOT(Converter, 23, c_count);
-SLOT(ConverterProperty, 7, p_enum);
-SLOT(ConverterProperty, 8, p_value);
-SLOT(ConverterProperty, 10, p_name);
-SLOT(ConverterProperty, 11, p_fullname);
-SLOT(ConverterProperty, 13, p_type);
-SLOT(ConverterProperty, 15, p_item);
-SLOT(ConverterProperty, 16, p_count);
-SLOT(ConverterProperty, 17, p_enabled);
-SLOT(ConverterProperty, 18, p_visible);
 
 } /* namespace */
