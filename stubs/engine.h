@@ -136,6 +136,7 @@ KINT std::vector<BarHit> read_datamatrix(const uint8_t *gray, int w, int h);
 KINT RECERR page_write(FILE *f, const Page *p, bool letters, bool zones);
 KINT RECERR page_read(FILE *f, Page **out);
 KINT RECERR preprocess(int sid, Page *p);
+KINT bool deskew_3d(int sid, Page *p);     /* kernelapi_recog.cpp: leptonica's dewarp; false when it finds no model */
 
 /* recognition and output */
 /* dtxtFile (may be empty): the page's text is appended to it in the collection's DTXT format */

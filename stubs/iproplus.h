@@ -122,6 +122,7 @@ struct DocState {
 	std::vector<int> wfpages;                         /* pages of the document added to the workflow */
 	std::vector<std::pair<std::u16string, std::u16string>> outputs;
 	std::u16string userDict, userDictSection;
+	std::string wfstep; std::u16string wfobject;      /* the workflow step running and its object (WorkflowInfo) */
 	~DocState();
 };
 typedef std::shared_ptr<DocState> DocRef;
@@ -133,6 +134,7 @@ std::vector<kst::Page *> raw_pages(const DocState &d, const std::vector<int> &wh
 /* the workflow flags (CWFF_*) of CreateWF's type: an IWFTYPE value or flags */
 int wf_flags(int type);
 HR wf_run(const DocRef &d);                           /* runs the workflow that CreateWF and AddWF* built */
+void wf_report(const DocRef &d, void *handler, HR error);   /* WorkflowInfo event of a failed workflow (iproplus_image.cpp) */
 HR convert(const DocRef &d, const std::vector<int> &which, const std::u16string &file, const std::u16string &converter);
 
 } /* namespace ipro */

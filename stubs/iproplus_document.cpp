@@ -347,6 +347,7 @@ HR w_start(void *self, int16_t sync, int32_t mode, void **procInfo)
 {
 	(void)sync; (void)mode;
 	HR r = wf_run(doc_of(self));
+	if (r < 0) wf_report(doc_of(self), self, r);
 	if (procInfo) give(procInfo, "WFProcInfo", doc_of(self));
 	return r;
 }
@@ -410,6 +411,7 @@ HR wf_run(const DocRef &d)
 	if (f & (CWFF_LOADIMG | CWFF_SCANIMAGE | CWFF_LOADOPD)) work.clear();
 	if (f & CWFF_LOADOPD)
 		for (const WFInput &in : d->inputs) {
+			d->wfstep = "Load document"; d->wfobject = in.file;
 			size_t before = d->pages.size();
 			HDOC h = nullptr;
 			if (RECERR r = RecOpenDocW(d->sid, in.file.c_str(), &h); r & 0x80000000u) return (HR)r;
@@ -427,6 +429,7 @@ HR wf_run(const DocRef &d)
 		}
 	if (f & CWFF_LOADIMG)
 		for (const WFInput &in : d->inputs) {
+			d->wfstep = "Load image"; d->wfobject = in.file;
 			std::string file = kst::u8(in.file);
 			std::vector<int> idx = in.pages;
 			if (idx.empty()) {
@@ -441,6 +444,7 @@ HR wf_run(const DocRef &d)
 			}
 		}
 	if (f & CWFF_SCANIMAGE) {
+		d->wfstep = "Scan image"; d->wfobject = u"";
 		std::vector<std::u16string> files;
 		if (RECERR r = kst::scan_files(d->sid, files); r & 0x80000000u) return (HR)r;
 		for (const std::u16string &file : files) {
@@ -456,19 +460,23 @@ HR wf_run(const DocRef &d)
 	std::vector<PageRef> boxes;
 	for (int i : work.empty() ? std::vector<int>() : work) boxes.push_back(d->pages[i]);
 	if (work.empty()) boxes = d->pages;
+	d->wfstep = "Preprocess image"; d->wfobject = u"";
 	if (f & CWFF_PREPROCIMG)
 		for (kst::Page *p : pages)
 			if (RECERR r = kst::preprocess(d->sid, p); r & 0x80000000u) return (HR)r;
 	if (f & CWFF_ZONEIMG) {
+		d->wfstep = "Zone image";
 		std::u16string zones = temp_str(*d, u"SP_ATM_TEMPFILENAME");
 		for (PageRef &b : boxes) {   /* the zone file's zones as the page's user zones, else auto-zoning */
 			RECERR r = zones.empty() ? kst::locate_zones(d->sid, b->p) : kRecLoadZonesW(b->handle(), zones.c_str());
 			if (r & 0x80000000u) return (HR)r;
 		}
 	}
+	d->wfstep = "Recognize";
 	if (f & CWFF_RECOGNIZE)
 		for (kst::Page *p : pages)
 			if (RECERR r = kst::recognize(d->sid, p, u""); r & 0x80000000u) return (HR)r;
+	d->wfstep = "Export document";
 	if (f & CWFF_EXPORTDOC)
 		for (auto &o : d->outputs)
 			if (HR r = convert(d, work, o.first, o.second)) return r;
