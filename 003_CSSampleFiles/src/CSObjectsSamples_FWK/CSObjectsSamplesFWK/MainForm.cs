@@ -555,7 +555,7 @@ namespace CSObjectsSamples
                   string maincs = System.Reflection.Assembly.GetAssembly(typeof(MainForm)).Location;
                   string mainpath = Path.GetDirectoryName(maincs);
                   string upper = mainpath.Substring(0, mainpath.LastIndexOf(Path.DirectorySeparatorChar));
-                  upper += @"..\..\..\..\";
+                  upper += Path.DirectorySeparatorChar;
                   upper = System.IO.Path.GetFullPath(upper);
                   this.source_location = FindSamplesFolder(upper);
                   SaveSetting("Sourcelocation", this.source_location);
@@ -567,7 +567,7 @@ namespace CSObjectsSamples
                   return;
                }
             }
-            Process.Start("notepad.exe ", path);
+            Process.Start(RuntimeInformation.IsOSPlatform(OSPlatform.Windows) ? "notepad.exe " : "xdg-open", RuntimeInformation.IsOSPlatform(OSPlatform.Windows) ? path : "\"" + path + "\"");
          }
          catch (Exception exc)
          {

@@ -6,6 +6,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 
@@ -484,6 +485,7 @@ public class Form1 : Form
         process.StartInfo.RedirectStandardOutput = false;
         //Use absolute path
         process.StartInfo.FileName = RecSampleBase.MkInputPath(lblSource.Text);
+        if (!RuntimeInformation.IsOSPlatform(OSPlatform.Windows)) { process.StartInfo.Arguments = "\"" + process.StartInfo.FileName + "\""; process.StartInfo.FileName = "xdg-open"; }
         process.StartInfo.UseShellExecute = true;
         try
         {
@@ -507,6 +509,7 @@ public class Form1 : Form
         process.StartInfo.RedirectStandardOutput = false;
         //Use absolute path
         process.StartInfo.FileName = RecSampleBase.MkOutputPath(lblOutput.Text);
+        if (!RuntimeInformation.IsOSPlatform(OSPlatform.Windows)) { process.StartInfo.Arguments = "\"" + process.StartInfo.FileName + "\""; process.StartInfo.FileName = "xdg-open"; }
         process.StartInfo.UseShellExecute = true;
         try
         {
@@ -549,13 +552,13 @@ public class Form1 : Form
         pSample.GetInput(out bEnable, out szMsg);
         btnSource.Enabled = bEnable;
         if (szMsg is not null)
-            lblSource.Text = szMsg.ToUpper();
+            lblSource.Text = szMsg;
 
         //Get Output Information
         pSample.GetOutput(out bEnable, out szMsg);
         btnOutput.Enabled = bEnable;
         if (szMsg is not null)
-            lblOutput.Text = szMsg.ToUpper();
+            lblOutput.Text = szMsg;
 
         ArrayList funclist;
         pSample.GetFunctionList(out funclist);
@@ -621,7 +624,8 @@ public class Form1 : Form
     {
         try
         {
-            Process.Start("https://docs.example/OmniPageCaptureSDK/en_US/22.1.0-pm011c3hhx/help/IPROPlus/html/950b6e8d-8ce4-b421-03fe-c16117933897.htm#!");
+            string url = "https://docs.example/OmniPageCaptureSDK/en_US/22.1.0-pm011c3hhx/help/IPROPlus/html/950b6e8d-8ce4-b421-03fe-c16117933897.htm#!";
+            Process.Start(RuntimeInformation.IsOSPlatform(OSPlatform.Windows) ? url : "xdg-open", RuntimeInformation.IsOSPlatform(OSPlatform.Windows) ? "" : url);
         }
         catch (Exception)
         {
