@@ -638,6 +638,17 @@ public class Form1 : Form
         btnHelp_Click(sender, new EventArgs());
         return;
     }
+
+    /// F1: Mono's forms raise no HelpRequested for it
+    protected override bool ProcessCmdKey(ref System.Windows.Forms.Message msg, Keys keyData)
+    {
+        if (keyData == Keys.F1 && !RuntimeInformation.IsOSPlatform(OSPlatform.Windows))
+        {
+            OnHelp(this, null);
+            return true;
+        }
+        return base.ProcessCmdKey(ref msg, keyData);
+    }
 }
 
 public class RecSampleBase
