@@ -7,7 +7,8 @@ cd "$(dirname "$0")"
 export OMP_THREAD_LIMIT=1
 make -C stubs
 dotnet build Galtarix.OmniPageCSDK.sln -nologo -v quiet
-runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+# xunit's console runner, copied beside the programs by the test project (ISAppCSharp71 finds its inputs from there)
+runner=bin/xunit.console.exe
 # the windowed programs' tests need a display: a virtual one where there is none
 xvfb=""
 [ -z "${DISPLAY:-}" ] && xvfb="xvfb-run -a"
