@@ -41,24 +41,6 @@ namespace Galtarix.OmniPageCSDK.Tests
             return (w, h, BitConverter.ToUInt16(d, 12), bpp, (double)black / ((long)w * h));
         }
 
-        /// <summary>The tags of a TIFF file's first page (short and long values) and its number of pages.</summary>
-        static (System.Collections.Generic.Dictionary<int, int> tags, int pages) ReadTiff(string file)
-        {
-            byte[] d = File.ReadAllBytes(file);
-            bool le = d[0] == 'I';
-            int U16(long o) => le ? d[o] | d[o + 1] << 8 : d[o] << 8 | d[o + 1];
-            long U32(long o) => le ? (uint)(U16(o) | U16(o + 2) << 16) : (uint)(U16(o) << 16 | U16(o + 2));
-            var tags = new System.Collections.Generic.Dictionary<int, int>();
-            int pages = 0;
-            for (long ifd = U32(4); ifd != 0; ifd = U32(ifd + 2 + 12 * U16(ifd)), pages++)
-                for (int i = 0; i < U16(ifd) && pages == 0; i++)
-                {
-                    long e = ifd + 2 + 12 * i;
-                    tags[U16(e)] = U16(e + 2) == 3 ? U16(e + 8) : (int)U32(e + 8);
-                }
-            return (tags, pages);
-        }
-
         [Fact]
         public void Sample02_BinarizesTheColourImageWithResolutionEnhancementAndReportsTheMissingFile()
         {
@@ -93,10 +75,8 @@ namespace Galtarix.OmniPageCSDK.Tests
             string tif = ISAppRunner.Fresh("SAMPLE04.TIF");
             var lines = ISAppRunner.Run(4);
             Assert.Contains("INF > End of Sample04 program", lines);
-            var (input, _) = ReadTiff(Path.Combine(Inputs, "NOISY_BW.TIF"));
-            var (output, pages) = ReadTiff(tif);
-            Assert.Equal((input[257], input[256]), (output[256], output[257]));     /* ImageWidth and ImageLength swapped */
-            Assert.Equal((1, 4, 1), (output[258], output[259], pages));           /* 1 bit per sample, CCITT G4 */
+            int[] input = SampleRunner.TiffInfo(Path.Combine(Inputs, "NOISY_BW.TIF")), output = SampleRunner.TiffInfo(tif);
+            Assert.Equal(new[] { 1, input[2], input[1], 1, 4 }, output);      /* one page, width and height swapped, 1 bit, CCITT G4 */
         }
 
         [Fact]
@@ -127,7 +107,7 @@ namespace Galtarix.OmniPageCSDK.Tests
             string tif = ISAppRunner.Fresh("SAMPLE06.TIF");
             var lines = ISAppRunner.Run(6);
             Assert.Contains("Api > Number of pages in the image file = 2", lines);
-            Assert.Equal(2, ReadTiff(tif).pages);
+            Assert.Equal(2, SampleRunner.TiffInfo(tif)[0]);
         }
 
         [Fact]
@@ -209,9 +189,8 @@ namespace Galtarix.OmniPageCSDK.Tests
                 file.Transform(8, ref size, -1);
                 files.RemoveAll();
             }
-            var (tags, _) = ReadTiff(copy);
-            Assert.Equal((200, 150), (tags[256], tags[257]));
-            Assert.Equal((8, 1), (tags[258], tags[277]));             /* 8 bits, 1 sample per pixel: gray */
+            /* 200x150, one 8-bit sample (for RGB the bits-per-sample tag points at its three values instead) */
+            Assert.Equal(new[] { 1, 200, 150, 8 }, SampleRunner.TiffInfo(copy).Take(4).ToArray());
             using (var output = new Bitmap(copy))
                 Assert.Equal((25, 50), ((int)Math.Round(output.HorizontalResolution), (int)Math.Round(output.VerticalResolution)));
         }
