@@ -195,4 +195,42 @@ namespace Galtarix.OmniPageCSDK.Tests
                 Assert.Equal((25, 50), ((int)Math.Round(output.HorizontalResolution), (int)Math.Round(output.VerticalResolution)));
         }
     }
+
+    /// <summary>CSObjectsSamplesFWK's View Source: it finds the sample's source in the folder above the program and
+    /// opens it (with xdg-open off Windows; here an xdg-open of the test's own that notes what it was asked to open).</summary>
+    public class CSObjectsViewSourceTests
+    {
+        [Fact]
+        public void ViewSource_OpensTheSamplesSourceFoundAboveTheProgram()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "viewsource-test"), opened = Path.Combine(dir, "opened");
+            Directory.CreateDirectory(dir);
+            File.Delete(opened);
+            File.WriteAllText(Path.Combine(dir, "xdg-open"), "#!/bin/sh\necho \"$1\" > " + opened + "\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(dir, "xdg-open")).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
+            try
+            {
+                using (var form = new CSObjectsSamples.MainForm())
+                {
+                    IntPtr handle = form.Handle;
+                    BindingFlags f = BindingFlags.NonPublic | BindingFlags.Instance;
+                    typeof(CSObjectsSamples.MainForm).GetField("source_location", f).SetValue(form, "");    /* not found yet: it searches */
+                    var numbers = (System.Collections.ArrayList)typeof(CSObjectsSamples.MainForm).GetField("sampleNumbers", f).GetValue(form);
+                    ((ScrollBar)typeof(CSObjectsSamples.MainForm).GetField("scrlSamples", f).GetValue(form)).Value = numbers.IndexOf(41);
+                    typeof(CSObjectsSamples.MainForm).GetMethod("ViewSource_Click", f).Invoke(form, new object[] { form, EventArgs.Empty });
+                }
+                for (int i = 0; i < 50 && !File.Exists(opened); i++)
+                    System.Threading.Thread.Sleep(100);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+            string file = File.ReadAllText(opened).Trim();
+            Assert.Equal(Path.GetFullPath(Path.Combine(SampleRunner.Inputs, "..", "CSObjectsSamplesWPF", "Sample041.cs")), file);
+            Assert.Contains("class Sample041", File.ReadAllText(file));
+        }
+    }
 }
