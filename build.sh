@@ -7,7 +7,9 @@ cd "$(dirname "$0")"
 export OMP_THREAD_LIMIT=1
 make -C stubs
 dotnet build Galtarix.OmniPageCSDK.sln -nologo -v quiet
-# xunit's console runner, copied beside the programs by the test project (ISAppCSharp71 finds its inputs from there)
+runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+# the runner runs from bin/: ISAppCSharp71's samples find their inputs from the program's folder (StartupPath/../Samples/Inputs)
+cp "$(dirname "$runner")"/xunit.console.exe* "$(dirname "$runner")"/xunit.runner.*.dll bin/
 runner=bin/xunit.console.exe
 # the windowed programs' tests need a display: a virtual one where there is none
 xvfb=""
