@@ -100,6 +100,7 @@ struct DocState;
 struct PageBox {
 	kst::Page *p;
 	HPAGE h = nullptr;                                 /* its handle for the kernel's C calls, made on first use */
+	bool selected = false;                             /* Page.Selected (iproplus_workflow.cpp) */
 	explicit PageBox(kst::Page *page) : p(page) {}
 	HPAGE handle() { if (!h) h = kst::page_register(p); return h; }
 	~PageBox();
@@ -118,23 +119,31 @@ struct DocState {
 	/* workflow (WFHandler) */
 	std::map<std::u16string, VARIANT> temp;
 	int wfflags = 0;
+	std::string wfstep; std::u16string wfobject;      /* the step running and its object (WorkflowInfo, iproplus_image.cpp) */
 	std::vector<WFInput> inputs;
 	std::vector<int> wfpages;                         /* pages of the document added to the workflow */
 	std::vector<std::pair<std::u16string, std::u16string>> outputs;
 	std::u16string userDict, userDictSection;
-	std::string wfstep; std::u16string wfobject;      /* the workflow step running and its object (WorkflowInfo) */
+	std::u16string wfFile;                            /* the workflow file of LoadWF (iproplus_workflow.cpp); empty: CreateWF's */
 	~DocState();
 };
 typedef std::shared_ptr<DocState> DocRef;
 struct PageObj { DocRef doc; PageRef page; };
 HR doc_new(void **out);                               /* Documents.Add */
 HR page_obj(const DocRef &d, int index, void **out);
+void wf_report(const DocRef &d, void *handler, HR error);   /* WorkflowInfo event of a failed workflow (iproplus_image.cpp) */
 HR doc_obj(const DocRef &d, void **out);
 std::vector<kst::Page *> raw_pages(const DocState &d, const std::vector<int> &which);   /* all when empty */
 /* the workflow flags (CWFF_*) of CreateWF's type: an IWFTYPE value or flags */
 int wf_flags(int type);
 HR wf_run(const DocRef &d);                           /* runs the workflow that CreateWF and AddWF* built */
-void wf_report(const DocRef &d, void *handler, HR error);   /* WorkflowInfo event of a failed workflow (iproplus_image.cpp) */
+/* scanning (iproplus_scan.cpp): the sheets that a scanner (empty: the selected one) scans, into the document before
+   pos (-1: at the end); added: their page indices */
+HR scan_into(const DocRef &d, const std::u16string &scanner, int pos, std::vector<int> &added);
+/* workflow steps (iproplus_workflow.cpp): the workflow file of LoadWF, text marking on pages, saving the .opd */
+HR run_wf_file(const DocRef &d);
+HR mark_text(const DocRef &d, const std::vector<PageRef> &pages);
+HR save_opd(const DocRef &d);
 HR convert(const DocRef &d, const std::vector<int> &which, const std::u16string &file, const std::u16string &converter);
 
 } /* namespace ipro */

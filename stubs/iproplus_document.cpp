@@ -97,8 +97,8 @@ template <int I> HR prop_set(void *self, intptr_t value)
 	kRecSettingGetType(h, &type);
 	if (p.kind == STR) {
 		std::u16string s = ws((BSTR)value);
-		if (type == 4 /* STS_USTRING */ || type == 5) return hr(kst::sset_ustr(sid, p.setting, s));
-		if (s.size() == 1 && type != 3) return hr(kst::sset_int(sid, p.setting, s[0]));   /* a character setting */
+		if (type == 6 /* STS_USTRING */) return hr(kst::sset_ustr(sid, p.setting, s));
+		if (s.size() == 1 && type != 5 /* STS_STRING */) return hr(kst::sset_int(sid, p.setting, s[0]));   /* a character setting */
 		return hr(kst::sset_str(sid, p.setting, kst::u8(s)));
 	}
 	int v = p.kind == SHORT ? ((int16_t)value ? 1 : 0) : (int32_t)value;
@@ -113,8 +113,8 @@ template <int I> HR prop_get(void *self, void *out)
 		HSETTING h = kst::shandle(p.setting);
 		int32_t type = 0;
 		kRecSettingGetType(h, &type);
-		if (type == 4 || type == 5) *(BSTR *)out = bstr(kst::sustr(sid, p.setting));
-		else if (type == 3) *(BSTR *)out = bstr(kst::sstr(sid, p.setting));
+		if (type == 6) *(BSTR *)out = bstr(kst::sustr(sid, p.setting));
+		else if (type == 5) *(BSTR *)out = bstr(kst::sstr(sid, p.setting));
 		else { int c = kst::sint(sid, p.setting); *(BSTR *)out = bstr(c ? std::u16string(1, (char16_t)c) : std::u16string()); }
 	}
 	else if (p.kind == SHORT) *(int16_t *)out = vb(kst::sint(sid, p.setting) != 0);
@@ -186,6 +186,7 @@ HR d_locatezones(void *self, int32_t flags, VARIANT pages)
 	DocRef d = doc_of(self);
 	for (kst::Page *p : raw_pages(*d, pages_of(*d, pages)))
 		if (RECERR r = kst::locate_zones(d->sid, p); r & 0x80000000u) return (HR)r;
+		else p->user = p->ocr;    /* the located zones become the page's user zones */
 	return S_OK;
 }
 
@@ -271,7 +272,13 @@ SLOT(Pages, 9, ps_count);
 kst::Page *pg(void *self) { return st<PageObj>(self).page->p; }
 HR p_recognized(void *self, VBOOL *v) { KLOCK; *v = vb(pg(self)->recognized); return S_OK; }
 HR p_recognize(void *self) { KLOCK; return hr(kst::recognize(st<PageObj>(self).doc->sid, pg(self), u"")); }
-HR p_locatezones(void *self, int32_t) { KLOCK; return hr(kst::locate_zones(st<PageObj>(self).doc->sid, pg(self))); }
+HR p_locatezones(void *self, int32_t)
+{
+	KLOCK;
+	RECERR r = kst::locate_zones(st<PageObj>(self).doc->sid, pg(self));
+	if (!(r & 0x80000000u)) pg(self)->user = pg(self)->ocr;    /* the located zones become the page's user zones */
+	return hr(r);
+}
 SLOT(Page, 10, p_recognized);
 SLOT(Page, 35, p_locatezones);
 SLOT(Page, 37, p_recognize);
@@ -311,6 +318,7 @@ HR w_createwf(void *self, int32_t type, BSTR, BSTR)
 	KLOCK;
 	DocState &d = st<DocState>(self);
 	d.wfflags = wf_flags(type);
+	d.wfFile.clear();
 	d.inputs.clear();
 	d.wfpages.clear();
 	d.outputs.clear();
@@ -332,13 +340,15 @@ HR w_addoutput(void *self, BSTR file, BSTR converter)
 	return S_OK;
 }
 HR w_addpagebyindex(void *self, int32_t index) { KLOCK; st<DocState>(self).wfpages.push_back(index); return S_OK; }
-/* AddPagesByState(set, notSet): the pages whose state (recognised: 1) has the flags of set and none of notSet */
+/* AddPagesByState(set, notSet): the pages whose state (PAGESTATE: PS_LOADED 1, PS_RECOGNIZED 2, PS_HAS_ZONES 256,
+   PS_ACTIVE 0x40000) has the flags of set and none of notSet */
 HR w_addpagesbystate(void *self, int32_t set, int32_t notSet)
 {
 	KLOCK;
 	DocState &d = st<DocState>(self);
 	for (int i = 0; i < (int)d.pages.size(); i++) {
-		int state = d.pages[i]->p->recognized ? 1 : 0;
+		const kst::Page *p = d.pages[i]->p;
+		int state = 1 | (p->recognized ? 2 : 0) | (p->user.empty() && p->ocr.empty() ? 0 : 256) | (i == d.active ? 0x40000 : 0);
 		if ((state & set) == set && !(state & notSet)) d.wfpages.push_back(i);
 	}
 	return S_OK;
@@ -406,6 +416,8 @@ std::u16string temp_str(const DocState &d, const char16_t *name)
 HR wf_run(const DocRef &d)
 {
 	KLOCK;
+	d->wfstep.clear(); d->wfobject.clear();   /* the step running and its object, for WorkflowInfo (iproplus_image.cpp) */
+	if (!d->wfFile.empty()) return run_wf_file(d);   /* a workflow of LoadWF (iproplus_workflow.cpp) */
 	int f = d->wfflags;
 	std::vector<int> work = d->wfpages;
 	if (f & (CWFF_LOADIMG | CWFF_SCANIMAGE | CWFF_LOADOPD)) work.clear();
@@ -443,30 +455,22 @@ HR wf_run(const DocRef &d)
 				work.push_back((int)d->pages.size() - 1);
 			}
 		}
-	if (f & CWFF_SCANIMAGE) {
-		d->wfstep = "Scan image"; d->wfobject = u"";
-		std::vector<std::u16string> files;
-		if (RECERR r = kst::scan_files(d->sid, files); r & 0x80000000u) return (HR)r;
-		for (const std::u16string &file : files) {
-			kst::Page *p = nullptr;
-			if (RECERR r = kst::page_load(d->sid, kst::u8(file), 0, &p); r & 0x80000000u) return (HR)r;
-			d->pages.push_back(std::make_shared<PageBox>(p));
-			work.push_back((int)d->pages.size() - 1);
-		}
-	}
+	d->wfstep = "Scan image"; d->wfobject.clear();
+	if (f & CWFF_SCANIMAGE)   /* the scanner of SP_SCI_SCANNERNAME (iproplus_scan.cpp) */
+		if (HR r = scan_into(d, temp_str(*d, u"sscSCNAME"), -1, work)) return r;
 	if (!work.empty()) d->active = work.front();
 	else if (d->active < 0 && !d->pages.empty()) d->active = 0;
 	std::vector<kst::Page *> pages = raw_pages(*d, work);
 	std::vector<PageRef> boxes;
 	for (int i : work.empty() ? std::vector<int>() : work) boxes.push_back(d->pages[i]);
 	if (work.empty()) boxes = d->pages;
-	d->wfstep = "Preprocess image"; d->wfobject = u"";
+	d->wfstep = "Preprocess image"; d->wfobject.clear();
 	if (f & CWFF_PREPROCIMG)
 		for (kst::Page *p : pages)
 			if (RECERR r = kst::preprocess(d->sid, p); r & 0x80000000u) return (HR)r;
+	d->wfstep = "Zone image";
 	if (f & CWFF_ZONEIMG) {
-		d->wfstep = "Zone image";
-		std::u16string zones = temp_str(*d, u"SP_ATM_TEMPFILENAME");
+		std::u16string zones = temp_str(*d, u"atmZoneTemplateFile");   /* WFStepParameters.SP_ATM_TEMPFILENAME */
 		for (PageRef &b : boxes) {   /* the zone file's zones as the page's user zones, else auto-zoning */
 			RECERR r = zones.empty() ? kst::locate_zones(d->sid, b->p) : kRecLoadZonesW(b->handle(), zones.c_str());
 			if (r & 0x80000000u) return (HR)r;
@@ -476,10 +480,16 @@ HR wf_run(const DocRef &d)
 	if (f & CWFF_RECOGNIZE)
 		for (kst::Page *p : pages)
 			if (RECERR r = kst::recognize(d->sid, p, u""); r & 0x80000000u) return (HR)r;
+	d->wfstep = "Mark text";
+	if (f & CWFF_MARKTEXT)   /* text marking and redaction, saving the .opd (iproplus_workflow.cpp) */
+		if (HR r = mark_text(d, boxes)) return r;
 	d->wfstep = "Export document";
 	if (f & CWFF_EXPORTDOC)
 		for (auto &o : d->outputs)
 			if (HR r = convert(d, work, o.first, o.second)) return r;
+	d->wfstep = "Save document";
+	if (f & CWFF_SAVEOPD)
+		if (HR r = save_opd(d)) return r;
 	return S_OK;
 }
 
