@@ -72,6 +72,7 @@ KINT RECERR sset_str(int sid, const char *name, const std::string &v);
 KINT RECERR sset_ustr(int sid, const char *name, const std::u16string &v);
 KINT HSETTING shandle(const char *name);
 KINT RECERR settings_save(int sid, HSETTING root, const std::string &file, bool all, bool append);
+KINT RECERR settings_load(int sid, const std::string &file);
 
 /* code pages */
 KINT std::string cp_iconv_name(const std::u16string &engineName);

@@ -174,8 +174,10 @@ HR d_recognize(void *self, VARIANT pages)
 {
 	KLOCK;
 	DocRef d = doc_of(self);
-	for (kst::Page *p : raw_pages(*d, pages_of(*d, pages)))
+	for (kst::Page *p : raw_pages(*d, pages_of(*d, pages))) {
 		if (RECERR r = kst::recognize(d->sid, p, u""); r & 0x80000000u) return (HR)r;
+		user_check(d, p);
+	}
 	return S_OK;
 }
 
@@ -270,7 +272,13 @@ SLOT(Pages, 9, ps_count);
 /* ---- Page ---- */
 kst::Page *pg(void *self) { return st<PageObj>(self).page->p; }
 HR p_recognized(void *self, VBOOL *v) { KLOCK; *v = vb(pg(self)->recognized); return S_OK; }
-HR p_recognize(void *self) { KLOCK; return hr(kst::recognize(st<PageObj>(self).doc->sid, pg(self), u"")); }
+HR p_recognize(void *self)
+{
+	KLOCK;
+	RECERR r = kst::recognize(st<PageObj>(self).doc->sid, pg(self), u"");
+	if (!(r & 0x80000000u)) user_check(st<PageObj>(self).doc, pg(self));
+	return hr(r);
+}
 HR p_locatezones(void *self, int32_t) { KLOCK; return hr(kst::locate_zones(st<PageObj>(self).doc->sid, pg(self))); }
 SLOT(Page, 10, p_recognized);
 SLOT(Page, 35, p_locatezones);
@@ -467,8 +475,10 @@ HR wf_run(const DocRef &d)
 		}
 	}
 	if (f & CWFF_RECOGNIZE)
-		for (kst::Page *p : pages)
+		for (kst::Page *p : pages) {
 			if (RECERR r = kst::recognize(d->sid, p, u""); r & 0x80000000u) return (HR)r;
+			user_check(d, p);
+		}
 	if (f & CWFF_EXPORTDOC)
 		for (auto &o : d->outputs)
 			if (HR r = convert(d, work, o.first, o.second)) return r;

@@ -16,7 +16,8 @@
  *     Kernel.Languages = 1,0,0,...
  * int and bool values are decimal numbers, enums their element names, doubles decimal
  * numbers, strings the text to the end of the line (\\ and \n escaped), arrays comma-separated numbers.
- * Saving writes the settings under the given node: all of them, or only those whose value is not the default.
+ * Saving writes the settings under the given node: all of them, or only those whose value is not the default;
+ * loading sets the values of the file's settings (settings it names that do not exist are left out).
  *
  * Code pages are converted with iconv; languages map to tesseract's data files (eng, deu, and any other
  * *.traineddata in the data folder).
@@ -178,6 +179,7 @@ static const Def k_defs[] = {
 	{ "Kernel.OcrMgr.DefaultFillingMethod", STS_ENUM, "1", &E_FM },
 	{ "Kernel.OcrMgr.TrainingFile", STS_STRING, "", nullptr },
 	{ "Kernel.OcrMgr.Spell", STS_BOOL, "0", nullptr },
+	{ "Kernel.OcrMgr.Correction", STS_BOOL, "0", nullptr },   /* IproPlus Document.Correction: a word that the user check rejects is rejected */
 	{ "Kernel.OcrMgr.SpellLanguage", STS_INT, "-2", nullptr },
 	{ "Kernel.OcrMgr.ThreadCount", STS_INT, "0", nullptr },
 	{ "Kernel.OcrMgr.UserDictionary", STS_USTRING, "", nullptr },
@@ -487,6 +489,53 @@ RECERR settings_save(int sid, HSETTING root, const std::string &file, bool all, 
 	}
 	bool ok = !ferror(f);
 	if (fclose(f) != 0 || !ok) return fail(rc::FILE_WRITE_ERR, errno, "cannot write " + file);
+	return rc::REC_OK;
+}
+
+/* the values of a settings file (as settings_save writes it) set in sid; lines of settings that do not exist are left out */
+static std::string unescape(const std::string &s)
+{
+	std::string o;
+	for (size_t i = 0; i < s.size(); i++) {
+		if (s[i] != '\\' || i + 1 == s.size()) { o += s[i]; continue; }
+		char c = s[++i];
+		o += c == 'n' ? '\n' : c == 'r' ? '\r' : c;
+	}
+	return o;
+}
+
+RECERR settings_load(int sid, const std::string &file)
+{
+	if (!valid_sid(sid)) return fail(rc::STSMN_NOSESSION_ERR, sid, "no settings collection " + std::to_string(sid));
+	FILE *f = fopen(file.c_str(), "r");
+	if (!f) return fail(rc::FILE_OPEN_ERR, errno, "cannot open " + file);
+	char line[8192];
+	while (fgets(line, sizeof line, f)) {
+		std::string l = line;
+		while (!l.empty() && (l.back() == '\n' || l.back() == '\r')) l.pop_back();
+		size_t eq = l.find(" = ");
+		if (l.empty() || l[0] == '#' || eq == std::string::npos) continue;
+		Node *n = find_node(&g_root, l.substr(0, eq));
+		std::string v = l.substr(eq + 3);
+		if (!n || (n = target(n))->type == STS_UNDEFINED) continue;
+		Value &x = value_set(sid, n);
+		switch (n->type) {
+		case STS_DOUBLE: x.d = atof(v.c_str()); break;
+		case STS_STRING: x.s = unescape(v); break;
+		case STS_USTRING: x.u = u16(unescape(v)); break;
+		case STS_ARRAY_DOUBLE: x.da.clear(); for (char *p = &v[0], *e; *p; p = *e ? e + 1 : e) { x.da.push_back(strtod(p, &e)); if (e == p) break; } break;
+		case STS_ENUM:
+			x.i = (int)strtol(v.c_str(), nullptr, 0);
+			for (auto &e : n->enums ? *n->enums : EnumList())
+				if (e.first == v) x.i = e.second;
+			break;
+		default:
+			if (!is_intarray(n->type)) { x.i = (int)strtol(v.c_str(), nullptr, 0); break; }
+			x.ia.clear();
+			for (char *p = &v[0], *e; *p; p = *e ? e + 1 : e) { x.ia.push_back((int)strtol(p, &e, 0)); if (e == p) break; }
+		}
+	}
+	fclose(f);
 	return rc::REC_OK;
 }
 
