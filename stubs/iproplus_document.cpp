@@ -131,9 +131,17 @@ DocRef doc_of(void *self) { return ref<DocState>(self); }
 
 std::vector<int> pages_of(const DocState &d, const VARIANT &v)
 {
-	/* RUNPAGE values (-1 all? see below) or a page index or a list of them; empty: every page */
+	/* a RUNPAGE value (RP_ALL 0, RP_SELECT 1, RP_ACTIVE 2, RP_RECOGNIZED 3, RP_UNRECOGNIZED 4; what every caller passes)
+	   or a list of page indices; empty: every page */
 	std::vector<int> r;
 	if (v_empty(v)) return r;
+	if (!(v.vt & VT_ARRAY)) {
+		int rp = v_int(v);
+		for (int i = 0; i < (int)d.pages.size(); i++)
+			if ((rp == 2 && i == d.active) || (rp == 3 && d.pages[i]->p->recognized) || (rp == 4 && !d.pages[i]->p->recognized)) r.push_back(i);
+		if (rp == 1 && d.active >= 0) r.push_back(d.active);   /* RP_SELECT: the active page is the selected one */
+		return rp == 0 ? std::vector<int>() : r;
+	}
 	for (int i : v_ints(v)) {
 		if (i == -1) { if (d.active >= 0) r.push_back(d.active); }   /* the active page */
 		else if (i == -2) return std::vector<int>();                   /* every page */
@@ -188,6 +196,7 @@ HR d_locatezones(void *self, int32_t flags, VARIANT pages)
 	DocRef d = doc_of(self);
 	for (kst::Page *p : raw_pages(*d, pages_of(*d, pages)))
 		if (RECERR r = kst::locate_zones(d->sid, p); r & 0x80000000u) return (HR)r;
+		else p->user = p->ocr;    /* the located zones become the page's user zones */
 	return S_OK;
 }
 
@@ -279,7 +288,13 @@ HR p_recognize(void *self)
 	if (!(r & 0x80000000u)) user_check(st<PageObj>(self).doc, pg(self));
 	return hr(r);
 }
-HR p_locatezones(void *self, int32_t) { KLOCK; return hr(kst::locate_zones(st<PageObj>(self).doc->sid, pg(self))); }
+HR p_locatezones(void *self, int32_t)
+{
+	KLOCK;
+	RECERR r = kst::locate_zones(st<PageObj>(self).doc->sid, pg(self));
+	if (!(r & 0x80000000u)) pg(self)->user = pg(self)->ocr;    /* the located zones become the page's user zones */
+	return hr(r);
+}
 SLOT(Page, 10, p_recognized);
 SLOT(Page, 35, p_locatezones);
 SLOT(Page, 37, p_recognize);
@@ -340,13 +355,15 @@ HR w_addoutput(void *self, BSTR file, BSTR converter)
 	return S_OK;
 }
 HR w_addpagebyindex(void *self, int32_t index) { KLOCK; st<DocState>(self).wfpages.push_back(index); return S_OK; }
-/* AddPagesByState(set, notSet): the pages whose state (recognised: 1) has the flags of set and none of notSet */
+/* AddPagesByState(set, notSet): the pages whose state (PAGESTATE: PS_LOADED 1, PS_RECOGNIZED 2, PS_HAS_ZONES 256,
+   PS_ACTIVE 0x40000) has the flags of set and none of notSet */
 HR w_addpagesbystate(void *self, int32_t set, int32_t notSet)
 {
 	KLOCK;
 	DocState &d = st<DocState>(self);
 	for (int i = 0; i < (int)d.pages.size(); i++) {
-		int state = d.pages[i]->p->recognized ? 1 : 0;
+		const kst::Page *p = d.pages[i]->p;
+		int state = 1 | (p->recognized ? 2 : 0) | (p->user.empty() && p->ocr.empty() ? 0 : 256) | (i == d.active ? 0x40000 : 0);
 		if ((state & set) == set && !(state & notSet)) d.wfpages.push_back(i);
 	}
 	return S_OK;

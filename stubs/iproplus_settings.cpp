@@ -645,6 +645,148 @@ SLOT(BarcodeType, 8, bt_name);
 SLOT(BarcodeType, 9, bt_getenabled);
 SLOT(BarcodeType, 10, bt_setenabled);
 
+/* ---- zones and characters of a page (the parts samples 33, 37, 39 and 42 use; until the recognition helper's
+   UserZones/OCRZones/Characters are on main): user zones are the page's kst::Page::user, OCR zones its ocr ---- */
+struct IRECT { int32_t top, left, width, height; };
+struct ZoneState { DocRef doc; PageRef page; bool ocr; int index; };
+struct CharsState { DocRef doc; PageRef page; std::vector<size_t> letters; };
+struct CharState { PageRef page; size_t letter; };
+
+PageObj &pobj(void *self) { return st<PageObj>(self); }
+std::vector<kst::Zone> &zones_of(const ZoneState &z) { return z.ocr ? z.page->p->ocr : z.page->p->user; }
+HR zone_obj(const PageObj &po, bool ocr, int i, void **out)
+{
+	KLOCK;
+	if (i < 0 || i >= (int)(ocr ? po.page->p->ocr : po.page->p->user).size()) return (HR)kst::fail(rc::ZONE_NOTFOUND_ERR, i, "no zone " + std::to_string(i));
+	return give(out, ocr ? "OCRZone" : "UserZone", std::make_shared<ZoneState>(ZoneState{ po.doc, po.page, ocr, i }));
+}
+Coll zones_coll(const PageObj &po, bool ocr)
+{
+	return Coll{ [po, ocr] { KLOCK; return (int)(ocr ? po.page->p->ocr : po.page->p->user).size(); },
+		[po, ocr](int i, void **out) { return zone_obj(po, ocr, i, out); } };
+}
+HR p_userzones(void *self, void **out) { return give(out, "UserZones", ref<PageObj>(self)); }
+HR p_ocrzones(void *self, void **out) { return give(out, "OCRZones", ref<PageObj>(self)); }
+HR uzs_enum(void *self, void **out) { return new_enum(zones_coll(pobj(self), false), out); }
+HR uzs_item(void *self, int32_t i, void **out) { return zone_obj(pobj(self), false, i, out); }
+HR uzs_count(void *self, int32_t *n) { *n = zones_coll(pobj(self), false).count(); return S_OK; }
+HR ozs_enum(void *self, void **out) { return new_enum(zones_coll(pobj(self), true), out); }
+HR ozs_item(void *self, int32_t i, void **out) { return zone_obj(pobj(self), true, i, out); }
+HR ozs_count(void *self, int32_t *n) { *n = zones_coll(pobj(self), true).count(); return S_OK; }
+/* UserZones.Add(type, index, out zone): a new zone (empty rectangle) before index (-1: after the last) */
+HR uzs_add(void *self, int32_t type, int32_t index, void **out)
+{
+	KLOCK;
+	auto &u = pobj(self).page->p->user;
+	if (index < 0 || index > (int)u.size()) index = (int)u.size();
+	kst::Zone z = {};
+	z.z.type = type;
+	z.z.filter = kst::FILTER_DEFAULT;
+	u.insert(u.begin() + index, z);
+	return zone_obj(pobj(self), false, index, out);
+}
+HR uzs_remove(void *self, VARIANT item)
+{
+	KLOCK;
+	auto &u = pobj(self).page->p->user;
+	int i = item.vt == VT_DISPATCH && item.punkVal ? st<ZoneState>(item.punkVal).index : v_int(item, -1);
+	if (i < 0 || i >= (int)u.size()) return (HR)kst::fail(rc::ZONE_NOTFOUND_ERR, i, "no zone " + std::to_string(i));
+	u.erase(u.begin() + i);
+	return S_OK;
+}
+HR uzs_removeall(void *self) { KLOCK; pobj(self).page->p->user.clear(); return S_OK; }
+SLOT(Page, 12, p_userzones);
+SLOT(Page, 13, p_ocrzones);
+SLOT(UserZones, 7, uzs_enum);
+SLOT(UserZones, 8, uzs_item);
+SLOT(UserZones, 9, uzs_count);
+SLOT(UserZones, 14, uzs_add);
+SLOT(UserZones, 15, uzs_remove);
+SLOT(UserZones, 16, uzs_removeall);
+SLOT(OCRZones, 7, ozs_enum);
+SLOT(OCRZones, 8, ozs_item);
+SLOT(OCRZones, 9, ozs_count);
+
+ZONE *zn(void *self)
+{
+	ZoneState &z = st<ZoneState>(self);
+	auto &v = zones_of(z);
+	return z.index < (int)v.size() ? &v[z.index].z : nullptr;
+}
+#define ZONE_OR_FAIL(z) KLOCK; ZONE *z = zn(self); if (!z) return (HR)kst::fail(rc::ZONE_NOTFOUND_ERR, 0, "the zone is gone")
+HR z_type(void *self, int32_t *v) { ZONE_OR_FAIL(z); *v = z->type; return S_OK; }
+HR z_settype(void *self, int32_t v) { ZONE_OR_FAIL(z); z->type = v; return S_OK; }
+HR z_rect(void *self, IRECT *r) { ZONE_OR_FAIL(z); *r = IRECT{ z->rectBBox.top, z->rectBBox.left, z->rectBBox.right - z->rectBBox.left, z->rectBBox.bottom - z->rectBBox.top }; return S_OK; }
+HR z_setrect(void *self, IRECT r) { ZONE_OR_FAIL(z); z->rectBBox = RECT{ r.left, r.top, r.left + r.width, r.top + r.height }; return S_OK; }
+HR z_module(void *self, int32_t *v) { ZONE_OR_FAIL(z); *v = z->rm; return S_OK; }
+HR z_setmodule(void *self, int32_t v) { ZONE_OR_FAIL(z); z->rm = v; return S_OK; }
+HR z_fm(void *self, int32_t *v) { ZONE_OR_FAIL(z); *v = z->fm; return S_OK; }
+HR z_setfm(void *self, int32_t v) { ZONE_OR_FAIL(z); z->fm = v; return S_OK; }
+HR z_filter(void *self, int32_t *v) { ZONE_OR_FAIL(z); *v = (int32_t)z->filter; return S_OK; }
+HR z_setfilter(void *self, int32_t v) { ZONE_OR_FAIL(z); z->filter = (uint32_t)v; return S_OK; }
+/* CheckFullLines: bit 0 of the zone's chk_control */
+HR z_fulllines(void *self, VBOOL *v) { ZONE_OR_FAIL(z); *v = vb(z->chk_control & 1); return S_OK; }
+HR z_setfulllines(void *self, int16_t v) { ZONE_OR_FAIL(z); z->chk_control = (z->chk_control & ~1) | (v ? 1 : 0); return S_OK; }
+SLOT(UserZone, 9, z_type);
+SLOT(UserZone, 10, z_settype);
+SLOT(UserZone, 11, z_rect);
+SLOT(UserZone, 12, z_setrect);
+SLOT(UserZone, 17, z_module);
+SLOT(UserZone, 18, z_setmodule);
+SLOT(UserZone, 19, z_fm);
+SLOT(UserZone, 20, z_setfm);
+SLOT(UserZone, 21, z_filter);
+SLOT(UserZone, 22, z_setfilter);
+SLOT(UserZone, 39, z_fulllines);
+SLOT(UserZone, 40, z_setfulllines);
+SLOT(OCRZone, 9, z_type);
+SLOT(OCRZone, 10, z_rect);
+SLOT(OCRZone, 15, z_module);
+SLOT(OCRZone, 16, z_fm);
+SLOT(OCRZone, 17, z_filter);
+
+/* Page.Characters(zone, cell): the letters of the page, of an OCR zone, of a cell of it */
+HR p_characters(void *self, VARIANT zone, VARIANT cell, void **out)
+{
+	KLOCK;
+	PageObj &po = pobj(self);
+	auto c = std::make_shared<CharsState>(CharsState{ po.doc, po.page, {} });
+	const auto &ls = po.page->p->letters;
+	for (size_t i = 0; i < ls.size(); i++)
+		if ((v_empty(zone) || ls[i].zone == v_int(zone)) && (v_empty(cell) || ls[i].cellNum == v_int(cell))) c->letters.push_back(i);
+	return give(out, "Characters", c);
+}
+Coll chars_coll(const std::shared_ptr<CharsState> &c)
+{
+	return Coll{ [c] { return (int)c->letters.size(); },
+		[c](int i, void **out) -> HR {
+			if (i < 0 || i >= (int)c->letters.size()) return DISP_E_BADINDEX;
+			return give(out, "Character", std::make_shared<CharState>(CharState{ c->page, c->letters[i] }));
+		} };
+}
+HR cs_enum(void *self, void **out) { return new_enum(chars_coll(ref<CharsState>(self)), out); }
+HR cs_item(void *self, int32_t i, void **out) { return chars_coll(ref<CharsState>(self)).item(i, out); }
+HR cs_count(void *self, int32_t *n) { *n = (int)st<CharsState>(self).letters.size(); return S_OK; }
+const LETTER &letter(void *self) { CharState &c = st<CharState>(self); return c.page->p->letters[c.letter]; }
+HR ch_left(void *self, int32_t *v) { KLOCK; *v = letter(self).left; return S_OK; }
+HR ch_top(void *self, int32_t *v) { KLOCK; *v = letter(self).top; return S_OK; }
+HR ch_width(void *self, int32_t *v) { KLOCK; *v = letter(self).width; return S_OK; }
+HR ch_height(void *self, int32_t *v) { KLOCK; *v = letter(self).height; return S_OK; }
+HR ch_code(void *self, int32_t *v) { KLOCK; *v = letter(self).code; return S_OK; }
+HR ch_conf(void *self, int32_t *v) { KLOCK; CharState &c = st<CharState>(self); *v = c.page->p->conf[c.letter]; return S_OK; }
+HR ch_data(void *self, int32_t *v) { KLOCK; *v = (int32_t)letter(self).makeup; return S_OK; }
+SLOT(Page, 18, p_characters);
+SLOT(Characters, 7, cs_enum);
+SLOT(Characters, 8, cs_item);
+SLOT(Characters, 9, cs_count);
+SLOT(Character, 7, ch_left);
+SLOT(Character, 8, ch_top);
+SLOT(Character, 9, ch_width);
+SLOT(Character, 10, ch_height);
+SLOT(Character, 12, ch_code);
+SLOT(Character, 13, ch_conf);
+SLOT(Character, 17, ch_data);
+
 } /* namespace */
 
 namespace ipro {
