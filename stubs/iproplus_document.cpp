@@ -404,7 +404,7 @@ int wf_flags(int type)
 	case 2: return CWFF_SCANIMAGE;                                    /* IWFT_SCANIMAGE */
 	case 3: return CWFF_LOADOPD;
 	case 4: return CWFF_SAVEOPD;
-	case 5: return rec;                                               /* IWFT_RECOGNIZE */
+	case 5: return rec | CWFF_EXPORTDOC;                              /* IWFT_RECOGNIZE (exports to the outputs it was given) */
 	case 6: return CWFF_PROOFREAD;
 	case 7: return CWFF_EXPORTDOC;
 	case 8: return CWFF_PREPROCIMG;
@@ -485,7 +485,7 @@ HR wf_run(const DocRef &d)
 		for (kst::Page *p : pages)
 			if (RECERR r = kst::preprocess(d->sid, p); r & 0x80000000u) return (HR)r;
 	if (f & CWFF_ZONEIMG) {
-		std::u16string zones = temp_str(*d, u"SP_ATM_TEMPFILENAME");
+		std::u16string zones = temp_str(*d, u"atmZoneTemplateFile");   /* WFStepParameters.SP_ATM_TEMPFILENAME */
 		for (PageRef &b : boxes) {   /* the zone file's zones as the page's user zones, else auto-zoning */
 			RECERR r = zones.empty() ? kst::locate_zones(d->sid, b->p) : kRecLoadZonesW(b->handle(), zones.c_str());
 			if (r & 0x80000000u) return (HR)r;

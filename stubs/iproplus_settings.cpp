@@ -422,7 +422,7 @@ Coll langs_coll(int sid)
 	return Coll{ [] { return kst::LANG_COUNT; },
 		[sid](int i, void **out) -> HR {
 			if (i < 0 || i >= kst::LANG_COUNT) return DISP_E_BADINDEX;
-			return give(out, "RecognitionLanguage", std::make_shared<LangState>(LangState{ sid, i }));
+			return give(out, "RecognitionLanguage_s", std::make_shared<LangState>(LangState{ sid, i }));
 		} };
 }
 HR langs_all(int sid, int on)
@@ -431,8 +431,8 @@ HR langs_all(int sid, int on)
 	std::vector<int32_t> a(kst::LANG_COUNT, on);
 	return hr(kRecSetLanguages(sid, a.data()));
 }
-HR e_langs(void *, void **out) { if (HR r = engine_check()) return r; return give(out, "RecognitionLanguages", std::make_shared<int>(engine_sid())); }
-HR d_langs(void *self, void **out) { return give(out, "RecognitionLanguages", std::make_shared<int>(st<DocState>(self).sid)); }
+HR e_langs(void *, void **out) { if (HR r = engine_check()) return r; return give(out, "RecognitionLanguages_s", std::make_shared<int>(engine_sid())); }
+HR d_langs(void *self, void **out) { return give(out, "RecognitionLanguages_s", std::make_shared<int>(st<DocState>(self).sid)); }
 HR rls_enum(void *self, void **out) { return new_enum(langs_coll(st<int>(self)), out); }
 HR rls_item(void *self, int32_t i, void **out) { return langs_coll(st<int>(self)).item(i, out); }
 HR rls_count(void *, int32_t *n) { *n = kst::LANG_COUNT; return S_OK; }
@@ -459,14 +459,14 @@ HR rl_getenabled(void *self, VBOOL *on)
 }
 SLOT(Engine, 21, e_langs);
 SLOT(Document, 12, d_langs);
-SLOT(RecognitionLanguages, 7, rls_enum);
-SLOT(RecognitionLanguages, 8, rls_item);
-SLOT(RecognitionLanguages, 9, rls_count);
-SLOT(RecognitionLanguages, 12, rls_disableall);
-SLOT(RecognitionLanguages, 13, rls_enableall);
-SLOT(RecognitionLanguage, 7, rl_id);
-SLOT(RecognitionLanguage, 17, rl_setenabled);
-SLOT(RecognitionLanguage, 18, rl_getenabled);
+SLOT(RecognitionLanguages_s, 7, rls_enum);
+SLOT(RecognitionLanguages_s, 8, rls_item);
+SLOT(RecognitionLanguages_s, 9, rls_count);
+SLOT(RecognitionLanguages_s, 12, rls_disableall);
+SLOT(RecognitionLanguages_s, 13, rls_enableall);
+SLOT(RecognitionLanguage_s, 7, rl_id);
+SLOT(RecognitionLanguage_s, 17, rl_setenabled);
+SLOT(RecognitionLanguage_s, 18, rl_getenabled);
 
 /* ---- user dictionaries ---- */
 struct UDState {
@@ -649,8 +649,6 @@ SLOT(BarcodeType, 10, bt_setenabled);
    UserZones/OCRZones/Characters are on main): user zones are the page's kst::Page::user, OCR zones its ocr ---- */
 struct IRECT { int32_t top, left, width, height; };
 struct ZoneState { DocRef doc; PageRef page; bool ocr; int index; };
-struct CharsState { DocRef doc; PageRef page; std::vector<size_t> letters; };
-struct CharState { PageRef page; size_t letter; };
 
 PageObj &pobj(void *self) { return st<PageObj>(self); }
 std::vector<kst::Zone> &zones_of(const ZoneState &z) { return z.ocr ? z.page->p->ocr : z.page->p->user; }
@@ -658,15 +656,15 @@ HR zone_obj(const PageObj &po, bool ocr, int i, void **out)
 {
 	KLOCK;
 	if (i < 0 || i >= (int)(ocr ? po.page->p->ocr : po.page->p->user).size()) return (HR)kst::fail(rc::ZONE_NOTFOUND_ERR, i, "no zone " + std::to_string(i));
-	return give(out, ocr ? "OCRZone" : "UserZone", std::make_shared<ZoneState>(ZoneState{ po.doc, po.page, ocr, i }));
+	return give(out, ocr ? "OCRZone_s" : "UserZone_s", std::make_shared<ZoneState>(ZoneState{ po.doc, po.page, ocr, i }));
 }
 Coll zones_coll(const PageObj &po, bool ocr)
 {
 	return Coll{ [po, ocr] { KLOCK; return (int)(ocr ? po.page->p->ocr : po.page->p->user).size(); },
 		[po, ocr](int i, void **out) { return zone_obj(po, ocr, i, out); } };
 }
-HR p_userzones(void *self, void **out) { return give(out, "UserZones", ref<PageObj>(self)); }
-HR p_ocrzones(void *self, void **out) { return give(out, "OCRZones", ref<PageObj>(self)); }
+HR p_userzones(void *self, void **out) { return give(out, "UserZones_s", ref<PageObj>(self)); }
+HR p_ocrzones(void *self, void **out) { return give(out, "OCRZones_s", ref<PageObj>(self)); }
 HR uzs_enum(void *self, void **out) { return new_enum(zones_coll(pobj(self), false), out); }
 HR uzs_item(void *self, int32_t i, void **out) { return zone_obj(pobj(self), false, i, out); }
 HR uzs_count(void *self, int32_t *n) { *n = zones_coll(pobj(self), false).count(); return S_OK; }
@@ -697,15 +695,15 @@ HR uzs_remove(void *self, VARIANT item)
 HR uzs_removeall(void *self) { KLOCK; pobj(self).page->p->user.clear(); return S_OK; }
 SLOT(Page, 12, p_userzones);
 SLOT(Page, 13, p_ocrzones);
-SLOT(UserZones, 7, uzs_enum);
-SLOT(UserZones, 8, uzs_item);
-SLOT(UserZones, 9, uzs_count);
-SLOT(UserZones, 14, uzs_add);
-SLOT(UserZones, 15, uzs_remove);
-SLOT(UserZones, 16, uzs_removeall);
-SLOT(OCRZones, 7, ozs_enum);
-SLOT(OCRZones, 8, ozs_item);
-SLOT(OCRZones, 9, ozs_count);
+SLOT(UserZones_s, 7, uzs_enum);
+SLOT(UserZones_s, 8, uzs_item);
+SLOT(UserZones_s, 9, uzs_count);
+SLOT(UserZones_s, 14, uzs_add);
+SLOT(UserZones_s, 15, uzs_remove);
+SLOT(UserZones_s, 16, uzs_removeall);
+SLOT(OCRZones_s, 7, ozs_enum);
+SLOT(OCRZones_s, 8, ozs_item);
+SLOT(OCRZones_s, 9, ozs_count);
 
 ZONE *zn(void *self)
 {
@@ -727,65 +725,140 @@ HR z_setfilter(void *self, int32_t v) { ZONE_OR_FAIL(z); z->filter = (uint32_t)v
 /* CheckFullLines: bit 0 of the zone's chk_control */
 HR z_fulllines(void *self, VBOOL *v) { ZONE_OR_FAIL(z); *v = vb(z->chk_control & 1); return S_OK; }
 HR z_setfulllines(void *self, int16_t v) { ZONE_OR_FAIL(z); z->chk_control = (z->chk_control & ~1) | (v ? 1 : 0); return S_OK; }
-SLOT(UserZone, 9, z_type);
-SLOT(UserZone, 10, z_settype);
-SLOT(UserZone, 11, z_rect);
-SLOT(UserZone, 12, z_setrect);
-SLOT(UserZone, 17, z_module);
-SLOT(UserZone, 18, z_setmodule);
-SLOT(UserZone, 19, z_fm);
-SLOT(UserZone, 20, z_setfm);
-SLOT(UserZone, 21, z_filter);
-SLOT(UserZone, 22, z_setfilter);
-SLOT(UserZone, 39, z_fulllines);
-SLOT(UserZone, 40, z_setfulllines);
-SLOT(OCRZone, 9, z_type);
-SLOT(OCRZone, 10, z_rect);
-SLOT(OCRZone, 15, z_module);
-SLOT(OCRZone, 16, z_fm);
-SLOT(OCRZone, 17, z_filter);
+SLOT(UserZone_s, 9, z_type);
+SLOT(UserZone_s, 10, z_settype);
+SLOT(UserZone_s, 11, z_rect);
+SLOT(UserZone_s, 12, z_setrect);
+SLOT(UserZone_s, 17, z_module);
+SLOT(UserZone_s, 18, z_setmodule);
+SLOT(UserZone_s, 19, z_fm);
+SLOT(UserZone_s, 20, z_setfm);
+SLOT(UserZone_s, 21, z_filter);
+SLOT(UserZone_s, 22, z_setfilter);
+SLOT(UserZone_s, 39, z_fulllines);
+SLOT(UserZone_s, 40, z_setfulllines);
+SLOT(OCRZone_s, 9, z_type);
+SLOT(OCRZone_s, 10, z_rect);
+SLOT(OCRZone_s, 15, z_module);
+SLOT(OCRZone_s, 16, z_fm);
+SLOT(OCRZone_s, 17, z_filter);
 
-/* Page.Characters(zone, cell): the letters of the page, of an OCR zone, of a cell of it */
+/* the characters of a page, of an OCR zone, of a cell of it: its letters, and between two lines a line-break
+   character ('\r', Data CH_TYPE_FRESH_LINE 1) */
+struct IproChar { LETTER l; int conf, data; };
+std::vector<IproChar> chars_of(const kst::Page *p, const VARIANT &zone, const VARIANT &cell)
+{
+	std::vector<IproChar> r;
+	const auto &ls = p->letters;
+	for (size_t i = 0; i < ls.size(); i++) {
+		if ((!v_empty(zone) && ls[i].zone != v_int(zone)) || (!v_empty(cell) && ls[i].cellNum != v_int(cell))) continue;
+		if (!r.empty() && (r.back().l.makeup & (R_ENDOFLINE | R_ENDOFZONE))) {
+			IproChar br = r.back();
+			br.l.code = u'\r';
+			br.data = 1;
+			r.push_back(br);
+		}
+		r.push_back(IproChar{ ls[i], p->conf[i], 0 });
+	}
+	return r;
+}
+struct CharsState { std::vector<IproChar> c; };
 HR p_characters(void *self, VARIANT zone, VARIANT cell, void **out)
 {
 	KLOCK;
-	PageObj &po = pobj(self);
-	auto c = std::make_shared<CharsState>(CharsState{ po.doc, po.page, {} });
-	const auto &ls = po.page->p->letters;
-	for (size_t i = 0; i < ls.size(); i++)
-		if ((v_empty(zone) || ls[i].zone == v_int(zone)) && (v_empty(cell) || ls[i].cellNum == v_int(cell))) c->letters.push_back(i);
-	return give(out, "Characters", c);
+	return give(out, "Characters_s", std::make_shared<CharsState>(CharsState{ chars_of(pobj(self).page->p, zone, cell) }));
 }
 Coll chars_coll(const std::shared_ptr<CharsState> &c)
 {
-	return Coll{ [c] { return (int)c->letters.size(); },
+	return Coll{ [c] { return (int)c->c.size(); },
 		[c](int i, void **out) -> HR {
-			if (i < 0 || i >= (int)c->letters.size()) return DISP_E_BADINDEX;
-			return give(out, "Character", std::make_shared<CharState>(CharState{ c->page, c->letters[i] }));
+			if (i < 0 || i >= (int)c->c.size()) return DISP_E_BADINDEX;
+			return give(out, "Character_s", std::make_shared<IproChar>(c->c[i]));
 		} };
 }
 HR cs_enum(void *self, void **out) { return new_enum(chars_coll(ref<CharsState>(self)), out); }
 HR cs_item(void *self, int32_t i, void **out) { return chars_coll(ref<CharsState>(self)).item(i, out); }
-HR cs_count(void *self, int32_t *n) { *n = (int)st<CharsState>(self).letters.size(); return S_OK; }
-const LETTER &letter(void *self) { CharState &c = st<CharState>(self); return c.page->p->letters[c.letter]; }
-HR ch_left(void *self, int32_t *v) { KLOCK; *v = letter(self).left; return S_OK; }
-HR ch_top(void *self, int32_t *v) { KLOCK; *v = letter(self).top; return S_OK; }
-HR ch_width(void *self, int32_t *v) { KLOCK; *v = letter(self).width; return S_OK; }
-HR ch_height(void *self, int32_t *v) { KLOCK; *v = letter(self).height; return S_OK; }
-HR ch_code(void *self, int32_t *v) { KLOCK; *v = letter(self).code; return S_OK; }
-HR ch_conf(void *self, int32_t *v) { KLOCK; CharState &c = st<CharState>(self); *v = c.page->p->conf[c.letter]; return S_OK; }
-HR ch_data(void *self, int32_t *v) { KLOCK; *v = (int32_t)letter(self).makeup; return S_OK; }
+HR cs_count(void *self, int32_t *n) { *n = (int)st<CharsState>(self).c.size(); return S_OK; }
+HR ch_left(void *self, int32_t *v) { *v = st<IproChar>(self).l.left; return S_OK; }
+HR ch_top(void *self, int32_t *v) { *v = st<IproChar>(self).l.top; return S_OK; }
+HR ch_width(void *self, int32_t *v) { *v = st<IproChar>(self).l.width; return S_OK; }
+HR ch_height(void *self, int32_t *v) { *v = st<IproChar>(self).l.height; return S_OK; }
+HR ch_code(void *self, int32_t *v) { *v = st<IproChar>(self).l.code; return S_OK; }
+HR ch_conf(void *self, int32_t *v) { *v = st<IproChar>(self).conf; return S_OK; }
+HR ch_data(void *self, int32_t *v) { *v = st<IproChar>(self).data; return S_OK; }
 SLOT(Page, 18, p_characters);
-SLOT(Characters, 7, cs_enum);
-SLOT(Characters, 8, cs_item);
-SLOT(Characters, 9, cs_count);
-SLOT(Character, 7, ch_left);
-SLOT(Character, 8, ch_top);
-SLOT(Character, 9, ch_width);
-SLOT(Character, 10, ch_height);
-SLOT(Character, 12, ch_code);
-SLOT(Character, 13, ch_conf);
-SLOT(Character, 17, ch_data);
+SLOT(Characters_s, 7, cs_enum);
+SLOT(Characters_s, 8, cs_item);
+SLOT(Characters_s, 9, cs_count);
+SLOT(Character_s, 7, ch_left);
+SLOT(Character_s, 8, ch_top);
+SLOT(Character_s, 9, ch_width);
+SLOT(Character_s, 10, ch_height);
+SLOT(Character_s, 12, ch_code);
+SLOT(Character_s, 13, ch_conf);
+SLOT(Character_s, 17, ch_data);
+
+/* Page.CharacterArray(zone, cell): a SAFEARRAY of NativeIPROCHARACTER records (88 bytes; the wrapper finds the
+   struct by the GUID of the record info) */
+struct NativeChar {
+	int32_t left, top, width, height, code, baseLine, confidence, fontSize, font, data, language, language2;
+	uint32_t foreColor, backColor;
+	int32_t spaceCount, spaceType;
+	void *guesses, *suggestions;
+	int16_t certainWord;
+	int32_t padding;
+};
+uint32_t ri_ref(void *) { return 1; }
+HR ri_qi(void *self, const void *, void **out) { *out = self; return S_OK; }
+HR ri_noop(void *, void *) { return S_OK; }
+HR ri_copy(void *, void *src, void *dst) { memcpy(dst, src, sizeof(NativeChar)); return S_OK; }
+HR ri_guid(void *, GUID_ *g) { *g = GUID_{ 0x5DB72206, 0xF009, 0x49A8, { 0x89, 0x07, 0x13, 0xF5, 0x44, 0x01, 0x0E, 0x28 } }; return S_OK; }
+HR ri_name(void *, BSTR *s) { *s = bstr(std::string("NativeIPROCHARACTER")); return S_OK; }
+HR ri_size(void *, uint32_t *n) { *n = sizeof(NativeChar); return S_OK; }
+void *g_riVtbl[] = { (void *)ri_qi, (void *)ri_ref, (void *)ri_ref, (void *)ri_noop, (void *)ri_noop, (void *)ri_copy, (void *)ri_guid, (void *)ri_name, (void *)ri_size };
+void *g_recordInfo = g_riVtbl;
+HR p_characterarray(void *self, VARIANT zone, VARIANT cell, SAFEARRAY **out)
+{
+	KLOCK;
+	std::vector<IproChar> c = chars_of(pobj(self).page->p, zone, cell);
+	SAFEARRAYBOUND b = { (uint32_t)c.size(), 0 };
+	*out = SafeArrayCreateEx(VT_RECORD, 1, &b, &g_recordInfo);
+	NativeChar *n = nullptr;
+	SafeArrayAccessData(*out, (void **)&n);
+	for (size_t i = 0; i < c.size(); i++) {
+		const LETTER &l = c[i].l;
+		n[i] = NativeChar{ l.left, l.top, l.width, l.height, l.code, l.top + l.height, c[i].conf, 0, 0, c[i].data, 0, 0, 0, 0xFFFFFF, 0, 0, nullptr, nullptr, 0, 0 };
+	}
+	SafeArrayUnaccessData(*out);
+	return S_OK;
+}
+SLOT(Page, 19, p_characterarray);
+
+/* ---- Page.GetImage and Image.ImageInfo (the parts samples 29 and 30 use; until the image helper's are on main) ---- */
+struct ImgInfo { int w, h, dpix, dpiy, bpl, bpp; };
+HR p_image(void *self, void **out) { return give(out, "Image_s", ref<PageObj>(self)); }
+HR i_info(void *self, int32_t ii, void **out)
+{
+	KLOCK;
+	PageObj &po = pobj(self);
+	IMG_INFO info = {};
+	if (RECERR r = kRecGetImgInfo(po.doc->sid, po.page->handle(), ii, &info)) return hr(r);
+	return give(out, "ImageInfo_s", std::make_shared<ImgInfo>(ImgInfo{ info.Size.cx, info.Size.cy, info.DPI.cx, info.DPI.cy, (int)info.BytesPerLine, info.BitsPerPixel }));
+}
+HR ii_w(void *self, int32_t *v) { *v = st<ImgInfo>(self).w; return S_OK; }
+HR ii_h(void *self, int32_t *v) { *v = st<ImgInfo>(self).h; return S_OK; }
+HR ii_dx(void *self, int32_t *v) { *v = st<ImgInfo>(self).dpix; return S_OK; }
+HR ii_dy(void *self, int32_t *v) { *v = st<ImgInfo>(self).dpiy; return S_OK; }
+HR ii_bpl(void *self, int32_t *v) { *v = st<ImgInfo>(self).bpl; return S_OK; }
+HR ii_bpp(void *self, int32_t *v) { *v = st<ImgInfo>(self).bpp; return S_OK; }
+SLOT(Page, 11, p_image);
+SLOT(Image_s, 7, i_info);
+SLOT(ImageInfo_s, 7, ii_w);
+SLOT(ImageInfo_s, 9, ii_h);
+SLOT(ImageInfo_s, 11, ii_dx);
+SLOT(ImageInfo_s, 13, ii_dy);
+SLOT(ImageInfo_s, 15, ii_bpl);
+SLOT(ImageInfo_s, 16, ii_bpp);
 
 } /* namespace */
 

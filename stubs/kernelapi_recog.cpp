@@ -475,6 +475,7 @@ void recog_modules(KRECMODULEINFO *m, int tess, RECERR ocr)
 	zbar_version(&major, &minor, &patch);
 	m[3].Version = (int)(major * 10000 + minor * 100 + patch); m[3].InitError = rc::REC_OK;      /* INFO_BAR: zbar */
 	m[4].Version = 2200; m[4].InitError = rc::REC_OK;                                            /* INFO_OMR */
+	m[5].Version = tess; m[5].InitError = ocr;                                                   /* INFO_HNR: tesseract, digits */
 	m[11].Version = 2200; m[11].InitError = rc::REC_OK;                                          /* INFO_SPL: word lists */
 	m[13].Version = tess; m[13].InitError = ocr;                                                 /* INFO_RER: tesseract */
 }
