@@ -478,13 +478,9 @@ UDState g_ud;
 struct SectState { std::u16string name; };
 struct ItemState { std::u16string value; int attr; };
 
+std::string embedded_file(const DocState *d, const char *kind, const std::u16string &name);
 /* the file of a user dictionary embedded in a document */
-std::string embedded_ud(const DocState *d, const std::u16string &name)
-{
-	char key[32];
-	snprintf(key, sizeof key, "%p", (const void *)d);
-	return kst::tmp_dir() + "/ud-" + key + "-" + kst::u8(name);
-}
+std::string embedded_ud(const DocState *d, const std::u16string &name) { return embedded_file(d, "ud", name); }
 
 HR ud_check() { return g_ud.open ? S_OK : (HR)kst::fail(rc::SPL_NOINIT_ERR, 0, "no user dictionary is open"); }
 HR e_udmanager(void *, void **out) { if (HR r = engine_check()) return r; return give(out, "UDManager", std::make_shared<int>(0)); }
@@ -859,6 +855,130 @@ SLOT(ImageInfo_s, 11, ii_dx);
 SLOT(ImageInfo_s, 13, ii_dy);
 SLOT(ImageInfo_s, 15, ii_bpl);
 SLOT(ImageInfo_s, 16, ii_bpp);
+
+/* ---- form templates of a page: CreateFormTemplate takes the page's zones (located first when it has none);
+   SaveFormTemplate writes the kernel's form template file, embedded in the document (a file of the document in the
+   engine's temporary folder, found again by its name) or to the file name; ApplyFormTemplate puts its zones on the
+   page as user zones ---- */
+std::string embedded_file(const DocState *d, const char *kind, const std::u16string &name)
+{
+	char key[32];
+	snprintf(key, sizeof key, "%p", (const void *)d);
+	return kst::tmp_dir() + "/" + kind + "-" + key + "-" + kst::u8(name);
+}
+HR p_createform(void *self)
+{
+	KLOCK;
+	PageObj &po = pobj(self);
+	kst::Page *p = po.page->p;
+	if (p->user.empty() && p->ocr.empty()) {
+		if (RECERR r = kst::locate_zones(po.doc->sid, p); r & 0x80000000u) return (HR)r;
+		p->user = p->ocr;
+	}
+	return hr(kRecCreateFormTemplate(po.doc->sid, po.page->handle()));
+}
+HR p_saveform(void *self, BSTR name, int16_t embedded)
+{
+	KLOCK;
+	PageObj &po = pobj(self);
+	po.page->p->formName = ws(name);
+	std::string file = embedded ? embedded_file(po.doc.get(), "ft", ws(name)) : s8(name);
+	return hr(kRecSaveFormTemplateW(po.doc->sid, po.page->handle(), kst::u16(file).c_str()));
+}
+HR p_applyform(void *self, BSTR name, int16_t embedded)
+{
+	KLOCK;
+	PageObj &po = pobj(self);
+	std::string file = embedded ? embedded_file(po.doc.get(), "ft", ws(name)) : s8(name);
+	HFORMTEMPLATE *ts = nullptr;
+	int32_t n = 0;
+	if (RECERR r = kRecLoadFormTemplateLibraryW(po.doc->sid, kst::u16(file).c_str(), 0, &ts, &n)) return hr(r);
+	RECERR r = kRecApplyFormTemplateEx(po.doc->sid, po.page->handle(), ts[0]);
+	kRecFreeFormTemplateArray(ts, n, 1);
+	kRecFree(ts);
+	return hr(r);
+}
+SLOT(Page, 32, p_applyform);
+SLOT(Page, 33, p_saveform);
+SLOT(Page, 36, p_createform);
+
+/* ---- table cells of a user or OCR zone: the grid of the zone's splitters (kRecLocateTable finds them), cells row
+   by row; TableCell.Rect in image pixels (CM_IMAGE) or in the table's grid (CM_TABLE: column, row, 1, 1) ---- */
+struct CellState { ZoneState z; int cell; };
+struct Grid { std::vector<int> xs, ys; };
+Grid grid_of(const ZoneState &zs)
+{
+	Grid g;
+	auto &v = zones_of(zs);
+	if (zs.index >= (int)v.size()) return g;
+	const kst::Zone &z = v[zs.index];
+	const RECT &r = z.z.rectBBox;
+	g.xs.push_back(r.left);
+	g.ys.push_back(r.top);
+	for (int x : z.vsplit) if (x > r.left && x < r.right) g.xs.push_back(x);
+	for (int y : z.hsplit) if (y > r.top && y < r.bottom) g.ys.push_back(y);
+	std::sort(g.xs.begin(), g.xs.end());
+	std::sort(g.ys.begin(), g.ys.end());
+	g.xs.push_back(r.right);
+	g.ys.push_back(r.bottom);
+	return g;
+}
+HR z_tablecells(void *self, void **out) { return give(out, "TableCells", std::make_shared<ZoneState>(st<ZoneState>(self))); }
+HR tc_locate(void *self)
+{
+	KLOCK;
+	ZoneState &z = st<ZoneState>(self);
+	if (!z.ocr) return hr(kRecLocateTable(z.doc->sid, z.page->handle(), z.index, 1));
+	return S_OK;   /* an OCR zone's table was found by the recognition */
+}
+int columns(void *self) { return (int)grid_of(st<ZoneState>(self)).xs.size() - 1; }
+int rows(void *self) { return (int)grid_of(st<ZoneState>(self)).ys.size() - 1; }
+HR tc_count(void *self, int32_t *n) { KLOCK; *n = std::max(0, columns(self) * rows(self)); return S_OK; }
+HR tc_columns(void *self, int32_t *n) { KLOCK; *n = std::max(0, columns(self)); return S_OK; }
+HR tc_rows(void *self, int32_t *n) { KLOCK; *n = std::max(0, rows(self)); return S_OK; }
+HR tc_border(void *, int32_t *b) { *b = 0; return S_OK; }
+HR tc_item(void *self, int32_t i, void **out)
+{
+	KLOCK;
+	if (i < 0 || i >= columns(self) * rows(self)) return DISP_E_BADINDEX;
+	return give(out, "TableCell", std::make_shared<CellState>(CellState{ st<ZoneState>(self), i }));
+}
+HR cell_rect(void *self, int32_t mapping, IRECT *r)
+{
+	KLOCK;
+	CellState &c = st<CellState>(self);
+	Grid g = grid_of(c.z);
+	int cols = (int)g.xs.size() - 1;
+	if (cols <= 0) return (HR)kst::fail(rc::ZONE_NOTFOUND_ERR, 0, "the table has no cells");
+	int col = c.cell % cols, row = c.cell / cols;
+	if (row + 1 >= (int)g.ys.size()) return DISP_E_BADINDEX;
+	if (mapping == 1) *r = IRECT{ row, col, 1, 1 };
+	else *r = IRECT{ g.ys[row], g.xs[col], g.xs[col + 1] - g.xs[col], g.ys[row + 1] - g.ys[row] };
+	return S_OK;
+}
+HR cell_type(void *, int32_t *t) { *t = kst::WT_FLOW; return S_OK; }
+SLOT(UserZone_s, 45, z_tablecells);
+SLOT(OCRZone_s, 29, z_tablecells);
+SLOT(TableCells, 8, tc_item);
+SLOT(TableCells, 9, tc_count);
+SLOT(TableCells, 12, tc_locate);
+SLOT(TableCells, 22, tc_border);
+SLOT(TableCells, 26, tc_columns);
+SLOT(TableCells, 27, tc_rows);
+SLOT(TableCell, 9, cell_rect);
+SLOT(TableCell, 10, cell_type);
+
+/* Document.AutoZoning_Table: the table flags (LZ_TABLE_*) of Kernel.Decomp.PageDescription */
+const char *PAGEDESC = "Kernel.Decomp.PageDescription";
+HR d_settablezoning(void *self, int32_t v)
+{
+	KLOCK;
+	int sid = st<DocState>(self).sid;
+	return hr(kst::sset_int(sid, PAGEDESC, (kst::sint(sid, PAGEDESC) & ~0xFF00) | (v & 0xFF00)));
+}
+HR d_tablezoning(void *self, int32_t *v) { KLOCK; *v = kst::sint(st<DocState>(self).sid, PAGEDESC) & 0xFF00; return S_OK; }
+SLOT(Document, 46, d_settablezoning);
+SLOT(Document, 47, d_tablezoning);
 
 } /* namespace */
 
