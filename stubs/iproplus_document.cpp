@@ -97,8 +97,8 @@ template <int I> HR prop_set(void *self, intptr_t value)
 	kRecSettingGetType(h, &type);
 	if (p.kind == STR) {
 		std::u16string s = ws((BSTR)value);
-		if (type == 4 /* STS_USTRING */ || type == 5) return hr(kst::sset_ustr(sid, p.setting, s));
-		if (s.size() == 1 && type != 3) return hr(kst::sset_int(sid, p.setting, s[0]));   /* a character setting */
+		if (type == 6 /* STS_USTRING */) return hr(kst::sset_ustr(sid, p.setting, s));
+		if (s.size() == 1 && type != 5 /* STS_STRING */) return hr(kst::sset_int(sid, p.setting, s[0]));   /* a character setting */
 		return hr(kst::sset_str(sid, p.setting, kst::u8(s)));
 	}
 	int v = p.kind == SHORT ? ((int16_t)value ? 1 : 0) : (int32_t)value;
@@ -113,8 +113,8 @@ template <int I> HR prop_get(void *self, void *out)
 		HSETTING h = kst::shandle(p.setting);
 		int32_t type = 0;
 		kRecSettingGetType(h, &type);
-		if (type == 4 || type == 5) *(BSTR *)out = bstr(kst::sustr(sid, p.setting));
-		else if (type == 3) *(BSTR *)out = bstr(kst::sstr(sid, p.setting));
+		if (type == 6) *(BSTR *)out = bstr(kst::sustr(sid, p.setting));
+		else if (type == 5) *(BSTR *)out = bstr(kst::sstr(sid, p.setting));
 		else { int c = kst::sint(sid, p.setting); *(BSTR *)out = bstr(c ? std::u16string(1, (char16_t)c) : std::u16string()); }
 	}
 	else if (p.kind == SHORT) *(int16_t *)out = vb(kst::sint(sid, p.setting) != 0);

@@ -596,6 +596,7 @@ struct Converter { const char *name, *desc, *ext; };
 static const Converter k_converters[] = {
 	{ "Converters.Text.Text", "Text", "txt" },
 	{ "Converters.Text.TextWithLinebreaks", "Text with line breaks", "txt" },
+	{ "Converters.Text.UText", "Unicode text", "txt" },
 	{ "Converters.Text.FormattedTxt", "Formatted text", "txt" },
 	{ "Converters.Text.CSV", "Comma-separated values", "csv" },
 	{ "Converters.Text.RTF2000", "Rich Text Format (Word 2000)", "rtf" },

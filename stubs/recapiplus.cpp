@@ -6,6 +6,7 @@
  * Output formats (RecSetOutputFormatW; their names are setting nodes too):
  *   Converters.Text.Text               text, a paragraph a line, in the code page of Kernel.Chr.CodePage
  *   Converters.Text.TextWithLinebreaks text with the lines of the page
+ *   Converters.Text.UText              text as Converters.Text.Text, in Unicode (UTF-16LE with its byte order mark)
  *   Converters.Text.FormattedTxt       text laid out with spaces as on the page
  *   Converters.Text.CSV                lines and their columns as comma-separated values
  *   Converters.Text.RTF2000            Rich Text Format; the output level (APIPlus.OutputLevel) decides how much of
@@ -228,8 +229,9 @@ KINT RECERR kst::convert_pages(int sid, std::vector<Page *> &pages, const std::s
 	if (!strcasecmp(fmt.c_str(), "Converters.Text.HTML")) return write_bytes(file, to_html(pages, level));
 	if (!strcasecmp(fmt.c_str(), "Converters.Text.XML")) return write_pages_xml(cp, file);
 	if (!strcasecmp(fmt.c_str(), "Converters.Text.CSV")) return write_pages_csv(sid, cp, file);
+	bool utext = !strcasecmp(fmt.c_str(), "Converters.Text.UText");
 	if (!strcasecmp(fmt.c_str(), "Converters.Text.Text") || !strcasecmp(fmt.c_str(), "Converters.Text.TextWithLinebreaks") ||
-			!strcasecmp(fmt.c_str(), "Converters.Text.FormattedTxt")) {
+			!strcasecmp(fmt.c_str(), "Converters.Text.FormattedTxt") || utext) {
 		std::u16string text;
 		for (size_t i = 0; i < pages.size(); i++) {
 			if (i) text += u"\f";
@@ -237,7 +239,8 @@ KINT RECERR kst::convert_pages(int sid, std::vector<Page *> &pages, const std::s
 			else text += page_text(pages[i], !strcasecmp(fmt.c_str(), "Converters.Text.TextWithLinebreaks"));
 			if (text.empty() || text.back() != u'\n') text += u"\n";
 		}
-		return write_bytes(file, encode_cp(sid, text));
+		if (utext) text = u"\uFEFF" + text;
+		return write_bytes(file, utext ? std::string((const char *)text.data(), text.size() * 2) : encode_cp(sid, text));
 	}
 	if (RECERR r = rc::REC_OK; formats_convert(sid, pages, file, fmt, r)) return r;
 	return fail(rc::L_ERROR_CONVERTER, 0, "the engine stand-in has no output format " + fmt);
