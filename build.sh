@@ -8,6 +8,8 @@ export OMP_THREAD_LIMIT=1
 make -C stubs
 dotnet build Galtarix.OmniPageCSDK.sln -nologo -v quiet
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+# run from bin/: the WinForms samples find their inputs beside the program that runs (Application.StartupPath/../Samples)
+cp "$runner" "$runner.config" "$(dirname "$runner")"/xunit.runner.*.dll bin/ && runner=bin/xunit.console.exe
 # the windowed programs' tests need a display: a virtual one where there is none
 xvfb=""
 [ -z "${DISPLAY:-}" ] && xvfb="xvfb-run -a"
