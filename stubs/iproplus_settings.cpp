@@ -800,6 +800,8 @@ HR ch_height(void *self, int32_t *v) { *v = st<IproChar>(self).l.height; return 
 HR ch_code(void *self, int32_t *v) { *v = st<IproChar>(self).l.code; return S_OK; }
 HR ch_conf(void *self, int32_t *v) { *v = st<IproChar>(self).conf; return S_OK; }
 HR ch_data(void *self, int32_t *v) { *v = st<IproChar>(self).data; return S_OK; }
+/* GetSpaceInfo(count, type): the spaces are characters of their own here, so none stands before a character */
+HR ch_spaceinfo(void *, int32_t *count, int32_t *type) { *count = 0; *type = 0; return S_OK; }
 SLOT(Page, 18, p_characters);
 SLOT(Characters_s, 7, cs_enum);
 SLOT(Characters_s, 8, cs_item);
@@ -811,6 +813,7 @@ SLOT(Character_s, 10, ch_height);
 SLOT(Character_s, 12, ch_code);
 SLOT(Character_s, 13, ch_conf);
 SLOT(Character_s, 17, ch_data);
+SLOT(Character_s, 26, ch_spaceinfo);
 
 /* Page.CharacterArray(zone, cell): a SAFEARRAY of NativeIPROCHARACTER records (88 bytes; the wrapper finds the
    struct by the GUID of the record info) */
