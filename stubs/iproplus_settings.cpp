@@ -736,9 +736,10 @@ HR z_fm(void *self, int32_t *v) { ZONE_OR_FAIL(z); *v = z->fm; return S_OK; }
 HR z_setfm(void *self, int32_t v) { ZONE_OR_FAIL(z); z->fm = v; return S_OK; }
 HR z_filter(void *self, int32_t *v) { ZONE_OR_FAIL(z); *v = (int32_t)z->filter; return S_OK; }
 HR z_setfilter(void *self, int32_t v) { ZONE_OR_FAIL(z); z->filter = (uint32_t)v; return S_OK; }
-/* CheckFullLines: bit 0 of the zone's chk_control */
-HR z_fulllines(void *self, VBOOL *v) { ZONE_OR_FAIL(z); *v = vb(z->chk_control & 1); return S_OK; }
-HR z_setfulllines(void *self, int16_t v) { ZONE_OR_FAIL(z); z->chk_control = (z->chk_control & ~1) | (v ? 1 : 0); return S_OK; }
+/* CheckFullLines: a flag of the zone's chk_control above the CHKCONTROL bits */
+const int32_t CHK_FULLLINES = 0x100;
+HR z_fulllines(void *self, VBOOL *v) { ZONE_OR_FAIL(z); *v = vb(z->chk_control & CHK_FULLLINES); return S_OK; }
+HR z_setfulllines(void *self, int16_t v) { ZONE_OR_FAIL(z); z->chk_control = (z->chk_control & ~CHK_FULLLINES) | (v ? CHK_FULLLINES : 0); return S_OK; }
 SLOT(UserZone_s, 9, z_type);
 SLOT(UserZone_s, 10, z_settype);
 SLOT(UserZone_s, 11, z_rect);
