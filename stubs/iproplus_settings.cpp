@@ -801,6 +801,7 @@ HR ch_height(void *self, int32_t *v) { *v = st<IproChar>(self).l.height; return 
 HR ch_code(void *self, int32_t *v) { *v = st<IproChar>(self).l.code; return S_OK; }
 HR ch_conf(void *self, int32_t *v) { *v = st<IproChar>(self).conf; return S_OK; }
 HR ch_data(void *self, int32_t *v) { *v = st<IproChar>(self).data; return S_OK; }
+HR ch_certain(void *self, VBOOL *v) { *v = vb(st<IproChar>(self).l.info & 0x40000000u); return S_OK; }   /* RR_DICTIONARY_WORD */
 /* GetSpaceInfo(count, type): the spaces are characters of their own here, so none stands before a character */
 HR ch_spaceinfo(void *, int32_t *count, int32_t *type) { *count = 0; *type = 0; return S_OK; }
 SLOT(Page, 18, p_characters);
@@ -813,6 +814,7 @@ SLOT(Character_s, 9, ch_width);
 SLOT(Character_s, 10, ch_height);
 SLOT(Character_s, 12, ch_code);
 SLOT(Character_s, 13, ch_conf);
+SLOT(Character_s, 14, ch_certain);
 SLOT(Character_s, 17, ch_data);
 SLOT(Character_s, 26, ch_spaceinfo);
 
@@ -845,7 +847,8 @@ HR p_characterarray(void *self, VARIANT zone, VARIANT cell, SAFEARRAY **out)
 	SafeArrayAccessData(*out, (void **)&n);
 	for (size_t i = 0; i < c.size(); i++) {
 		const LETTER &l = c[i].l;
-		n[i] = NativeChar{ l.left, l.top, l.width, l.height, l.code, l.top + l.height, c[i].conf, 0, 0, c[i].data, 0, 0, 0, 0xFFFFFF, 0, 0, nullptr, nullptr, 0, 0 };
+		int16_t certain = (l.info & 0x40000000u) ? -1 : 0;   /* RR_DICTIONARY_WORD: found by the checking */
+		n[i] = NativeChar{ l.left, l.top, l.width, l.height, l.code, l.top + l.height, c[i].conf, 0, 0, c[i].data, 0, 0, 0, 0xFFFFFF, 0, 0, nullptr, nullptr, certain, 0 };
 	}
 	SafeArrayUnaccessData(*out);
 	return S_OK;

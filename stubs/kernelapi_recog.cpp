@@ -25,6 +25,9 @@
  * User dictionary file (kRecOpenUD, kRecSaveUDas, kRecSetUserDictionary), plain UTF-8 text, one item a line:
  *     # user dictionary of the OCR engine stand-in
  *     fella
+ *     /.*@.*\.(com|org)/
+ * an item between slashes is a regular expression (an item added with attribute 1, WAREGEXP): a word that it matches
+ * whole (case-insensitively) is a dictionary word.
  *
  * 3D deskew (Kernel.Img.Deskew DSK_3D, DSK_AUTO3D): leptonica's dewarp builds the page model from the text lines of
  * the binarised page (it needs about 15 of them) and straightens the original and the current image with it; a page
@@ -39,6 +42,7 @@
 #include <algorithm>
 #include <set>
 #include <unordered_set>
+#include <regex>
 #include <sys/stat.h>
 
 using namespace zbar;
@@ -317,7 +321,7 @@ static const WordList k_lists[] = { { "american-english", 0 }, { "british-englis
 static const char *k_dictDir = "/usr/share/dict/";
 
 static std::map<int, WordSet> g_langWords;
-struct UdCache { std::string file; time_t mtime = 0; WordSet words; };
+struct UdCache { std::string file; time_t mtime = 0; WordSet words; std::vector<std::regex> res; };
 static UdCache g_ud;
 static std::map<int, std::vector<std::u16string>> g_openUd;    /* the user dictionaries being edited, by collection */
 static std::vector<int> g_spellLangs;
@@ -344,7 +348,7 @@ static bool file_present(const std::string &f, time_t *mtime = nullptr)
 	return true;
 }
 
-static void read_words(const std::string &file, WordSet &out)
+static void read_words(const std::string &file, WordSet &out, std::vector<std::regex> *res = nullptr)
 {
 	FILE *f = fopen(file.c_str(), "r");
 	if (!f) return;
@@ -352,7 +356,10 @@ static void read_words(const std::string &file, WordSet &out)
 	while (fgets(line, sizeof line, f)) {
 		std::string s = line;
 		while (!s.empty() && (s.back() == '\n' || s.back() == '\r' || s.back() == ' ')) s.pop_back();
-		if (!s.empty() && s[0] != '#') out.insert(lowered(u16(s)));
+		if (res && s.size() > 2 && s[0] == '/' && s.back() == '/') {
+			try { res->emplace_back(s.substr(1, s.size() - 2), std::regex::ECMAScript | std::regex::icase); } catch (const std::regex_error &) {}
+		}
+		else if (!s.empty() && s[0] != '#') out.insert(lowered(u16(s)));
 	}
 	fclose(f);
 }
@@ -383,7 +390,7 @@ static const WordSet &ud_words(const std::string &file)
 		g_ud = UdCache();
 		g_ud.file = file;
 		g_ud.mtime = mt;
-		read_words(file, g_ud.words);
+		read_words(file, g_ud.words, &g_ud.res);
 	}
 	return g_ud.words;
 }
@@ -426,6 +433,7 @@ void check_words(int sid, Page *p)
 		bool letters = false;
 		for (size_t k = a; k < b; k++) { w += lower(ls[k].code); letters |= !(ls[k].code >= u'0' && ls[k].code <= u'9'); }
 		bool found = letters && known(w, dicts);
+		for (size_t r = 0; letters && !found && !ud.empty() && r < g_ud.res.size(); r++) found = std::regex_match(u8(w), g_ud.res[r]);
 		if (letters && !found && w.find(u'-') != std::u16string::npos) {
 			found = true;
 			for (size_t s = 0, e; s <= w.size(); s = e + 1) {
@@ -625,11 +633,12 @@ KAPI RECERR kRecOpenUD(int32_t sid, const WCH *file)
 KAPI RECERR kRecAddItemUD(int32_t sid, const WCH *section, const WCH *item, uint32_t attributes)
 {
 	KLOCK;
-	(void)section; (void)attributes;
+	(void)section;
 	auto it = g_openUd.find(sid);
 	if (it == g_openUd.end()) return fail(rc::SPL_NOINIT_ERR, sid, "no user dictionary is open in collection " + std::to_string(sid));
 	std::u16string s = u16(item ? item : u"");
 	if (s.empty()) return fail(rc::SPL_BADWORD_ERR, 0, "empty user dictionary item");
+	if (attributes & 1) s = u"/" + s + u"/";   /* WAREGEXP */
 	if (std::find(it->second.begin(), it->second.end(), s) == it->second.end()) it->second.push_back(s);
 	return rc::REC_OK;
 }

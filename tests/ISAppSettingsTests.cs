@@ -190,6 +190,52 @@ namespace Galtarix.OmniPageCSDK.Tests
             }
         }
 
+        static bool AddressIsCertain(bool withDictionary)
+        {
+            using (Engine engine = NewEngine())
+            {
+                Documents documents;
+                engine.GetDocuments(out documents);
+                Document document;
+                documents.Add(out document);
+                document.Check = true;
+                document.SpellLanguage = LANGUAGES.LANG_NO;
+                if (withDictionary)
+                {
+                    UDManager manager = null;
+                    engine.GetUDManager(ref manager);
+                    manager.Create();
+                    UDSections sections = null;
+                    manager.GetUDSections(ref sections);
+                    UDSection section = null;
+                    sections.Add("SectionA", ref section);
+                    UDItems items = null;
+                    section.GetUDItems(ref items);
+                    UDItem item = null;
+                    items.Add(".*@.*\\.(com|org|gov)", ITEMATTRIBUTE.IATTR_REGEXP, ref item);
+                    manager.SaveAs("ADDR.DIC", document);
+                    manager.Close();
+                    document.SetUserDictionary("ADDR.DIC", true);
+                }
+                WFHandler wf;
+                document.GetWFHandler(out wf);
+                wf.CreateWF((int)IWFTYPE.IWFT_BITMAP_TO_TEXT, null, null);
+                wf.AddWFInput(Path.Combine(Inputs, "MAILADDR.TIF"), null);
+                WFProcInfo info = null;
+                wf.StartWorkflow(true, WFPROCMODE.WFPROCMODE_SYNC, ref info);
+                Page page = null;
+                document.GetActivePage(ref page);
+                return page.CharacterArray().First(c => c.Code == '@').CertainWord;
+            }
+        }
+
+        [Fact]
+        public void RegularExpressionOfTheUserDictionaryMakesMatchingWordsCertain()
+        {
+            Assert.True(AddressIsCertain(true));
+            Assert.False(AddressIsCertain(false));
+        }
+
         static string RecogniseCards(bool correction, Func<string, CHECKWORDRETURNCODE> check)
         {
             using (Engine engine = NewEngine())
