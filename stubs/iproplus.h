@@ -132,8 +132,8 @@ HR doc_obj(const DocRef &d, void **out);
 std::vector<kst::Page *> raw_pages(const DocState &d, const std::vector<int> &which);   /* all when empty */
 /* the workflow flags (CWFF_*) of CreateWF's type: an IWFTYPE value or flags */
 int wf_flags(int type);
-HR wf_run(const DocRef &d);
-void user_check(const DocRef &d, kst::Page *p);      /* the Check event's user-written check of a recognised page (iproplus_settings.cpp) */                           /* runs the workflow that CreateWF and AddWF* built */
+HR wf_run(const DocRef &d);                           /* runs the workflow that CreateWF and AddWF* built */
+void user_check(const DocRef &d, kst::Page *p);      /* the Check event's user-written check of a recognised page (iproplus_settings.cpp) */
 HR convert(const DocRef &d, const std::vector<int> &which, const std::u16string &file, const std::u16string &converter);
 
 } /* namespace ipro */

@@ -21,6 +21,12 @@
  * (Document.Check), the sinks are first asked about the word "*RegistrationCheck*", then about every word of every
  * zone (page index, zone index, the word); a word they answer CR_IF_NOT_CORRECT is rejected when Document.Correction
  * is on: its letters become the rejection symbol (Kernel.Chr.Rejected) with confidence 0.
+ *
+ * Also here, for samples 29-42 until the recognition and image parts of the stand-in are merged (their classes are
+ * named with "_s" here so that each file's objects keep their own vtables): a page's user and OCR zones, its
+ * characters (Characters, CharacterArray: the letters, and between two lines a line-break character '\r'),
+ * Page.GetImage/Image.ImageInfo, the table cells of a zone, the form templates of a page (embedded in the document as
+ * the user dictionaries are) and Document.AutoZoning_Table.
  */
 #include "iproplus.h"
 #include <cstring>
