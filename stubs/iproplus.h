@@ -144,6 +144,7 @@ HR scan_into(const DocRef &d, const std::u16string &scanner, int pos, std::vecto
 HR run_wf_file(const DocRef &d);
 HR mark_text(const DocRef &d, const std::vector<PageRef> &pages);
 HR save_opd(const DocRef &d);
+void user_check(const DocRef &d, kst::Page *p);      /* the Check event's user-written check of a recognised page (iproplus_settings.cpp) */
 HR convert(const DocRef &d, const std::vector<int> &which, const std::u16string &file, const std::u16string &converter);
 
 } /* namespace ipro */

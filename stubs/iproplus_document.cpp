@@ -131,9 +131,17 @@ DocRef doc_of(void *self) { return ref<DocState>(self); }
 
 std::vector<int> pages_of(const DocState &d, const VARIANT &v)
 {
-	/* RUNPAGE values (-1 all? see below) or a page index or a list of them; empty: every page */
+	/* a RUNPAGE value (RP_ALL 0, RP_SELECT 1, RP_ACTIVE 2, RP_RECOGNIZED 3, RP_UNRECOGNIZED 4; what every caller passes)
+	   or a list of page indices; empty: every page */
 	std::vector<int> r;
 	if (v_empty(v)) return r;
+	if (!(v.vt & VT_ARRAY)) {
+		int rp = v_int(v);
+		for (int i = 0; i < (int)d.pages.size(); i++)
+			if ((rp == 2 && i == d.active) || (rp == 3 && d.pages[i]->p->recognized) || (rp == 4 && !d.pages[i]->p->recognized)) r.push_back(i);
+		if (rp == 1 && d.active >= 0) r.push_back(d.active);   /* RP_SELECT: the active page is the selected one */
+		return rp == 0 ? std::vector<int>() : r;
+	}
 	for (int i : v_ints(v)) {
 		if (i == -1) { if (d.active >= 0) r.push_back(d.active); }   /* the active page */
 		else if (i == -2) return std::vector<int>();                   /* every page */
@@ -174,8 +182,10 @@ HR d_recognize(void *self, VARIANT pages)
 {
 	KLOCK;
 	DocRef d = doc_of(self);
-	for (kst::Page *p : raw_pages(*d, pages_of(*d, pages)))
+	for (kst::Page *p : raw_pages(*d, pages_of(*d, pages))) {
 		if (RECERR r = kst::recognize(d->sid, p, u""); r & 0x80000000u) return (HR)r;
+		user_check(d, p);
+	}
 	return S_OK;
 }
 
@@ -271,7 +281,13 @@ SLOT(Pages, 9, ps_count);
 /* ---- Page ---- */
 kst::Page *pg(void *self) { return st<PageObj>(self).page->p; }
 HR p_recognized(void *self, VBOOL *v) { KLOCK; *v = vb(pg(self)->recognized); return S_OK; }
-HR p_recognize(void *self) { KLOCK; return hr(kst::recognize(st<PageObj>(self).doc->sid, pg(self), u"")); }
+HR p_recognize(void *self)
+{
+	KLOCK;
+	RECERR r = kst::recognize(st<PageObj>(self).doc->sid, pg(self), u"");
+	if (!(r & 0x80000000u)) user_check(st<PageObj>(self).doc, pg(self));
+	return hr(r);
+}
 HR p_locatezones(void *self, int32_t)
 {
 	KLOCK;
@@ -390,7 +406,7 @@ int wf_flags(int type)
 	case 2: return CWFF_SCANIMAGE;                                    /* IWFT_SCANIMAGE */
 	case 3: return CWFF_LOADOPD;
 	case 4: return CWFF_SAVEOPD;
-	case 5: return rec;                                               /* IWFT_RECOGNIZE */
+	case 5: return rec | CWFF_EXPORTDOC;                              /* IWFT_RECOGNIZE (exports to the outputs it was given) */
 	case 6: return CWFF_PROOFREAD;
 	case 7: return CWFF_EXPORTDOC;
 	case 8: return CWFF_PREPROCIMG;
@@ -478,8 +494,10 @@ HR wf_run(const DocRef &d)
 	}
 	d->wfstep = "Recognize";
 	if (f & CWFF_RECOGNIZE)
-		for (kst::Page *p : pages)
+		for (kst::Page *p : pages) {
 			if (RECERR r = kst::recognize(d->sid, p, u""); r & 0x80000000u) return (HR)r;
+			user_check(d, p);
+		}
 	d->wfstep = "Mark text";
 	if (f & CWFF_MARKTEXT)   /* text marking and redaction, saving the .opd (iproplus_workflow.cpp) */
 		if (HR r = mark_text(d, boxes)) return r;

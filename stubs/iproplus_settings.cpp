@@ -1,0 +1,1053 @@
+/*
+ * iproplus_settings.cpp -- stand-in for IproPlus.dll (see iproplus.h): the settings (SettingManager, SettingNode),
+ * the checking subsystem (spell languages, Document.Correction, user dictionaries through UDManager, UDSections,
+ * UDSection, UDItems, UDItem, the user-written check of the Document's Check event), the recognition languages and
+ * the bar code types. NOT the maker's engine: the work is the engine stand-in core's (kRecSetting*, kRec*UD,
+ * kRecGetLanguages, Kernel.BarTypes).
+ *
+ * A SettingManager is a view of a settings collection of the kernel: the Engine's is the global collection (0), a
+ * Document's the document's collection; Clone makes a new collection holding a copy of every value. Its nodes are the
+ * kernel's setting tree (GetItem("") is the root). Save and Load use the kernel's settings file (kernelapi_settings.cpp).
+ * AddBasicSetting makes a setting of the default value's type (string, integer, boolean, double); a setting that
+ * exists with that type is made anew (so a program that adds its settings at each run starts from their defaults).
+ *
+ * User dictionary: UDManager.Create opens an empty dictionary of the kernel (kRecOpenUD) in the Engine's collection;
+ * UDSections.Add names a section, UDItems.Add adds an item (kRecAddItemUD); SaveAs(name, document) writes the
+ * kernel's user dictionary file: embedded in the document (a file of the document in the engine's temporary folder,
+ * found again by its name), or, without a document, to the file name. Document.SetUserDictionary(name, embedded) makes
+ * it the document's user dictionary (Kernel.OcrMgr.UserDictionary).
+ *
+ * User-written check (Document's Check event, IDocumentCheckEvents): after each recognition with checking on
+ * (Document.Check), the sinks are first asked about the word "*RegistrationCheck*", then about every word of every
+ * zone (page index, zone index, the word); a word they answer CR_IF_NOT_CORRECT is rejected when Document.Correction
+ * is on: its letters become the rejection symbol (Kernel.Chr.Rejected) with confidence 0.
+ *
+ * Also here, for samples 29-42 until the recognition and image parts of the stand-in are merged (their classes are
+ * named with "_s" here so that each file's objects keep their own vtables): a page's user and OCR zones, its
+ * characters (Characters, CharacterArray: the letters, and between two lines a line-break character '\r'),
+ * Page.GetImage/Image.ImageInfo, the table cells of a zone, the form templates of a page (embedded in the document as
+ * the user dictionaries are) and Document.AutoZoning_Table.
+ */
+#include "iproplus.h"
+#include <cstring>
+
+using namespace ipro;
+
+namespace {
+
+/* ---- SettingManager, SettingNode ---- */
+struct MgrState {
+	int sid;
+	bool owned;                /* a clone: its collection goes with it */
+	DocRef doc;                /* the document whose collection it is */
+	MgrState(int s, bool o, DocRef d) : sid(s), owned(o), doc(d) {}
+	~MgrState() { KLOCK; if (owned) kRecDeleteSettingsCollection(sid); }
+};
+typedef std::shared_ptr<MgrState> MgrRef;
+struct NodeState { MgrRef m; HSETTING h; };
+enum { STS_ENUM = 1, STS_INT, STS_DOUBLE, STS_BOOL, STS_STRING, STS_USTRING, STS_ARRAY_INT, STS_ARRAY_DOUBLE, STS_ARRAY_ENUM, STS_ARRAY_BOOL, STS_SET };
+
+HR node_obj(const MgrRef &m, HSETTING h, void **out) { return give(out, "SettingNode", std::make_shared<NodeState>(NodeState{ m, h })); }
+int stype(HSETTING h) { int32_t t = 0; kRecSettingGetType(h, &t); return t; }
+
+HR find(const MgrRef &m, const std::string &name, HSETTING *h)
+{
+	BOOL32 has = 0;
+	return hr(kRecSettingGetHandle(nullptr, name.c_str(), h, &has));
+}
+
+/* a SAFEARRAY of doubles or integers */
+VARIANT v_array(bool dbl, size_t n, const void *data)
+{
+	VARIANT v = {};
+	SAFEARRAYBOUND b = { (uint32_t)n, 0 };
+	v.vt = VT_ARRAY | (dbl ? VT_R8 : VT_I4);
+	v.parray = SafeArrayCreateEx(dbl ? VT_R8 : VT_I4, 1, &b, nullptr);
+	void *p = nullptr;
+	SafeArrayAccessData(v.parray, &p);
+	memcpy(p, data, n * (dbl ? 8 : 4));
+	SafeArrayUnaccessData(v.parray);
+	return v;
+}
+
+std::vector<double> v_doubles(const VARIANT &v)
+{
+	std::vector<double> r;
+	if (!(v.vt & VT_ARRAY)) { r.push_back(v.vt == VT_R8 ? v.dblVal : v.vt == VT_R4 ? v.fltVal : v_int(v)); return r; }
+	if ((v.vt & ~VT_ARRAY) != VT_R8) { for (int i : v_ints(v)) r.push_back(i); return r; }
+	int32_t lo = 0, hi = -1;
+	SafeArrayGetLBound(v.parray, 1, &lo);
+	SafeArrayGetUBound(v.parray, 1, &hi);
+	double *p = nullptr;
+	SafeArrayAccessData(v.parray, (void **)&p);
+	r.assign(p, p + (hi - lo + 1));
+	SafeArrayUnaccessData(v.parray);
+	return r;
+}
+
+/* the value (index -1: the whole value) or the default of a setting as a VARIANT */
+HR get_value(int sid, HSETTING h, int index, bool def, VARIANT *out)
+{
+	memset(out, 0, sizeof *out);
+	int t = stype(h);
+	RECERR r = 0;
+	if (t == STS_INT || t == STS_ENUM || t == STS_BOOL) {
+		int32_t i = 0;
+		r = def ? kRecSettingGetIntDefault(h, &i) : kRecSettingGetInt(sid, h, &i);
+		if (t == STS_BOOL) { out->vt = VT_BOOL; out->boolVal = vb(i != 0); }
+		else v_set_int(out, i);
+	}
+	else if (t == STS_DOUBLE) {
+		double d = 0;
+		r = def ? kRecSettingGetDoubleDefault(h, &d) : kRecSettingGetDouble(sid, h, &d);
+		out->vt = VT_R8; out->dblVal = d;
+	}
+	else if (t == STS_STRING) {
+		const char *s = nullptr;
+		r = def ? kRecSettingGetStringDefault(h, &s) : kRecSettingGetString(sid, h, &s);
+		v_set_str(out, kst::u16(std::string(s ? s : "")));
+	}
+	else if (t == STS_USTRING) {
+		const WCH *s = nullptr;
+		r = def ? kRecSettingGetUStringDefault(h, &s) : kRecSettingGetUString(sid, h, &s);
+		v_set_str(out, kst::u16(s ? s : u""));
+	}
+	else if (t >= STS_ARRAY_INT && t <= STS_SET) {
+		int32_t n = 0;
+		kRecSettingGetSizeOfArray(h, &n);
+		bool dbl = t == STS_ARRAY_DOUBLE;
+		if (index >= 0) {
+			if (dbl) { out->vt = VT_R8; r = def ? kRecSettingGetDoubleArrayDefaultAt(h, index, &out->dblVal) : kRecSettingGetDoubleArrayAt(sid, h, index, &out->dblVal); }
+			else { int32_t i = 0; r = def ? kRecSettingGetIntArrayDefaultAt(h, index, &i) : kRecSettingGetIntArrayAt(sid, h, index, &i); v_set_int(out, i); }
+			return hr(r);
+		}
+		const void *p = nullptr;
+		if (dbl) r = def ? kRecSettingGetDoubleArrayDefault(h, (const double **)&p) : kRecSettingGetDoubleArray(sid, h, (const double **)&p);
+		else r = def ? kRecSettingGetIntArrayDefault(h, (const int32_t **)&p) : kRecSettingGetIntArray(sid, h, (const int32_t **)&p);
+		if (!(r & 0x80000000u)) *out = v_array(dbl, n, p);
+	}
+	else return (HR)kst::fail(rc::STSMN_NOSETTING_ERR, 0, "the node holds no setting");
+	return hr(r);
+}
+
+HR set_value(int sid, HSETTING h, int index, const VARIANT &v)
+{
+	int t = stype(h);
+	if (t == STS_STRING) return hr(kRecSettingSetString(sid, h, kst::u8(v_str(v)).c_str()));
+	if (t == STS_USTRING) return hr(kRecSettingSetUString(sid, h, v_str(v).c_str()));
+	if (t == STS_DOUBLE) return hr(kRecSettingSetDouble(sid, h, v_doubles(v)[0]));
+	if (t == STS_ARRAY_DOUBLE) {
+		std::vector<double> d = v_doubles(v);
+		if (index >= 0) return hr(kRecSettingSetDoubleArrayAt(sid, h, index, d[0]));
+		return hr(kRecSettingSetDoubleArray(sid, h, d.data()));
+	}
+	if (t >= STS_ARRAY_INT && t <= STS_SET) {
+		std::vector<int> a = v_ints(v);
+		if (index >= 0) return hr(kRecSettingSetIntArrayAt(sid, h, index, a.empty() ? 0 : a[0]));
+		return hr(kRecSettingSetIntArray(sid, h, a.data()));
+	}
+	if (v.vt == VT_BSTR && t == STS_ENUM) {   /* an enum by its element name */
+		int32_t n = 0;
+		kRecSettingGetNumberOfEnumElements(h, &n);
+		for (int i = 0; i < n; i++) {
+			const char *id = nullptr; int32_t val = 0;
+			kRecSettingGetEnumElement(h, i, &id, &val);
+			if (id && kst::u8(v_str(v)) == id) return hr(kRecSettingSetInt(sid, h, val));
+		}
+	}
+	return hr(kRecSettingSetInt(sid, h, v_int(v)));
+}
+
+std::string symbolic(int sid, HSETTING h)
+{
+	uint32_t size = 0;
+	kRecSettingGetSymbolic(sid, h, nullptr, &size);
+	std::string s(size, '\0');
+	if (kRecSettingGetSymbolic(sid, h, &s[0], &size)) return "";
+	s.resize(strlen(s.c_str()));
+	return s;
+}
+
+MgrRef mgr(void *self) { return ref<MgrState>(self); }
+NodeState &node(void *self) { return st<NodeState>(self); }
+
+Coll children(const MgrRef &m, HSETTING parent)
+{
+	auto kids = [parent] {
+		std::vector<HSETTING> v;
+		for (HSETTING c = nullptr; kRecSettingGetNextChild(parent, c, &c) == 0 && c;) v.push_back(c);
+		return v;
+	};
+	return Coll{ [kids] { KLOCK; return (int)kids().size(); },
+		[m, kids](int i, void **out) -> HR {
+			KLOCK;
+			auto v = kids();
+			if (i < 0 || i >= (int)v.size()) return DISP_E_BADINDEX;
+			return node_obj(m, v[i], out);
+		} };
+}
+
+HR sm_enum(void *self, void **out) { return new_enum(children(mgr(self), nullptr), out); }
+HR sm_count(void *self, int32_t *n) { *n = children(mgr(self), nullptr).count(); return S_OK; }
+HR sm_item(void *self, VARIANT item, void **out)
+{
+	KLOCK;
+	if (item.vt != VT_BSTR) return children(mgr(self), nullptr).item(v_int(item, -1), out);
+	HSETTING h = nullptr;
+	if (HR r = find(mgr(self), s8(item.bstrVal), &h)) return r;
+	return node_obj(mgr(self), h, out);
+}
+HR sm_setvalue(void *self, BSTR name, int32_t index, VARIANT v)
+{
+	KLOCK;
+	HSETTING h = nullptr;
+	if (HR r = find(mgr(self), s8(name), &h)) return r;
+	return set_value(mgr(self)->sid, h, index, v);
+}
+HR sm_getvalue(void *self, BSTR name, int32_t index, VARIANT *v)
+{
+	KLOCK;
+	HSETTING h = nullptr;
+	if (HR r = find(mgr(self), s8(name), &h)) return r;
+	return get_value(mgr(self)->sid, h, index, false, v);
+}
+HR sm_default(void *self, BSTR name, int32_t index, VARIANT *v)
+{
+	KLOCK;
+	HSETTING h = nullptr;
+	if (HR r = find(mgr(self), s8(name), &h)) return r;
+	return get_value(mgr(self)->sid, h, index, true, v);
+}
+HR sm_save(void *self, BSTR file, int16_t full, int16_t append)
+{
+	KLOCK;
+	return hr(kst::settings_save(mgr(self)->sid, nullptr, s8(file), full != 0, append != 0));
+}
+HR sm_load(void *self, BSTR file) { KLOCK; return hr(kst::settings_load(mgr(self)->sid, s8(file))); }
+HR sm_setdefaults(void *self) { KLOCK; return hr(kRecSettingSetToDefault(mgr(self)->sid, nullptr, 1)); }
+
+/* AddBasicSetting, AddArraySetting, AddEnumSetting: the setting is made (anew when it exists with that type) */
+HR add_setting(void *self, const std::string &name, int type, std::function<RECERR(HSETTING *)> make, void **out)
+{
+	KLOCK;
+	HSETTING h = nullptr;
+	BOOL32 has = 0;
+	kRecSettingGetHandle(nullptr, name.c_str(), &h, &has);
+	if (has && stype(h) == type) kRecSettingDelete(h);
+	if (RECERR r = make(&h); r & 0x80000000u) return (HR)r;
+	return node_obj(mgr(self), h, out);
+}
+HR sm_addbasic(void *self, BSTR name, VARIANT def, int32_t flags, void **out)
+{
+	uint32_t f = (uint32_t)flags;
+	std::string n = s8(name);
+	if (def.vt == VT_BSTR) {
+		std::string d = s8(def.bstrVal);
+		return add_setting(self, n, STS_STRING, [&](HSETTING *h) { return kRecSettingCreateString(h, nullptr, n.c_str(), f, d.c_str()); }, out);
+	}
+	if (def.vt == VT_R8 || def.vt == VT_R4) {
+		double d = v_doubles(def)[0];
+		return add_setting(self, n, STS_DOUBLE, [&](HSETTING *h) { return kRecSettingCreateDouble(h, nullptr, n.c_str(), f, d); }, out);
+	}
+	int type = def.vt == VT_BOOL ? STS_BOOL : STS_INT;
+	int d = v_int(def);
+	return add_setting(self, n, type, [&](HSETTING *h) { return kRecSettingCreateInt(h, type, nullptr, n.c_str(), f, d, nullptr); }, out);
+}
+HR sm_addarray(void *self, BSTR name, VARIANT defs, int32_t flags, void **out)
+{
+	std::string n = s8(name);
+	if ((defs.vt & ~VT_ARRAY) == VT_R8 || (defs.vt & ~VT_ARRAY) == VT_R4) {
+		std::vector<double> d = v_doubles(defs);
+		return add_setting(self, n, STS_ARRAY_DOUBLE, [&](HSETTING *h) { return kRecSettingCreateDoubleArray(h, nullptr, n.c_str(), (int)d.size(), flags, d.data()); }, out);
+	}
+	std::vector<int> d = v_ints(defs);
+	return add_setting(self, n, STS_ARRAY_INT, [&](HSETTING *h) { return kRecSettingCreateIntArray(h, STS_ARRAY_INT, nullptr, n.c_str(), (int)d.size(), flags, d.data(), nullptr); }, out);
+}
+HR sm_addenum(void *self, BSTR name, int32_t def, VARIANT values, VARIANT names, int32_t flags, void **out)
+{
+	std::string n = s8(name);
+	std::vector<int> vals = v_ints(values);
+	std::vector<std::string> ids;
+	for (const std::u16string &s : v_strs(names)) ids.push_back(kst::u8(s));
+	if (ids.size() != vals.size()) return (HR)kst::fail(rc::STSMN_PARAMETER_ERR, 0, "the enum values and names differ in number");
+	std::vector<SEnumTypeElement> el;
+	for (size_t i = 0; i < vals.size(); i++) el.push_back({ ids[i].c_str(), vals[i] });
+	el.push_back({ nullptr, 0 });
+	return add_setting(self, n, STS_ENUM, [&](HSETTING *h) { return kRecSettingCreateInt(h, STS_ENUM, nullptr, n.c_str(), flags, def, el.data()); }, out);
+}
+HR sm_delete(void *self, BSTR name, int16_t recursive)
+{
+	KLOCK;
+	HSETTING h = nullptr;
+	if (HR r = find(mgr(self), s8(name), &h)) return r;
+	return hr(recursive ? kRecSettingDeleteSubtree(h) : kRecSettingDelete(h));
+}
+HR sm_clone(void *self, void **out)
+{
+	KLOCK;
+	int sid = kRecCreateSettingsCollection(0);
+	if (sid < 0) return engine_check();
+	kRecSettingCopyValues(nullptr, mgr(self)->sid, sid, 1);
+	return give(out, "SettingManager", std::make_shared<MgrState>(sid, true, nullptr));
+}
+HR sm_copysetting(void *self, BSTR name, void *to, int16_t recursive)
+{
+	KLOCK;
+	if (!to) return E_POINTER;
+	HSETTING h = nullptr;
+	if (HR r = find(mgr(self), s8(name), &h)) return r;
+	return hr(kRecSettingCopyValues(h, mgr(self)->sid, st<MgrState>(to).sid, recursive != 0));
+}
+HR sm_document(void *self, void **out)
+{
+	DocRef d = mgr(self)->doc;
+	if (!d) { *out = nullptr; return S_OK; }
+	return doc_obj(d, out);
+}
+SLOT(SettingManager, 7, sm_enum);
+SLOT(SettingManager, 8, sm_count);
+SLOT(SettingManager, 9, sm_item);
+SLOT(SettingManager, 10, sm_setvalue);
+SLOT(SettingManager, 11, sm_getvalue);
+SLOT(SettingManager, 13, sm_save);
+SLOT(SettingManager, 14, sm_load);
+SLOT(SettingManager, 15, sm_setdefaults);
+SLOT(SettingManager, 16, sm_addbasic);
+SLOT(SettingManager, 17, sm_addarray);
+SLOT(SettingManager, 18, sm_addenum);
+SLOT(SettingManager, 19, sm_delete);
+SLOT(SettingManager, 20, sm_clone);
+SLOT(SettingManager, 21, sm_default);
+SLOT(SettingManager, 22, sm_copysetting);
+SLOT(SettingManager, 23, sm_document);
+
+HR sn_name(void *self, BSTR *s)
+{
+	KLOCK;
+	const char *n = nullptr;
+	kRecSettingGetName(node(self).h, &n);
+	std::string full = n ? n : "";
+	*s = bstr(full.substr(full.rfind('.') == std::string::npos ? 0 : full.rfind('.') + 1));
+	return S_OK;
+}
+HR sn_fullname(void *self, BSTR *s) { KLOCK; const char *n = nullptr; kRecSettingGetName(node(self).h, &n); *s = bstr(std::string(n ? n : "")); return S_OK; }
+HR sn_has(void *self, VBOOL *v) { KLOCK; BOOL32 has = 0; kRecSettingHasSetting(node(self).h, &has); *v = vb(has != 0); return S_OK; }
+HR sn_type(void *self, int32_t *t) { KLOCK; *t = stype(node(self).h); return S_OK; }
+HR sn_size(void *self, int32_t *n) { KLOCK; *n = 0; return hr(kRecSettingGetSizeOfArray(node(self).h, n)); }
+HR sn_default(void *self, int32_t index, VARIANT *v) { KLOCK; return get_value(node(self).m->sid, node(self).h, index, true, v); }
+HR sn_setvalue(void *self, int32_t index, VARIANT v) { KLOCK; return set_value(node(self).m->sid, node(self).h, index, v); }
+HR sn_getvalue(void *self, int32_t index, VARIANT *v) { KLOCK; return get_value(node(self).m->sid, node(self).h, index, false, v); }
+HR sn_symbolic(void *self, BSTR *s) { KLOCK; *s = bstr(symbolic(node(self).m->sid, node(self).h)); return S_OK; }
+HR sn_flag(void *self, int32_t flag, VBOOL *v) { KLOCK; BOOL32 b = 0; kRecSettingIsFlagSet(node(self).h, (uint32_t)flag, &b); *v = vb(b != 0); return S_OK; }
+HR sn_enum(void *self, void **out) { return new_enum(children(node(self).m, node(self).h), out); }
+HR sn_count(void *self, int32_t *n) { *n = children(node(self).m, node(self).h).count(); return S_OK; }
+HR sn_item(void *self, VARIANT item, void **out)
+{
+	KLOCK;
+	if (item.vt != VT_BSTR) return children(node(self).m, node(self).h).item(v_int(item, -1), out);
+	HSETTING h = nullptr;
+	BOOL32 has = 0;
+	if (RECERR r = kRecSettingGetHandle(node(self).h, s8(item.bstrVal).c_str(), &h, &has)) return hr(r);
+	return node_obj(node(self).m, h, out);
+}
+HR sn_save(void *self, BSTR file, int16_t full, int16_t append)
+{
+	KLOCK;
+	return hr(kst::settings_save(node(self).m->sid, node(self).h, s8(file), full != 0, append != 0));
+}
+HR sn_settodefault(void *self, int16_t recursive) { KLOCK; return hr(kRecSettingSetToDefault(node(self).m->sid, node(self).h, recursive != 0)); }
+HR sn_settodefaultat(void *self, int32_t index) { KLOCK; return hr(kRecSettingSetArrayToDefaultAt(node(self).m->sid, node(self).h, index)); }
+SLOT(SettingNode, 7, sn_name);
+SLOT(SettingNode, 8, sn_fullname);
+SLOT(SettingNode, 9, sn_has);
+SLOT(SettingNode, 10, sn_type);
+SLOT(SettingNode, 11, sn_size);
+SLOT(SettingNode, 12, sn_default);
+SLOT(SettingNode, 13, sn_setvalue);
+SLOT(SettingNode, 14, sn_getvalue);
+SLOT(SettingNode, 15, sn_symbolic);
+SLOT(SettingNode, 16, sn_flag);
+SLOT(SettingNode, 17, sn_enum);
+SLOT(SettingNode, 18, sn_count);
+SLOT(SettingNode, 19, sn_item);
+SLOT(SettingNode, 20, sn_save);
+SLOT(SettingNode, 21, sn_settodefault);
+SLOT(SettingNode, 22, sn_settodefaultat);
+
+HR e_settingmanager(void *, void **out)
+{
+	if (HR r = engine_check()) return r;
+	return give(out, "SettingManager", std::make_shared<MgrState>(engine_sid(), false, nullptr));
+}
+HR d_settingmanager(void *self, void **out)
+{
+	DocRef d = ref<DocState>(self);
+	return give(out, "SettingManager", std::make_shared<MgrState>(d->sid, false, d));
+}
+SLOT(Engine, 29, e_settingmanager);
+SLOT(Document, 152, d_settingmanager);
+
+/* ---- spell languages (the word lists on the machine), Document.Correction ---- */
+Coll spell_coll()
+{
+	auto langs = [] {
+		std::vector<int> v;
+		int32_t l = 0;
+		for (RECERR r = kRecGetFirstSpellLanguage(&l); r == 0; r = kRecGetNextSpellLanguage(&l)) v.push_back(l);
+		return v;
+	};
+	return Coll{ [langs] { KLOCK; return (int)langs().size(); },
+		[langs](int i, void **out) -> HR {
+			KLOCK;
+			auto v = langs();
+			if (i < 0 || i >= (int)v.size()) return DISP_E_BADINDEX;
+			return give(out, "SpellLanguage", std::make_shared<int>(v[i]));
+		} };
+}
+HR e_spelllanguages(void *, void **out) { if (HR r = engine_check()) return r; return give(out, "SpellLanguages", std::make_shared<int>(0)); }
+HR sls_enum(void *, void **out) { return new_enum(spell_coll(), out); }
+HR sls_item(void *, int32_t i, void **out) { return spell_coll().item(i, out); }
+HR sls_count(void *, int32_t *n) { *n = spell_coll().count(); return S_OK; }
+HR sl_id(void *self, int32_t *id) { *id = st<int>(self); return S_OK; }
+SLOT(Engine, 22, e_spelllanguages);
+SLOT(SpellLanguages, 7, sls_enum);
+SLOT(SpellLanguages, 8, sls_item);
+SLOT(SpellLanguages, 9, sls_count);
+SLOT(SpellLanguage, 7, sl_id);
+
+const char *CORRECTION = "Kernel.OcrMgr.Correction";
+HR d_setcorrection(void *self, int16_t v) { KLOCK; return hr(kst::sset_int(st<DocState>(self).sid, CORRECTION, v != 0)); }
+HR d_getcorrection(void *self, VBOOL *v) { KLOCK; *v = vb(kst::sint(st<DocState>(self).sid, CORRECTION) != 0); return S_OK; }
+SLOT(Document, 82, d_setcorrection);
+SLOT(Document, 83, d_getcorrection);
+
+/* ---- recognition languages of a collection (Kernel.Languages; item i is LANGUAGES i) ---- */
+struct LangState { int sid; int lang; };
+Coll langs_coll(int sid)
+{
+	return Coll{ [] { return kst::LANG_COUNT; },
+		[sid](int i, void **out) -> HR {
+			if (i < 0 || i >= kst::LANG_COUNT) return DISP_E_BADINDEX;
+			return give(out, "RecognitionLanguage_s", std::make_shared<LangState>(LangState{ sid, i }));
+		} };
+}
+HR langs_all(int sid, int on)
+{
+	KLOCK;
+	std::vector<int32_t> a(kst::LANG_COUNT, on);
+	return hr(kRecSetLanguages(sid, a.data()));
+}
+HR e_langs(void *, void **out) { if (HR r = engine_check()) return r; return give(out, "RecognitionLanguages_s", std::make_shared<int>(engine_sid())); }
+HR d_langs(void *self, void **out) { return give(out, "RecognitionLanguages_s", std::make_shared<int>(st<DocState>(self).sid)); }
+HR rls_enum(void *self, void **out) { return new_enum(langs_coll(st<int>(self)), out); }
+HR rls_item(void *self, int32_t i, void **out) { return langs_coll(st<int>(self)).item(i, out); }
+HR rls_count(void *, int32_t *n) { *n = kst::LANG_COUNT; return S_OK; }
+HR rls_disableall(void *self) { return langs_all(st<int>(self), 0); }
+HR rls_enableall(void *self) { return langs_all(st<int>(self), 1); }
+HR rl_id(void *self, int32_t *id) { *id = st<LangState>(self).lang; return S_OK; }
+HR rl_setenabled(void *self, int16_t on)
+{
+	KLOCK;
+	LangState &l = st<LangState>(self);
+	std::vector<int32_t> a(kst::LANG_COUNT);
+	kRecGetLanguages(l.sid, a.data());
+	a[l.lang] = on != 0;
+	return hr(kRecSetLanguages(l.sid, a.data()));
+}
+HR rl_getenabled(void *self, VBOOL *on)
+{
+	KLOCK;
+	LangState &l = st<LangState>(self);
+	std::vector<int32_t> a(kst::LANG_COUNT);
+	kRecGetLanguages(l.sid, a.data());
+	*on = vb(a[l.lang] != 0);
+	return S_OK;
+}
+SLOT(Engine, 21, e_langs);
+SLOT(Document, 12, d_langs);
+SLOT(RecognitionLanguages_s, 7, rls_enum);
+SLOT(RecognitionLanguages_s, 8, rls_item);
+SLOT(RecognitionLanguages_s, 9, rls_count);
+SLOT(RecognitionLanguages_s, 12, rls_disableall);
+SLOT(RecognitionLanguages_s, 13, rls_enableall);
+SLOT(RecognitionLanguage_s, 7, rl_id);
+SLOT(RecognitionLanguage_s, 17, rl_setenabled);
+SLOT(RecognitionLanguage_s, 18, rl_getenabled);
+
+/* ---- user dictionaries ---- */
+struct UDState {
+	bool open = false;
+	std::vector<std::u16string> sections;
+	std::map<std::u16string, std::vector<std::pair<std::u16string, int>>> items;
+};
+UDState g_ud;
+struct SectState { std::u16string name; };
+struct ItemState { std::u16string value; int attr; };
+
+std::string embedded_file(const DocState *d, const char *kind, const std::u16string &name);
+/* the file of a user dictionary embedded in a document */
+std::string embedded_ud(const DocState *d, const std::u16string &name) { return embedded_file(d, "ud", name); }
+
+HR ud_check() { return g_ud.open ? S_OK : (HR)kst::fail(rc::SPL_NOINIT_ERR, 0, "no user dictionary is open"); }
+HR e_udmanager(void *, void **out) { if (HR r = engine_check()) return r; return give(out, "UDManager", std::make_shared<int>(0)); }
+HR ud_create(void *)
+{
+	KLOCK;
+	if (RECERR r = kRecOpenUD(engine_sid(), nullptr)) return hr(r);
+	g_ud = UDState();
+	g_ud.open = true;
+	return S_OK;
+}
+HR ud_close(void *) { KLOCK; g_ud = UDState(); return hr(kRecCloseUD(engine_sid())); }
+std::map<const DocState *, std::vector<std::u16string>> g_embeddedUD;   /* the user dictionaries embedded in each document */
+HR ud_saveas(void *, BSTR name, void *doc)
+{
+	KLOCK;
+	if (HR r = ud_check()) return r;
+	std::string file = doc ? embedded_ud(&st<DocState>(doc), ws(name)) : s8(name);
+	if (RECERR r = kRecSaveUDas(engine_sid(), kst::u16(file).c_str(), 0)) return hr(r);
+	if (doc) {
+		auto &v = g_embeddedUD[&st<DocState>(doc)];
+		if (std::find(v.begin(), v.end(), ws(name)) == v.end()) v.push_back(ws(name));
+	}
+	return S_OK;
+}
+/* Document.CDCount(CD_UD), CDName(CD_UD, index): the user dictionaries embedded in the document */
+HR d_cdcount(void *self, int32_t, int32_t *n) { KLOCK; *n = (int)g_embeddedUD[&st<DocState>(self)].size(); return S_OK; }
+HR d_cdname(void *self, int32_t, int32_t i, BSTR *name)
+{
+	KLOCK;
+	auto &v = g_embeddedUD[&st<DocState>(self)];
+	if (i < 0 || i >= (int)v.size()) return DISP_E_BADINDEX;
+	*name = bstr(v[i]);
+	return S_OK;
+}
+SLOT(Document, 125, d_cdcount);
+SLOT(Document, 126, d_cdname);
+HR ud_sections(void *, void **out) { if (HR r = ud_check()) return r; return give(out, "UDSections", std::make_shared<int>(0)); }
+Coll sect_coll()
+{
+	return Coll{ [] { KLOCK; return (int)g_ud.sections.size(); },
+		[](int i, void **out) -> HR {
+			KLOCK;
+			if (i < 0 || i >= (int)g_ud.sections.size()) return DISP_E_BADINDEX;
+			return give(out, "UDSection", std::make_shared<SectState>(SectState{ g_ud.sections[i] }));
+		} };
+}
+HR uss_enum(void *, void **out) { return new_enum(sect_coll(), out); }
+HR uss_item(void *, VARIANT item, void **out)
+{
+	if (item.vt != VT_BSTR) return sect_coll().item(v_int(item, -1), out);
+	return give(out, "UDSection", std::make_shared<SectState>(SectState{ ws(item.bstrVal) }));
+}
+HR uss_count(void *, int32_t *n) { *n = sect_coll().count(); return S_OK; }
+HR uss_add(void *, BSTR name, void **out)
+{
+	KLOCK;
+	if (HR r = ud_check()) return r;
+	if (std::find(g_ud.sections.begin(), g_ud.sections.end(), ws(name)) == g_ud.sections.end()) g_ud.sections.push_back(ws(name));
+	return give(out, "UDSection", std::make_shared<SectState>(SectState{ ws(name) }));
+}
+HR us_name(void *self, BSTR *s) { *s = bstr(st<SectState>(self).name); return S_OK; }
+HR us_items(void *self, void **out) { return give(out, "UDItems", ref<SectState>(self)); }
+Coll items_coll(const std::u16string &sect)
+{
+	return Coll{ [sect] { KLOCK; return (int)g_ud.items[sect].size(); },
+		[sect](int i, void **out) -> HR {
+			KLOCK;
+			auto &v = g_ud.items[sect];
+			if (i < 0 || i >= (int)v.size()) return DISP_E_BADINDEX;
+			return give(out, "UDItem", std::make_shared<ItemState>(ItemState{ v[i].first, v[i].second }));
+		} };
+}
+HR uis_enum(void *self, void **out) { return new_enum(items_coll(st<SectState>(self).name), out); }
+HR uis_item(void *self, int32_t i, void **out) { return items_coll(st<SectState>(self).name).item(i, out); }
+HR uis_count(void *self, int32_t *n) { *n = items_coll(st<SectState>(self).name).count(); return S_OK; }
+HR uis_add(void *self, BSTR item, int32_t attr, void **out)
+{
+	KLOCK;
+	if (HR r = ud_check()) return r;
+	const std::u16string &sect = st<SectState>(self).name;
+	if (RECERR r = kRecAddItemUD(engine_sid(), sect.c_str(), ws(item).c_str(), (uint32_t)attr)) return hr(r);
+	g_ud.items[sect].push_back({ ws(item), attr });
+	return give(out, "UDItem", std::make_shared<ItemState>(ItemState{ ws(item), attr }));
+}
+HR ui_value(void *self, BSTR *s) { *s = bstr(st<ItemState>(self).value); return S_OK; }
+HR ui_attr(void *self, int32_t *a) { *a = st<ItemState>(self).attr; return S_OK; }
+SLOT(Engine, 28, e_udmanager);
+SLOT(UDManager, 7, ud_sections);
+SLOT(UDManager, 13, ud_saveas);
+SLOT(UDManager, 14, ud_close);
+SLOT(UDManager, 15, ud_create);
+SLOT(UDSections, 7, uss_enum);
+SLOT(UDSections, 8, uss_item);
+SLOT(UDSections, 9, uss_count);
+SLOT(UDSections, 11, uss_add);
+SLOT(UDSection, 7, us_name);
+SLOT(UDSection, 8, us_items);
+SLOT(UDItems, 7, uis_enum);
+SLOT(UDItems, 8, uis_item);
+SLOT(UDItems, 9, uis_count);
+SLOT(UDItems, 12, uis_add);
+SLOT(UDItem, 7, ui_value);
+SLOT(UDItem, 8, ui_attr);
+
+/* Document.SetUserDictionary(name, embedded, section) */
+HR d_setuserdict(void *self, BSTR name, int16_t embedded, VARIANT section)
+{
+	KLOCK;
+	DocState &d = st<DocState>(self);
+	std::string file = embedded ? embedded_ud(&d, ws(name)) : s8(name);
+	if (RECERR r = kRecSetUserDictionary(d.sid, kst::u16(file).c_str(), nullptr)) return hr(r);
+	d.userDict = ws(name);
+	d.userDictSection = v_str(section);
+	return S_OK;
+}
+SLOT(Document, 134, d_setuserdict);
+
+/* ---- bar code types (Kernel.BarTypes of the document's collection; BAR_TYPE order) ---- */
+struct BarState { int sid; int type; };
+const int BAR_COUNT = 41;
+Coll bars_coll(int sid)
+{
+	return Coll{ [] { return BAR_COUNT; },
+		[sid](int i, void **out) -> HR {
+			if (i < 0 || i >= BAR_COUNT) return DISP_E_BADINDEX;
+			return give(out, "BarcodeType", std::make_shared<BarState>(BarState{ sid, i }));
+		} };
+}
+HR bars_all(int sid, int on)
+{
+	KLOCK;
+	std::vector<int32_t> a(BAR_COUNT, on);
+	return hr(kRecSetBarTypes(sid, a.data()));
+}
+HR d_bartypes(void *self, void **out) { return give(out, "BarcodeTypes", std::make_shared<int>(st<DocState>(self).sid)); }
+HR bts_enum(void *self, void **out) { return new_enum(bars_coll(st<int>(self)), out); }
+HR bts_item(void *self, int32_t i, void **out) { return bars_coll(st<int>(self)).item(i, out); }
+HR bts_count(void *, int32_t *n) { *n = BAR_COUNT; return S_OK; }
+HR bts_enableall(void *self) { return bars_all(st<int>(self), 1); }
+HR bts_disableall(void *self) { return bars_all(st<int>(self), 0); }
+HR bt_id(void *self, int32_t *id) { *id = st<BarState>(self).type; return S_OK; }
+HR bt_name(void *self, BSTR *s)
+{
+	const char *n = nullptr;
+	kRecGetBarTypeName(st<BarState>(self).type, &n);
+	*s = bstr(std::string(n ? n : ""));
+	return S_OK;
+}
+HR bt_getenabled(void *self, VBOOL *on)
+{
+	KLOCK;
+	BarState &b = st<BarState>(self);
+	std::vector<int32_t> a(BAR_COUNT);
+	kRecGetBarTypes(b.sid, a.data());
+	*on = vb(a[b.type] != 0);
+	return S_OK;
+}
+HR bt_setenabled(void *self, int16_t on)
+{
+	KLOCK;
+	BarState &b = st<BarState>(self);
+	std::vector<int32_t> a(BAR_COUNT);
+	kRecGetBarTypes(b.sid, a.data());
+	a[b.type] = on != 0;
+	return hr(kRecSetBarTypes(b.sid, a.data()));
+}
+SLOT(Document, 13, d_bartypes);
+SLOT(BarcodeTypes, 7, bts_enum);
+SLOT(BarcodeTypes, 8, bts_item);
+SLOT(BarcodeTypes, 9, bts_count);
+SLOT(BarcodeTypes, 12, bts_enableall);
+SLOT(BarcodeTypes, 13, bts_disableall);
+SLOT(BarcodeType, 7, bt_id);
+SLOT(BarcodeType, 8, bt_name);
+SLOT(BarcodeType, 9, bt_getenabled);
+SLOT(BarcodeType, 10, bt_setenabled);
+
+/* ---- zones and characters of a page (the parts samples 33, 37, 39 and 42 use; until the recognition helper's
+   UserZones/OCRZones/Characters are on main): user zones are the page's kst::Page::user, OCR zones its ocr ---- */
+struct IRECT { int32_t top, left, width, height; };
+struct ZoneState { DocRef doc; PageRef page; bool ocr; int index; };
+
+PageObj &pobj(void *self) { return st<PageObj>(self); }
+std::vector<kst::Zone> &zones_of(const ZoneState &z) { return z.ocr ? z.page->p->ocr : z.page->p->user; }
+HR zone_obj(const PageObj &po, bool ocr, int i, void **out)
+{
+	KLOCK;
+	if (i < 0 || i >= (int)(ocr ? po.page->p->ocr : po.page->p->user).size()) return (HR)kst::fail(rc::ZONE_NOTFOUND_ERR, i, "no zone " + std::to_string(i));
+	return give(out, ocr ? "OCRZone_s" : "UserZone_s", std::make_shared<ZoneState>(ZoneState{ po.doc, po.page, ocr, i }));
+}
+Coll zones_coll(const PageObj &po, bool ocr)
+{
+	return Coll{ [po, ocr] { KLOCK; return (int)(ocr ? po.page->p->ocr : po.page->p->user).size(); },
+		[po, ocr](int i, void **out) { return zone_obj(po, ocr, i, out); } };
+}
+HR p_userzones(void *self, void **out) { return give(out, "UserZones_s", ref<PageObj>(self)); }
+HR p_ocrzones(void *self, void **out) { return give(out, "OCRZones_s", ref<PageObj>(self)); }
+HR uzs_enum(void *self, void **out) { return new_enum(zones_coll(pobj(self), false), out); }
+HR uzs_item(void *self, int32_t i, void **out) { return zone_obj(pobj(self), false, i, out); }
+HR uzs_count(void *self, int32_t *n) { *n = zones_coll(pobj(self), false).count(); return S_OK; }
+HR ozs_enum(void *self, void **out) { return new_enum(zones_coll(pobj(self), true), out); }
+HR ozs_item(void *self, int32_t i, void **out) { return zone_obj(pobj(self), true, i, out); }
+HR ozs_count(void *self, int32_t *n) { *n = zones_coll(pobj(self), true).count(); return S_OK; }
+/* UserZones.Add(type, index, out zone): a new zone (empty rectangle) before index (-1: after the last) */
+HR uzs_add(void *self, int32_t type, int32_t index, void **out)
+{
+	KLOCK;
+	auto &u = pobj(self).page->p->user;
+	if (index < 0 || index > (int)u.size()) index = (int)u.size();
+	kst::Zone z = {};
+	z.z.type = type;
+	z.z.filter = kst::FILTER_DEFAULT;
+	u.insert(u.begin() + index, z);
+	return zone_obj(pobj(self), false, index, out);
+}
+HR uzs_remove(void *self, VARIANT item)
+{
+	KLOCK;
+	auto &u = pobj(self).page->p->user;
+	int i = item.vt == VT_DISPATCH && item.punkVal ? st<ZoneState>(item.punkVal).index : v_int(item, -1);
+	if (i < 0 || i >= (int)u.size()) return (HR)kst::fail(rc::ZONE_NOTFOUND_ERR, i, "no zone " + std::to_string(i));
+	u.erase(u.begin() + i);
+	return S_OK;
+}
+HR uzs_removeall(void *self) { KLOCK; pobj(self).page->p->user.clear(); return S_OK; }
+SLOT(Page, 12, p_userzones);
+SLOT(Page, 13, p_ocrzones);
+SLOT(UserZones_s, 7, uzs_enum);
+SLOT(UserZones_s, 8, uzs_item);
+SLOT(UserZones_s, 9, uzs_count);
+SLOT(UserZones_s, 14, uzs_add);
+SLOT(UserZones_s, 15, uzs_remove);
+SLOT(UserZones_s, 16, uzs_removeall);
+SLOT(OCRZones_s, 7, ozs_enum);
+SLOT(OCRZones_s, 8, ozs_item);
+SLOT(OCRZones_s, 9, ozs_count);
+
+ZONE *zn(void *self)
+{
+	ZoneState &z = st<ZoneState>(self);
+	auto &v = zones_of(z);
+	return z.index < (int)v.size() ? &v[z.index].z : nullptr;
+}
+#define ZONE_OR_FAIL(z) KLOCK; ZONE *z = zn(self); if (!z) return (HR)kst::fail(rc::ZONE_NOTFOUND_ERR, 0, "the zone is gone")
+HR z_type(void *self, int32_t *v) { ZONE_OR_FAIL(z); *v = z->type; return S_OK; }
+HR z_settype(void *self, int32_t v) { ZONE_OR_FAIL(z); z->type = v; return S_OK; }
+HR z_rect(void *self, IRECT *r) { ZONE_OR_FAIL(z); *r = IRECT{ z->rectBBox.top, z->rectBBox.left, z->rectBBox.right - z->rectBBox.left, z->rectBBox.bottom - z->rectBBox.top }; return S_OK; }
+HR z_setrect(void *self, IRECT r) { ZONE_OR_FAIL(z); z->rectBBox = RECT{ r.left, r.top, r.left + r.width, r.top + r.height }; return S_OK; }
+HR z_module(void *self, int32_t *v) { ZONE_OR_FAIL(z); *v = z->rm; return S_OK; }
+HR z_setmodule(void *self, int32_t v) { ZONE_OR_FAIL(z); z->rm = v; return S_OK; }
+HR z_fm(void *self, int32_t *v) { ZONE_OR_FAIL(z); *v = z->fm; return S_OK; }
+HR z_setfm(void *self, int32_t v) { ZONE_OR_FAIL(z); z->fm = v; return S_OK; }
+HR z_filter(void *self, int32_t *v) { ZONE_OR_FAIL(z); *v = (int32_t)z->filter; return S_OK; }
+HR z_setfilter(void *self, int32_t v) { ZONE_OR_FAIL(z); z->filter = (uint32_t)v; return S_OK; }
+/* CheckFullLines: a flag of the zone's chk_control above the CHKCONTROL bits */
+const int32_t CHK_FULLLINES = 0x100;
+HR z_fulllines(void *self, VBOOL *v) { ZONE_OR_FAIL(z); *v = vb(z->chk_control & CHK_FULLLINES); return S_OK; }
+HR z_setfulllines(void *self, int16_t v) { ZONE_OR_FAIL(z); z->chk_control = (z->chk_control & ~CHK_FULLLINES) | (v ? CHK_FULLLINES : 0); return S_OK; }
+SLOT(UserZone_s, 9, z_type);
+SLOT(UserZone_s, 10, z_settype);
+SLOT(UserZone_s, 11, z_rect);
+SLOT(UserZone_s, 12, z_setrect);
+SLOT(UserZone_s, 17, z_module);
+SLOT(UserZone_s, 18, z_setmodule);
+SLOT(UserZone_s, 19, z_fm);
+SLOT(UserZone_s, 20, z_setfm);
+SLOT(UserZone_s, 21, z_filter);
+SLOT(UserZone_s, 22, z_setfilter);
+SLOT(UserZone_s, 39, z_fulllines);
+SLOT(UserZone_s, 40, z_setfulllines);
+SLOT(OCRZone_s, 9, z_type);
+SLOT(OCRZone_s, 10, z_rect);
+SLOT(OCRZone_s, 15, z_module);
+SLOT(OCRZone_s, 16, z_fm);
+SLOT(OCRZone_s, 17, z_filter);
+
+/* the characters of a page, of an OCR zone, of a cell of it: its letters, and between two lines a line-break
+   character ('\r', Data CH_TYPE_FRESH_LINE 1) */
+struct IproChar { LETTER l; int conf, data; };
+std::vector<IproChar> chars_of(const kst::Page *p, const VARIANT &zone, const VARIANT &cell)
+{
+	std::vector<IproChar> r;
+	const auto &ls = p->letters;
+	for (size_t i = 0; i < ls.size(); i++) {
+		if ((!v_empty(zone) && ls[i].zone != v_int(zone)) || (!v_empty(cell) && ls[i].cellNum != v_int(cell))) continue;
+		if (!r.empty() && (r.back().l.makeup & (R_ENDOFLINE | R_ENDOFZONE))) {
+			IproChar br = r.back();
+			br.l.code = u'\r';
+			br.data = 1;
+			r.push_back(br);
+		}
+		r.push_back(IproChar{ ls[i], p->conf[i], 0 });
+	}
+	return r;
+}
+struct CharsState { std::vector<IproChar> c; };
+HR p_characters(void *self, VARIANT zone, VARIANT cell, void **out)
+{
+	KLOCK;
+	return give(out, "Characters_s", std::make_shared<CharsState>(CharsState{ chars_of(pobj(self).page->p, zone, cell) }));
+}
+Coll chars_coll(const std::shared_ptr<CharsState> &c)
+{
+	return Coll{ [c] { return (int)c->c.size(); },
+		[c](int i, void **out) -> HR {
+			if (i < 0 || i >= (int)c->c.size()) return DISP_E_BADINDEX;
+			return give(out, "Character_s", std::make_shared<IproChar>(c->c[i]));
+		} };
+}
+HR cs_enum(void *self, void **out) { return new_enum(chars_coll(ref<CharsState>(self)), out); }
+HR cs_item(void *self, int32_t i, void **out) { return chars_coll(ref<CharsState>(self)).item(i, out); }
+HR cs_count(void *self, int32_t *n) { *n = (int)st<CharsState>(self).c.size(); return S_OK; }
+HR ch_left(void *self, int32_t *v) { *v = st<IproChar>(self).l.left; return S_OK; }
+HR ch_top(void *self, int32_t *v) { *v = st<IproChar>(self).l.top; return S_OK; }
+HR ch_width(void *self, int32_t *v) { *v = st<IproChar>(self).l.width; return S_OK; }
+HR ch_height(void *self, int32_t *v) { *v = st<IproChar>(self).l.height; return S_OK; }
+HR ch_code(void *self, int32_t *v) { *v = st<IproChar>(self).l.code; return S_OK; }
+HR ch_conf(void *self, int32_t *v) { *v = st<IproChar>(self).conf; return S_OK; }
+HR ch_data(void *self, int32_t *v) { *v = st<IproChar>(self).data; return S_OK; }
+HR ch_certain(void *self, VBOOL *v) { *v = vb(st<IproChar>(self).l.info & 0x40000000u); return S_OK; }   /* RR_DICTIONARY_WORD */
+/* GetSpaceInfo(count, type): the spaces are characters of their own here, so none stands before a character */
+HR ch_spaceinfo(void *, int32_t *count, int32_t *type) { *count = 0; *type = 0; return S_OK; }
+SLOT(Page, 18, p_characters);
+SLOT(Characters_s, 7, cs_enum);
+SLOT(Characters_s, 8, cs_item);
+SLOT(Characters_s, 9, cs_count);
+SLOT(Character_s, 7, ch_left);
+SLOT(Character_s, 8, ch_top);
+SLOT(Character_s, 9, ch_width);
+SLOT(Character_s, 10, ch_height);
+SLOT(Character_s, 12, ch_code);
+SLOT(Character_s, 13, ch_conf);
+SLOT(Character_s, 14, ch_certain);
+SLOT(Character_s, 17, ch_data);
+SLOT(Character_s, 26, ch_spaceinfo);
+
+/* Page.CharacterArray(zone, cell): a SAFEARRAY of NativeIPROCHARACTER records (88 bytes; the wrapper finds the
+   struct by the GUID of the record info) */
+struct NativeChar {
+	int32_t left, top, width, height, code, baseLine, confidence, fontSize, font, data, language, language2;
+	uint32_t foreColor, backColor;
+	int32_t spaceCount, spaceType;
+	void *guesses, *suggestions;
+	int16_t certainWord;
+	int32_t padding;
+};
+uint32_t ri_ref(void *) { return 1; }
+HR ri_qi(void *self, const void *, void **out) { *out = self; return S_OK; }
+HR ri_noop(void *, void *) { return S_OK; }
+HR ri_copy(void *, void *src, void *dst) { memcpy(dst, src, sizeof(NativeChar)); return S_OK; }
+HR ri_guid(void *, GUID_ *g) { *g = GUID_{ 0x5DB72206, 0xF009, 0x49A8, { 0x89, 0x07, 0x13, 0xF5, 0x44, 0x01, 0x0E, 0x28 } }; return S_OK; }
+HR ri_name(void *, BSTR *s) { *s = bstr(std::string("NativeIPROCHARACTER")); return S_OK; }
+HR ri_size(void *, uint32_t *n) { *n = sizeof(NativeChar); return S_OK; }
+void *g_riVtbl[] = { (void *)ri_qi, (void *)ri_ref, (void *)ri_ref, (void *)ri_noop, (void *)ri_noop, (void *)ri_copy, (void *)ri_guid, (void *)ri_name, (void *)ri_size };
+void *g_recordInfo = g_riVtbl;
+HR p_characterarray(void *self, VARIANT zone, VARIANT cell, SAFEARRAY **out)
+{
+	KLOCK;
+	std::vector<IproChar> c = chars_of(pobj(self).page->p, zone, cell);
+	SAFEARRAYBOUND b = { (uint32_t)c.size(), 0 };
+	*out = SafeArrayCreateEx(VT_RECORD, 1, &b, &g_recordInfo);
+	NativeChar *n = nullptr;
+	SafeArrayAccessData(*out, (void **)&n);
+	for (size_t i = 0; i < c.size(); i++) {
+		const LETTER &l = c[i].l;
+		int16_t certain = (l.info & 0x40000000u) ? -1 : 0;   /* RR_DICTIONARY_WORD: found by the checking */
+		n[i] = NativeChar{ l.left, l.top, l.width, l.height, l.code, l.top + l.height, c[i].conf, 0, 0, c[i].data, 0, 0, 0, 0xFFFFFF, 0, 0, nullptr, nullptr, certain, 0 };
+	}
+	SafeArrayUnaccessData(*out);
+	return S_OK;
+}
+SLOT(Page, 19, p_characterarray);
+
+/* ---- Page.GetImage and Image.ImageInfo (the parts samples 29 and 30 use; until the image helper's are on main) ---- */
+struct ImgInfo { int w, h, dpix, dpiy, bpl, bpp; };
+HR p_image(void *self, void **out) { return give(out, "Image_s", ref<PageObj>(self)); }
+HR i_info(void *self, int32_t ii, void **out)
+{
+	KLOCK;
+	PageObj &po = pobj(self);
+	IMG_INFO info = {};
+	if (RECERR r = kRecGetImgInfo(po.doc->sid, po.page->handle(), ii, &info)) return hr(r);
+	return give(out, "ImageInfo_s", std::make_shared<ImgInfo>(ImgInfo{ info.Size.cx, info.Size.cy, info.DPI.cx, info.DPI.cy, (int)info.BytesPerLine, info.BitsPerPixel }));
+}
+HR ii_w(void *self, int32_t *v) { *v = st<ImgInfo>(self).w; return S_OK; }
+HR ii_h(void *self, int32_t *v) { *v = st<ImgInfo>(self).h; return S_OK; }
+HR ii_dx(void *self, int32_t *v) { *v = st<ImgInfo>(self).dpix; return S_OK; }
+HR ii_dy(void *self, int32_t *v) { *v = st<ImgInfo>(self).dpiy; return S_OK; }
+HR ii_bpl(void *self, int32_t *v) { *v = st<ImgInfo>(self).bpl; return S_OK; }
+HR ii_bpp(void *self, int32_t *v) { *v = st<ImgInfo>(self).bpp; return S_OK; }
+SLOT(Page, 11, p_image);
+SLOT(Image_s, 7, i_info);
+SLOT(ImageInfo_s, 7, ii_w);
+SLOT(ImageInfo_s, 9, ii_h);
+SLOT(ImageInfo_s, 11, ii_dx);
+SLOT(ImageInfo_s, 13, ii_dy);
+SLOT(ImageInfo_s, 15, ii_bpl);
+SLOT(ImageInfo_s, 16, ii_bpp);
+
+/* ---- form templates of a page: CreateFormTemplate takes the page's zones (located first when it has none);
+   SaveFormTemplate writes the kernel's form template file, embedded in the document (a file of the document in the
+   engine's temporary folder, found again by its name) or to the file name; ApplyFormTemplate puts its zones on the
+   page as user zones ---- */
+std::string embedded_file(const DocState *d, const char *kind, const std::u16string &name)
+{
+	char key[32];
+	snprintf(key, sizeof key, "%p", (const void *)d);
+	return kst::tmp_dir() + "/" + kind + "-" + key + "-" + kst::u8(name);
+}
+HR p_createform(void *self)
+{
+	KLOCK;
+	PageObj &po = pobj(self);
+	kst::Page *p = po.page->p;
+	if (p->user.empty() && p->ocr.empty()) {
+		if (RECERR r = kst::locate_zones(po.doc->sid, p); r & 0x80000000u) return (HR)r;
+		p->user = p->ocr;
+	}
+	return hr(kRecCreateFormTemplate(po.doc->sid, po.page->handle()));
+}
+HR p_saveform(void *self, BSTR name, int16_t embedded)
+{
+	KLOCK;
+	PageObj &po = pobj(self);
+	po.page->p->formName = ws(name);
+	std::string file = embedded ? embedded_file(po.doc.get(), "ft", ws(name)) : s8(name);
+	return hr(kRecSaveFormTemplateW(po.doc->sid, po.page->handle(), kst::u16(file).c_str()));
+}
+HR p_applyform(void *self, BSTR name, int16_t embedded)
+{
+	KLOCK;
+	PageObj &po = pobj(self);
+	std::string file = embedded ? embedded_file(po.doc.get(), "ft", ws(name)) : s8(name);
+	HFORMTEMPLATE *ts = nullptr;
+	int32_t n = 0;
+	if (RECERR r = kRecLoadFormTemplateLibraryW(po.doc->sid, kst::u16(file).c_str(), 0, &ts, &n)) return hr(r);
+	RECERR r = kRecApplyFormTemplateEx(po.doc->sid, po.page->handle(), ts[0]);
+	kRecFreeFormTemplateArray(ts, n, 1);
+	kRecFree(ts);
+	return hr(r);
+}
+SLOT(Page, 32, p_applyform);
+SLOT(Page, 33, p_saveform);
+SLOT(Page, 36, p_createform);
+
+/* ---- table cells of a user or OCR zone: the grid of the zone's splitters (kRecLocateTable finds them), cells row
+   by row; TableCell.Rect in image pixels (CM_IMAGE) or in the table's grid (CM_TABLE: column, row, 1, 1) ---- */
+struct CellState { ZoneState z; int cell; };
+struct Grid { std::vector<int> xs, ys; };
+Grid grid_of(const ZoneState &zs)
+{
+	Grid g;
+	auto &v = zones_of(zs);
+	if (zs.index >= (int)v.size()) return g;
+	const kst::Zone &z = v[zs.index];
+	const RECT &r = z.z.rectBBox;
+	g.xs.push_back(r.left);
+	g.ys.push_back(r.top);
+	for (int x : z.vsplit) if (x > r.left && x < r.right) g.xs.push_back(x);
+	for (int y : z.hsplit) if (y > r.top && y < r.bottom) g.ys.push_back(y);
+	std::sort(g.xs.begin(), g.xs.end());
+	std::sort(g.ys.begin(), g.ys.end());
+	g.xs.push_back(r.right);
+	g.ys.push_back(r.bottom);
+	return g;
+}
+HR z_tablecells(void *self, void **out) { return give(out, "TableCells", std::make_shared<ZoneState>(st<ZoneState>(self))); }
+HR tc_locate(void *self)
+{
+	KLOCK;
+	ZoneState &z = st<ZoneState>(self);
+	if (!z.ocr) return hr(kRecLocateTable(z.doc->sid, z.page->handle(), z.index, 1));
+	return S_OK;   /* an OCR zone's table was found by the recognition */
+}
+int columns(void *self) { return (int)grid_of(st<ZoneState>(self)).xs.size() - 1; }
+int rows(void *self) { return (int)grid_of(st<ZoneState>(self)).ys.size() - 1; }
+HR tc_count(void *self, int32_t *n) { KLOCK; *n = std::max(0, columns(self) * rows(self)); return S_OK; }
+HR tc_columns(void *self, int32_t *n) { KLOCK; *n = std::max(0, columns(self)); return S_OK; }
+HR tc_rows(void *self, int32_t *n) { KLOCK; *n = std::max(0, rows(self)); return S_OK; }
+HR tc_border(void *, int32_t *b) { *b = 0; return S_OK; }
+HR tc_item(void *self, int32_t i, void **out)
+{
+	KLOCK;
+	if (i < 0 || i >= columns(self) * rows(self)) return DISP_E_BADINDEX;
+	return give(out, "TableCell", std::make_shared<CellState>(CellState{ st<ZoneState>(self), i }));
+}
+HR cell_rect(void *self, int32_t mapping, IRECT *r)
+{
+	KLOCK;
+	CellState &c = st<CellState>(self);
+	Grid g = grid_of(c.z);
+	int cols = (int)g.xs.size() - 1;
+	if (cols <= 0) return (HR)kst::fail(rc::ZONE_NOTFOUND_ERR, 0, "the table has no cells");
+	int col = c.cell % cols, row = c.cell / cols;
+	if (row + 1 >= (int)g.ys.size()) return DISP_E_BADINDEX;
+	if (mapping == 1) *r = IRECT{ row, col, 1, 1 };
+	else *r = IRECT{ g.ys[row], g.xs[col], g.xs[col + 1] - g.xs[col], g.ys[row + 1] - g.ys[row] };
+	return S_OK;
+}
+HR cell_type(void *, int32_t *t) { *t = kst::WT_FLOW; return S_OK; }
+SLOT(UserZone_s, 45, z_tablecells);
+SLOT(OCRZone_s, 29, z_tablecells);
+SLOT(TableCells, 8, tc_item);
+SLOT(TableCells, 9, tc_count);
+SLOT(TableCells, 12, tc_locate);
+SLOT(TableCells, 22, tc_border);
+SLOT(TableCells, 26, tc_columns);
+SLOT(TableCells, 27, tc_rows);
+SLOT(TableCell, 9, cell_rect);
+SLOT(TableCell, 10, cell_type);
+
+/* Document.AutoZoning_Table: the table flags (LZ_TABLE_*) of Kernel.Decomp.PageDescription */
+const char *PAGEDESC = "Kernel.Decomp.PageDescription";
+HR d_settablezoning(void *self, int32_t v)
+{
+	KLOCK;
+	int sid = st<DocState>(self).sid;
+	return hr(kst::sset_int(sid, PAGEDESC, (kst::sint(sid, PAGEDESC) & ~0xFF00) | (v & 0xFF00)));
+}
+HR d_tablezoning(void *self, int32_t *v) { KLOCK; *v = kst::sint(st<DocState>(self).sid, PAGEDESC) & 0xFF00; return S_OK; }
+SLOT(Document, 46, d_settablezoning);
+SLOT(Document, 47, d_tablezoning);
+
+} /* namespace */
+
+namespace ipro {
+
+/* the user-written check of the Document's Check event over the words of a recognised page */
+void user_check(const DocRef &d, kst::Page *p)
+{
+	const char *IID = "EE30902E-04B5-45F6-AA87-26344776310B";
+	if (!kst::sint(d->sid, "Kernel.OcrMgr.Spell") || sinks(d.get(), IID).empty()) return;
+	int page = 0;
+	for (size_t i = 0; i < d->pages.size(); i++)
+		if (d->pages[i]->p == p) page = (int)i;
+	void *doc = nullptr;
+	doc_obj(d, &doc);
+	auto ask = [&](int zone, const std::u16string &word) {
+		int32_t opinion = 1;   /* CR_IF_CORRECT */
+		BSTR w = bstr(word);
+		fire(d.get(), IID, 0, doc, (int32_t)page, (int32_t)zone, w, &opinion);   /* the sink's marshaler owns w */
+		return opinion;
+	};
+	ask(-1, u"*RegistrationCheck*");
+	bool correct = kst::sint(d->sid, CORRECTION) != 0;
+	WCH rejected = (WCH)kst::sint(d->sid, "Kernel.Chr.Rejected");
+	std::vector<LETTER> &ls = p->letters;
+	for (size_t i = 0; i < ls.size();) {
+		if (ls[i].code == u' ') { i++; continue; }
+		size_t j = i;
+		std::u16string w;
+		while (j < ls.size() && ls[j].code != u' ') {
+			w += ls[j].code;
+			if (ls[j++].makeup & (R_ENDOFWORD | R_ENDOFLINE | R_ENDOFZONE)) break;
+		}
+		if (ask(ls[i].zone, w) == 0 && correct)
+			for (size_t k = i; k < j; k++) { ls[k].code = rejected; p->conf[k] = 0; }
+		i = j;
+	}
+	release(doc);
+}
+
+} /* namespace ipro */
