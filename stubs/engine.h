@@ -72,6 +72,7 @@ KINT RECERR sset_str(int sid, const char *name, const std::string &v);
 KINT RECERR sset_ustr(int sid, const char *name, const std::u16string &v);
 KINT HSETTING shandle(const char *name);
 KINT RECERR settings_save(int sid, HSETTING root, const std::string &file, bool all, bool append);
+KINT RECERR settings_load(int sid, const std::string &file);
 
 /* code pages */
 KINT std::string cp_iconv_name(const std::u16string &engineName);
@@ -136,6 +137,7 @@ KINT std::vector<BarHit> read_datamatrix(const uint8_t *gray, int w, int h);
 KINT RECERR page_write(FILE *f, const Page *p, bool letters, bool zones);
 KINT RECERR page_read(FILE *f, Page **out);
 KINT RECERR preprocess(int sid, Page *p);
+KINT bool deskew_3d(int sid, Page *p);     /* kernelapi_recog.cpp: leptonica's dewarp; false when it finds no model */
 
 /* recognition and output */
 /* dtxtFile (may be empty): the page's text is appended to it in the collection's DTXT format */

@@ -119,6 +119,7 @@ struct DocState {
 	/* workflow (WFHandler) */
 	std::map<std::u16string, VARIANT> temp;
 	int wfflags = 0;
+	std::string wfstep; std::u16string wfobject;      /* the step running and its object (WorkflowInfo, iproplus_image.cpp) */
 	std::vector<WFInput> inputs;
 	std::vector<int> wfpages;                         /* pages of the document added to the workflow */
 	std::vector<std::pair<std::u16string, std::u16string>> outputs;
@@ -130,6 +131,7 @@ typedef std::shared_ptr<DocState> DocRef;
 struct PageObj { DocRef doc; PageRef page; };
 HR doc_new(void **out);                               /* Documents.Add */
 HR page_obj(const DocRef &d, int index, void **out);
+void wf_report(const DocRef &d, void *handler, HR error);   /* WorkflowInfo event of a failed workflow (iproplus_image.cpp) */
 HR doc_obj(const DocRef &d, void **out);
 std::vector<kst::Page *> raw_pages(const DocState &d, const std::vector<int> &which);   /* all when empty */
 /* the workflow flags (CWFF_*) of CreateWF's type: an IWFTYPE value or flags */
@@ -142,6 +144,7 @@ HR scan_into(const DocRef &d, const std::u16string &scanner, int pos, std::vecto
 HR run_wf_file(const DocRef &d);
 HR mark_text(const DocRef &d, const std::vector<PageRef> &pages);
 HR save_opd(const DocRef &d);
+void user_check(const DocRef &d, kst::Page *p);      /* the Check event's user-written check of a recognised page (iproplus_settings.cpp) */
 HR convert(const DocRef &d, const std::vector<int> &which, const std::u16string &file, const std::u16string &converter);
 
 } /* namespace ipro */

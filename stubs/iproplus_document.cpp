@@ -131,9 +131,17 @@ DocRef doc_of(void *self) { return ref<DocState>(self); }
 
 std::vector<int> pages_of(const DocState &d, const VARIANT &v)
 {
-	/* RUNPAGE values (-1 all? see below) or a page index or a list of them; empty: every page */
+	/* a RUNPAGE value (RP_ALL 0, RP_SELECT 1, RP_ACTIVE 2, RP_RECOGNIZED 3, RP_UNRECOGNIZED 4; what every caller passes)
+	   or a list of page indices; empty: every page */
 	std::vector<int> r;
 	if (v_empty(v)) return r;
+	if (!(v.vt & VT_ARRAY)) {
+		int rp = v_int(v);
+		for (int i = 0; i < (int)d.pages.size(); i++)
+			if ((rp == 2 && i == d.active) || (rp == 3 && d.pages[i]->p->recognized) || (rp == 4 && !d.pages[i]->p->recognized)) r.push_back(i);
+		if (rp == 1 && d.active >= 0) r.push_back(d.active);   /* RP_SELECT: the active page is the selected one */
+		return rp == 0 ? std::vector<int>() : r;
+	}
 	for (int i : v_ints(v)) {
 		if (i == -1) { if (d.active >= 0) r.push_back(d.active); }   /* the active page */
 		else if (i == -2) return std::vector<int>();                   /* every page */
@@ -174,8 +182,10 @@ HR d_recognize(void *self, VARIANT pages)
 {
 	KLOCK;
 	DocRef d = doc_of(self);
-	for (kst::Page *p : raw_pages(*d, pages_of(*d, pages)))
+	for (kst::Page *p : raw_pages(*d, pages_of(*d, pages))) {
 		if (RECERR r = kst::recognize(d->sid, p, u""); r & 0x80000000u) return (HR)r;
+		user_check(d, p);
+	}
 	return S_OK;
 }
 
@@ -271,7 +281,13 @@ SLOT(Pages, 9, ps_count);
 /* ---- Page ---- */
 kst::Page *pg(void *self) { return st<PageObj>(self).page->p; }
 HR p_recognized(void *self, VBOOL *v) { KLOCK; *v = vb(pg(self)->recognized); return S_OK; }
-HR p_recognize(void *self) { KLOCK; return hr(kst::recognize(st<PageObj>(self).doc->sid, pg(self), u"")); }
+HR p_recognize(void *self)
+{
+	KLOCK;
+	RECERR r = kst::recognize(st<PageObj>(self).doc->sid, pg(self), u"");
+	if (!(r & 0x80000000u)) user_check(st<PageObj>(self).doc, pg(self));
+	return hr(r);
+}
 HR p_locatezones(void *self, int32_t)
 {
 	KLOCK;
@@ -357,6 +373,7 @@ HR w_start(void *self, int16_t sync, int32_t mode, void **procInfo)
 {
 	(void)sync; (void)mode;
 	HR r = wf_run(doc_of(self));
+	if (r < 0) wf_report(doc_of(self), self, r);
 	if (procInfo) give(procInfo, "WFProcInfo", doc_of(self));
 	return r;
 }
@@ -389,7 +406,7 @@ int wf_flags(int type)
 	case 2: return CWFF_SCANIMAGE;                                    /* IWFT_SCANIMAGE */
 	case 3: return CWFF_LOADOPD;
 	case 4: return CWFF_SAVEOPD;
-	case 5: return rec;                                               /* IWFT_RECOGNIZE */
+	case 5: return rec | CWFF_EXPORTDOC;                              /* IWFT_RECOGNIZE (exports to the outputs it was given) */
 	case 6: return CWFF_PROOFREAD;
 	case 7: return CWFF_EXPORTDOC;
 	case 8: return CWFF_PREPROCIMG;
@@ -415,12 +432,14 @@ std::u16string temp_str(const DocState &d, const char16_t *name)
 HR wf_run(const DocRef &d)
 {
 	KLOCK;
+	d->wfstep.clear(); d->wfobject.clear();   /* the step running and its object, for WorkflowInfo (iproplus_image.cpp) */
 	if (!d->wfFile.empty()) return run_wf_file(d);   /* a workflow of LoadWF (iproplus_workflow.cpp) */
 	int f = d->wfflags;
 	std::vector<int> work = d->wfpages;
 	if (f & (CWFF_LOADIMG | CWFF_SCANIMAGE | CWFF_LOADOPD)) work.clear();
 	if (f & CWFF_LOADOPD)
 		for (const WFInput &in : d->inputs) {
+			d->wfstep = "Load document"; d->wfobject = in.file;
 			size_t before = d->pages.size();
 			HDOC h = nullptr;
 			if (RECERR r = RecOpenDocW(d->sid, in.file.c_str(), &h); r & 0x80000000u) return (HR)r;
@@ -438,6 +457,7 @@ HR wf_run(const DocRef &d)
 		}
 	if (f & CWFF_LOADIMG)
 		for (const WFInput &in : d->inputs) {
+			d->wfstep = "Load image"; d->wfobject = in.file;
 			std::string file = kst::u8(in.file);
 			std::vector<int> idx = in.pages;
 			if (idx.empty()) {
@@ -451,6 +471,7 @@ HR wf_run(const DocRef &d)
 				work.push_back((int)d->pages.size() - 1);
 			}
 		}
+	d->wfstep = "Scan image"; d->wfobject.clear();
 	if (f & CWFF_SCANIMAGE)   /* the scanner of SP_SCI_SCANNERNAME (iproplus_scan.cpp) */
 		if (HR r = scan_into(d, temp_str(*d, u"sscSCNAME"), -1, work)) return r;
 	if (!work.empty()) d->active = work.front();
@@ -459,9 +480,11 @@ HR wf_run(const DocRef &d)
 	std::vector<PageRef> boxes;
 	for (int i : work.empty() ? std::vector<int>() : work) boxes.push_back(d->pages[i]);
 	if (work.empty()) boxes = d->pages;
+	d->wfstep = "Preprocess image"; d->wfobject.clear();
 	if (f & CWFF_PREPROCIMG)
 		for (kst::Page *p : pages)
 			if (RECERR r = kst::preprocess(d->sid, p); r & 0x80000000u) return (HR)r;
+	d->wfstep = "Zone image";
 	if (f & CWFF_ZONEIMG) {
 		std::u16string zones = temp_str(*d, u"atmZoneTemplateFile");   /* WFStepParameters.SP_ATM_TEMPFILENAME */
 		for (PageRef &b : boxes) {   /* the zone file's zones as the page's user zones, else auto-zoning */
@@ -469,14 +492,20 @@ HR wf_run(const DocRef &d)
 			if (r & 0x80000000u) return (HR)r;
 		}
 	}
+	d->wfstep = "Recognize";
 	if (f & CWFF_RECOGNIZE)
-		for (kst::Page *p : pages)
+		for (kst::Page *p : pages) {
 			if (RECERR r = kst::recognize(d->sid, p, u""); r & 0x80000000u) return (HR)r;
+			user_check(d, p);
+		}
+	d->wfstep = "Mark text";
 	if (f & CWFF_MARKTEXT)   /* text marking and redaction, saving the .opd (iproplus_workflow.cpp) */
 		if (HR r = mark_text(d, boxes)) return r;
+	d->wfstep = "Export document";
 	if (f & CWFF_EXPORTDOC)
 		for (auto &o : d->outputs)
 			if (HR r = convert(d, work, o.first, o.second)) return r;
+	d->wfstep = "Save document";
 	if (f & CWFF_SAVEOPD)
 		if (HR r = save_opd(d)) return r;
 	return S_OK;
