@@ -129,6 +129,9 @@ struct DocState {
 };
 typedef std::shared_ptr<DocState> DocRef;
 struct PageObj { DocRef doc; PageRef page; };
+/* a user zone (user) or OCR zone of a page, or (index -1) their collection (iproplus_recog.cpp; table cells in iproplus_settings.cpp) */
+struct ZoneRef { DocRef doc; PageRef page; bool user; int index; };
+inline std::vector<kst::Zone> &zones_of(const ZoneRef &z) { return z.user ? z.page->p->user : z.page->p->ocr; }
 HR doc_new(void **out);                               /* Documents.Add */
 HR page_obj(const DocRef &d, int index, void **out);
 void wf_report(const DocRef &d, void *handler, HR error);   /* WorkflowInfo event of a failed workflow (iproplus_image.cpp) */

@@ -1,9 +1,9 @@
 /*
  * iproplus_image.cpp -- stand-in for IproPlus.dll (see iproplus.h): images. The Image of a page and the image calls
- * of Page and Document (GetImage, SaveImage, SaveImageArea, ImagePreprocess, SaveImages, LoadBitmap), ImageInfo (also
- * created by its CLSID), the engine's ImageFiles with their ImageFile objects, the MemoryBitmaps with their
- * MemoryBitmap objects, and the WorkflowInfo event of a failed workflow (WFInfoTag, WFStep, WFObject). NOT the maker's
- * engine: the work is leptonica's, through the engine stand-in core (kernelapi).
+ * of Page and Document (GetImage, SaveImage, SaveImageArea, ImagePreprocess, LoadBitmap; SaveImages is
+ * iproplus_scan.cpp's), ImageInfo (also created by its CLSID), the engine's ImageFiles with their ImageFile objects,
+ * the MemoryBitmaps with their MemoryBitmap objects, and the WorkflowInfo event of a failed workflow (WFInfoTag,
+ * WFStep, WFObject). NOT the maker's engine: the work is leptonica's, through the engine stand-in core (kernelapi).
  *
  * An ImageFile is a file on disk: each operation reads the pages it needs and writes the file back (only TIFF files
  * are changed in place, as with the engine; a TIFF page is written G4 if black and white, LZW otherwise). A memory
@@ -261,34 +261,6 @@ HR d_loadbitmap(void *self, void *bitmap, int32_t pos, void **page)
 	return page ? page_obj(d, pos, page) : S_OK;
 }
 
-/* SaveImages(file, format, multiPage, range, numberingBase, numberingDigits, image): the pages (all, or the indices of
-   range) in one file, or one file each named <file's name><number><extension> */
-HR d_saveimages(void *self, BSTR file, int32_t format, VARIANT multi, VARIANT range, VARIANT base, VARIANT digits, VARIANT image)
-{
-	KLOCK;
-	DocState &d = st<DocState>(self);
-	std::vector<int> which = v_ints(range);
-	if (which.empty())
-		for (int i = 0; i < (int)d.pages.size(); i++) which.push_back(i);
-	if (which.empty()) return (HR)kst::fail(rc::PAGE_NOTFOUND_ERR, 0, "the document has no pages");
-	std::u16string name = ws(file), ext;
-	size_t dot = name.rfind(u'.'), slash = name.rfind(u'/');
-	if (dot != std::u16string::npos && (slash == std::u16string::npos || dot > slash)) { ext = name.substr(dot); name.resize(dot); }
-	bool one = v_empty(multi) || v_int(multi) != 0;
-	int ii = v_empty(image) ? kst::II_CURRENT : v_int(image), n0 = v_empty(base) ? 1 : v_int(base), nd = v_empty(digits) ? 3 : v_int(digits);
-	for (size_t k = 0; k < which.size(); k++) {
-		if (which[k] < 0 || which[k] >= (int)d.pages.size()) return (HR)kst::fail(rc::PAGE_NOTFOUND_ERR, which[k], "no page " + std::to_string(which[k]));
-		std::u16string f = ws(file);
-		if (!one) {
-			std::string num = std::to_string(n0 + (int)k);
-			while ((int)num.size() < nd) num = "0" + num;
-			f = name + kst::u16(num) + ext;
-		}
-		if (RECERR r = kRecSaveImgFW(d.sid, f.c_str(), format, d.pages[which[k]]->handle(), ii, one && k > 0); r & 0x80000000u) return (HR)r;
-	}
-	return S_OK;
-}
-
 /* ImagePreprocess(pages): the pages (all when empty) preprocessed with the document's settings */
 HR d_preprocess(void *self, VARIANT pages)
 {
@@ -300,7 +272,6 @@ HR d_preprocess(void *self, VARIANT pages)
 	return S_OK;
 }
 SLOT(Document, 115, d_loadbitmap);
-SLOT(Document, 116, d_saveimages);
 SLOT(Document, 117, d_preprocess);
 
 /* ---- ImageFiles, ImageFile ---- */

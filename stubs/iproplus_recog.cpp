@@ -10,9 +10,9 @@
  *    letters has a confidence under 60 (of 100); the full recognition time is preprocessing + decomposition +
  *    recognition.
  *  - Characters/Character (Page.Characters) and Page.CharacterArray (a SAFEARRAY of the wrapper's
- *    NativeIPROCHARACTER, 88 bytes): the page's letters as IPRO characters: a space is not a character but the
- *    SpaceCount of the character after it; after the last letter of each line comes a line break character
- *    (code '\r', Data CH_TYPE_FRESH_LINE).
+ *    NativeIPROCHARACTER, 88 bytes): the page's letters as IPRO characters, spaces included (so SpaceCount, the
+ *    spaces before a character that are not characters themselves, is 0); between two lines (or zones) comes a line
+ *    break character (code '\r', Data CH_TYPE_FRESH_LINE), so that the text of a zone or cell ends with its letters.
  *  - UserZones/UserZone (the page's user zones; Page.LocateZones makes the located zones the user zones) and
  *    OCRZones/OCRZone (the zones of the last layout analysis or recognition). The checking flags of a zone
  *    (IgnoreCase ... CorrectProperNames) are bits of its ZONE.chk_control above the CHK_* flags (ZC_* below).
@@ -250,23 +250,23 @@ const uint32_t RR_DICTIONARY_WORD = 0x40000000u;
 std::vector<IproChar> ipro_chars(const kst::Page *p, int zone, int cell)
 {
 	std::vector<IproChar> r;
-	int spaces = 0, lang = p->langs.empty() ? 0 : p->langs[0];
+	int lang = p->langs.empty() ? 0 : p->langs[0];
+	bool fresh = false;
 	for (size_t i = 0; i < p->letters.size(); i++) {
 		const LETTER &l = p->letters[i];
 		if ((zone >= 0 && l.zone != zone) || (cell >= 0 && l.cellNum != cell)) continue;
-		if (l.code == u' ') { spaces++; continue; }
+		if (fresh) {
+			IproChar b = r.back();
+			b.left += b.width; b.width = 0; b.code = u'\r'; b.data = CH_TYPE_FRESH_LINE; b.confidence = 100;
+			r.push_back(b);
+		}
 		IproChar c = {};
 		c.left = l.left; c.top = l.top; c.width = l.width; c.height = l.height; c.code = l.code;
 		c.baseLine = l.top + l.height; c.confidence = p->conf[i]; c.fontSize = l.height * 72 / std::max(1, p->dpiy);
-		c.language = c.language2 = lang; c.backColor = 0xFFFFFF; c.spaceCount = spaces;
+		c.language = c.language2 = lang; c.backColor = 0xFFFFFF;
 		c.certainWord = vb(l.info & RR_DICTIONARY_WORD);
 		r.push_back(c);
-		spaces = 0;
-		if (l.makeup & R_ENDOFLINE) {
-			IproChar b = c;
-			b.left = l.left + l.width; b.width = 0; b.code = u'\r'; b.data = CH_TYPE_FRESH_LINE; b.spaceCount = 0; b.confidence = 100;
-			r.push_back(b);
-		}
+		fresh = l.makeup & (R_ENDOFLINE | R_ENDOFZONE);
 	}
 	return r;
 }
@@ -338,8 +338,6 @@ SLOT(Character, 26, ch_spaceinfo);
 /* ---- zones: UserZones/UserZone over the page's user zones, OCRZones/OCRZone over its OCR zones ---- */
 enum : uint32_t { ZC_IGNORECASE = 0x100, ZC_NOUSERDICT = 0x200, ZC_NOVERTDICT = 0x400, ZC_NOSPELLDICT = 0x800, ZC_NOCORRECTION = 0x1000,
 	ZC_NOUSERCHECK = 0x2000, ZC_IGNOREWHITESPACE = 0x4000, ZC_CHECKFULLLINES = 0x8000, ZC_INCLUDEPUNCT = 0x10000, ZC_PROPERNAMES = 0x20000 };
-struct ZoneRef { DocRef doc; PageRef page; bool user; int index; };
-std::vector<kst::Zone> &zones_of(const ZoneRef &z) { return z.user ? z.page->p->user : z.page->p->ocr; }
 HR zone_at(void *self, kst::Zone **out)
 {
 	ZoneRef &z = st<ZoneRef>(self);

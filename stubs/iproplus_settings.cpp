@@ -1,9 +1,8 @@
 /*
  * iproplus_settings.cpp -- stand-in for IproPlus.dll (see iproplus.h): the settings (SettingManager, SettingNode),
  * the checking subsystem (spell languages, Document.Correction, user dictionaries through UDManager, UDSections,
- * UDSection, UDItems, UDItem, the user-written check of the Document's Check event), the recognition languages and
- * the bar code types. NOT the maker's engine: the work is the engine stand-in core's (kRecSetting*, kRec*UD,
- * kRecGetLanguages, Kernel.BarTypes).
+ * UDSection, UDItems, UDItem, the user-written check of the Document's Check event) and the bar code types. NOT the
+ * maker's engine: the work is the engine stand-in core's (kRecSetting*, kRec*UD, Kernel.BarTypes).
  *
  * A SettingManager is a view of a settings collection of the kernel: the Engine's is the global collection (0), a
  * Document's the document's collection; Clone makes a new collection holding a copy of every value. Its nodes are the
@@ -22,11 +21,8 @@
  * zone (page index, zone index, the word); a word they answer CR_IF_NOT_CORRECT is rejected when Document.Correction
  * is on: its letters become the rejection symbol (Kernel.Chr.Rejected) with confidence 0.
  *
- * Also here, for samples 29-42 until the recognition and image parts of the stand-in are merged (their classes are
- * named with "_s" here so that each file's objects keep their own vtables): a page's user and OCR zones, its
- * characters (Characters, CharacterArray: the letters, and between two lines a line-break character '\r'),
- * Page.GetImage/Image.ImageInfo, the table cells of a zone, the form templates of a page (embedded in the document as
- * the user dictionaries are) and Document.AutoZoning_Table.
+ * Also here: the table cells of a user or OCR zone (the zones are iproplus_recog.cpp's), the form templates of a page
+ * (embedded in the document as the user dictionaries are) and Document.AutoZoning_Table.
  */
 #include "iproplus.h"
 #include <cstring>
@@ -421,59 +417,6 @@ HR d_getcorrection(void *self, VBOOL *v) { KLOCK; *v = vb(kst::sint(st<DocState>
 SLOT(Document, 82, d_setcorrection);
 SLOT(Document, 83, d_getcorrection);
 
-/* ---- recognition languages of a collection (Kernel.Languages; item i is LANGUAGES i) ---- */
-struct LangState { int sid; int lang; };
-Coll langs_coll(int sid)
-{
-	return Coll{ [] { return kst::LANG_COUNT; },
-		[sid](int i, void **out) -> HR {
-			if (i < 0 || i >= kst::LANG_COUNT) return DISP_E_BADINDEX;
-			return give(out, "RecognitionLanguage_s", std::make_shared<LangState>(LangState{ sid, i }));
-		} };
-}
-HR langs_all(int sid, int on)
-{
-	KLOCK;
-	std::vector<int32_t> a(kst::LANG_COUNT, on);
-	return hr(kRecSetLanguages(sid, a.data()));
-}
-HR e_langs(void *, void **out) { if (HR r = engine_check()) return r; return give(out, "RecognitionLanguages_s", std::make_shared<int>(engine_sid())); }
-HR d_langs(void *self, void **out) { return give(out, "RecognitionLanguages_s", std::make_shared<int>(st<DocState>(self).sid)); }
-HR rls_enum(void *self, void **out) { return new_enum(langs_coll(st<int>(self)), out); }
-HR rls_item(void *self, int32_t i, void **out) { return langs_coll(st<int>(self)).item(i, out); }
-HR rls_count(void *, int32_t *n) { *n = kst::LANG_COUNT; return S_OK; }
-HR rls_disableall(void *self) { return langs_all(st<int>(self), 0); }
-HR rls_enableall(void *self) { return langs_all(st<int>(self), 1); }
-HR rl_id(void *self, int32_t *id) { *id = st<LangState>(self).lang; return S_OK; }
-HR rl_setenabled(void *self, int16_t on)
-{
-	KLOCK;
-	LangState &l = st<LangState>(self);
-	std::vector<int32_t> a(kst::LANG_COUNT);
-	kRecGetLanguages(l.sid, a.data());
-	a[l.lang] = on != 0;
-	return hr(kRecSetLanguages(l.sid, a.data()));
-}
-HR rl_getenabled(void *self, VBOOL *on)
-{
-	KLOCK;
-	LangState &l = st<LangState>(self);
-	std::vector<int32_t> a(kst::LANG_COUNT);
-	kRecGetLanguages(l.sid, a.data());
-	*on = vb(a[l.lang] != 0);
-	return S_OK;
-}
-SLOT(Engine, 21, e_langs);
-SLOT(Document, 12, d_langs);
-SLOT(RecognitionLanguages_s, 7, rls_enum);
-SLOT(RecognitionLanguages_s, 8, rls_item);
-SLOT(RecognitionLanguages_s, 9, rls_count);
-SLOT(RecognitionLanguages_s, 12, rls_disableall);
-SLOT(RecognitionLanguages_s, 13, rls_enableall);
-SLOT(RecognitionLanguage_s, 7, rl_id);
-SLOT(RecognitionLanguage_s, 17, rl_setenabled);
-SLOT(RecognitionLanguage_s, 18, rl_getenabled);
-
 /* ---- user dictionaries ---- */
 struct UDState {
 	bool open = false;
@@ -665,227 +608,9 @@ SLOT(BarcodeType, 8, bt_name);
 SLOT(BarcodeType, 9, bt_getenabled);
 SLOT(BarcodeType, 10, bt_setenabled);
 
-/* ---- zones and characters of a page (the parts samples 33, 37, 39 and 42 use; until the recognition helper's
-   UserZones/OCRZones/Characters are on main): user zones are the page's kst::Page::user, OCR zones its ocr ---- */
+/* IPRORECT; the page of a Page object (its zones and characters are iproplus_recog.cpp's) */
 struct IRECT { int32_t top, left, width, height; };
-struct ZoneState { DocRef doc; PageRef page; bool ocr; int index; };
-
 PageObj &pobj(void *self) { return st<PageObj>(self); }
-std::vector<kst::Zone> &zones_of(const ZoneState &z) { return z.ocr ? z.page->p->ocr : z.page->p->user; }
-HR zone_obj(const PageObj &po, bool ocr, int i, void **out)
-{
-	KLOCK;
-	if (i < 0 || i >= (int)(ocr ? po.page->p->ocr : po.page->p->user).size()) return (HR)kst::fail(rc::ZONE_NOTFOUND_ERR, i, "no zone " + std::to_string(i));
-	return give(out, ocr ? "OCRZone_s" : "UserZone_s", std::make_shared<ZoneState>(ZoneState{ po.doc, po.page, ocr, i }));
-}
-Coll zones_coll(const PageObj &po, bool ocr)
-{
-	return Coll{ [po, ocr] { KLOCK; return (int)(ocr ? po.page->p->ocr : po.page->p->user).size(); },
-		[po, ocr](int i, void **out) { return zone_obj(po, ocr, i, out); } };
-}
-HR p_userzones(void *self, void **out) { return give(out, "UserZones_s", ref<PageObj>(self)); }
-HR p_ocrzones(void *self, void **out) { return give(out, "OCRZones_s", ref<PageObj>(self)); }
-HR uzs_enum(void *self, void **out) { return new_enum(zones_coll(pobj(self), false), out); }
-HR uzs_item(void *self, int32_t i, void **out) { return zone_obj(pobj(self), false, i, out); }
-HR uzs_count(void *self, int32_t *n) { *n = zones_coll(pobj(self), false).count(); return S_OK; }
-HR ozs_enum(void *self, void **out) { return new_enum(zones_coll(pobj(self), true), out); }
-HR ozs_item(void *self, int32_t i, void **out) { return zone_obj(pobj(self), true, i, out); }
-HR ozs_count(void *self, int32_t *n) { *n = zones_coll(pobj(self), true).count(); return S_OK; }
-/* UserZones.Add(type, index, out zone): a new zone (empty rectangle) before index (-1: after the last) */
-HR uzs_add(void *self, int32_t type, int32_t index, void **out)
-{
-	KLOCK;
-	auto &u = pobj(self).page->p->user;
-	if (index < 0 || index > (int)u.size()) index = (int)u.size();
-	kst::Zone z = {};
-	z.z.type = type;
-	z.z.filter = kst::FILTER_DEFAULT;
-	u.insert(u.begin() + index, z);
-	return zone_obj(pobj(self), false, index, out);
-}
-HR uzs_remove(void *self, VARIANT item)
-{
-	KLOCK;
-	auto &u = pobj(self).page->p->user;
-	int i = item.vt == VT_DISPATCH && item.punkVal ? st<ZoneState>(item.punkVal).index : v_int(item, -1);
-	if (i < 0 || i >= (int)u.size()) return (HR)kst::fail(rc::ZONE_NOTFOUND_ERR, i, "no zone " + std::to_string(i));
-	u.erase(u.begin() + i);
-	return S_OK;
-}
-HR uzs_removeall(void *self) { KLOCK; pobj(self).page->p->user.clear(); return S_OK; }
-SLOT(Page, 12, p_userzones);
-SLOT(Page, 13, p_ocrzones);
-SLOT(UserZones_s, 7, uzs_enum);
-SLOT(UserZones_s, 8, uzs_item);
-SLOT(UserZones_s, 9, uzs_count);
-SLOT(UserZones_s, 14, uzs_add);
-SLOT(UserZones_s, 15, uzs_remove);
-SLOT(UserZones_s, 16, uzs_removeall);
-SLOT(OCRZones_s, 7, ozs_enum);
-SLOT(OCRZones_s, 8, ozs_item);
-SLOT(OCRZones_s, 9, ozs_count);
-
-ZONE *zn(void *self)
-{
-	ZoneState &z = st<ZoneState>(self);
-	auto &v = zones_of(z);
-	return z.index < (int)v.size() ? &v[z.index].z : nullptr;
-}
-#define ZONE_OR_FAIL(z) KLOCK; ZONE *z = zn(self); if (!z) return (HR)kst::fail(rc::ZONE_NOTFOUND_ERR, 0, "the zone is gone")
-HR z_type(void *self, int32_t *v) { ZONE_OR_FAIL(z); *v = z->type; return S_OK; }
-HR z_settype(void *self, int32_t v) { ZONE_OR_FAIL(z); z->type = v; return S_OK; }
-HR z_rect(void *self, IRECT *r) { ZONE_OR_FAIL(z); *r = IRECT{ z->rectBBox.top, z->rectBBox.left, z->rectBBox.right - z->rectBBox.left, z->rectBBox.bottom - z->rectBBox.top }; return S_OK; }
-HR z_setrect(void *self, IRECT r) { ZONE_OR_FAIL(z); z->rectBBox = RECT{ r.left, r.top, r.left + r.width, r.top + r.height }; return S_OK; }
-HR z_module(void *self, int32_t *v) { ZONE_OR_FAIL(z); *v = z->rm; return S_OK; }
-HR z_setmodule(void *self, int32_t v) { ZONE_OR_FAIL(z); z->rm = v; return S_OK; }
-HR z_fm(void *self, int32_t *v) { ZONE_OR_FAIL(z); *v = z->fm; return S_OK; }
-HR z_setfm(void *self, int32_t v) { ZONE_OR_FAIL(z); z->fm = v; return S_OK; }
-HR z_filter(void *self, int32_t *v) { ZONE_OR_FAIL(z); *v = (int32_t)z->filter; return S_OK; }
-HR z_setfilter(void *self, int32_t v) { ZONE_OR_FAIL(z); z->filter = (uint32_t)v; return S_OK; }
-/* CheckFullLines: a flag of the zone's chk_control above the CHKCONTROL bits */
-const int32_t CHK_FULLLINES = 0x100;
-HR z_fulllines(void *self, VBOOL *v) { ZONE_OR_FAIL(z); *v = vb(z->chk_control & CHK_FULLLINES); return S_OK; }
-HR z_setfulllines(void *self, int16_t v) { ZONE_OR_FAIL(z); z->chk_control = (z->chk_control & ~CHK_FULLLINES) | (v ? CHK_FULLLINES : 0); return S_OK; }
-SLOT(UserZone_s, 9, z_type);
-SLOT(UserZone_s, 10, z_settype);
-SLOT(UserZone_s, 11, z_rect);
-SLOT(UserZone_s, 12, z_setrect);
-SLOT(UserZone_s, 17, z_module);
-SLOT(UserZone_s, 18, z_setmodule);
-SLOT(UserZone_s, 19, z_fm);
-SLOT(UserZone_s, 20, z_setfm);
-SLOT(UserZone_s, 21, z_filter);
-SLOT(UserZone_s, 22, z_setfilter);
-SLOT(UserZone_s, 39, z_fulllines);
-SLOT(UserZone_s, 40, z_setfulllines);
-SLOT(OCRZone_s, 9, z_type);
-SLOT(OCRZone_s, 10, z_rect);
-SLOT(OCRZone_s, 15, z_module);
-SLOT(OCRZone_s, 16, z_fm);
-SLOT(OCRZone_s, 17, z_filter);
-
-/* the characters of a page, of an OCR zone, of a cell of it: its letters, and between two lines a line-break
-   character ('\r', Data CH_TYPE_FRESH_LINE 1) */
-struct IproChar { LETTER l; int conf, data; };
-std::vector<IproChar> chars_of(const kst::Page *p, const VARIANT &zone, const VARIANT &cell)
-{
-	std::vector<IproChar> r;
-	const auto &ls = p->letters;
-	for (size_t i = 0; i < ls.size(); i++) {
-		if ((!v_empty(zone) && ls[i].zone != v_int(zone)) || (!v_empty(cell) && ls[i].cellNum != v_int(cell))) continue;
-		if (!r.empty() && (r.back().l.makeup & (R_ENDOFLINE | R_ENDOFZONE))) {
-			IproChar br = r.back();
-			br.l.code = u'\r';
-			br.data = 1;
-			r.push_back(br);
-		}
-		r.push_back(IproChar{ ls[i], p->conf[i], 0 });
-	}
-	return r;
-}
-struct CharsState { std::vector<IproChar> c; };
-HR p_characters(void *self, VARIANT zone, VARIANT cell, void **out)
-{
-	KLOCK;
-	return give(out, "Characters_s", std::make_shared<CharsState>(CharsState{ chars_of(pobj(self).page->p, zone, cell) }));
-}
-Coll chars_coll(const std::shared_ptr<CharsState> &c)
-{
-	return Coll{ [c] { return (int)c->c.size(); },
-		[c](int i, void **out) -> HR {
-			if (i < 0 || i >= (int)c->c.size()) return DISP_E_BADINDEX;
-			return give(out, "Character_s", std::make_shared<IproChar>(c->c[i]));
-		} };
-}
-HR cs_enum(void *self, void **out) { return new_enum(chars_coll(ref<CharsState>(self)), out); }
-HR cs_item(void *self, int32_t i, void **out) { return chars_coll(ref<CharsState>(self)).item(i, out); }
-HR cs_count(void *self, int32_t *n) { *n = (int)st<CharsState>(self).c.size(); return S_OK; }
-HR ch_left(void *self, int32_t *v) { *v = st<IproChar>(self).l.left; return S_OK; }
-HR ch_top(void *self, int32_t *v) { *v = st<IproChar>(self).l.top; return S_OK; }
-HR ch_width(void *self, int32_t *v) { *v = st<IproChar>(self).l.width; return S_OK; }
-HR ch_height(void *self, int32_t *v) { *v = st<IproChar>(self).l.height; return S_OK; }
-HR ch_code(void *self, int32_t *v) { *v = st<IproChar>(self).l.code; return S_OK; }
-HR ch_conf(void *self, int32_t *v) { *v = st<IproChar>(self).conf; return S_OK; }
-HR ch_data(void *self, int32_t *v) { *v = st<IproChar>(self).data; return S_OK; }
-HR ch_certain(void *self, VBOOL *v) { *v = vb(st<IproChar>(self).l.info & 0x40000000u); return S_OK; }   /* RR_DICTIONARY_WORD */
-/* GetSpaceInfo(count, type): the spaces are characters of their own here, so none stands before a character */
-HR ch_spaceinfo(void *, int32_t *count, int32_t *type) { *count = 0; *type = 0; return S_OK; }
-SLOT(Page, 18, p_characters);
-SLOT(Characters_s, 7, cs_enum);
-SLOT(Characters_s, 8, cs_item);
-SLOT(Characters_s, 9, cs_count);
-SLOT(Character_s, 7, ch_left);
-SLOT(Character_s, 8, ch_top);
-SLOT(Character_s, 9, ch_width);
-SLOT(Character_s, 10, ch_height);
-SLOT(Character_s, 12, ch_code);
-SLOT(Character_s, 13, ch_conf);
-SLOT(Character_s, 14, ch_certain);
-SLOT(Character_s, 17, ch_data);
-SLOT(Character_s, 26, ch_spaceinfo);
-
-/* Page.CharacterArray(zone, cell): a SAFEARRAY of NativeIPROCHARACTER records (88 bytes; the wrapper finds the
-   struct by the GUID of the record info) */
-struct NativeChar {
-	int32_t left, top, width, height, code, baseLine, confidence, fontSize, font, data, language, language2;
-	uint32_t foreColor, backColor;
-	int32_t spaceCount, spaceType;
-	void *guesses, *suggestions;
-	int16_t certainWord;
-	int32_t padding;
-};
-uint32_t ri_ref(void *) { return 1; }
-HR ri_qi(void *self, const void *, void **out) { *out = self; return S_OK; }
-HR ri_noop(void *, void *) { return S_OK; }
-HR ri_copy(void *, void *src, void *dst) { memcpy(dst, src, sizeof(NativeChar)); return S_OK; }
-HR ri_guid(void *, GUID_ *g) { *g = GUID_{ 0x5DB72206, 0xF009, 0x49A8, { 0x89, 0x07, 0x13, 0xF5, 0x44, 0x01, 0x0E, 0x28 } }; return S_OK; }
-HR ri_name(void *, BSTR *s) { *s = bstr(std::string("NativeIPROCHARACTER")); return S_OK; }
-HR ri_size(void *, uint32_t *n) { *n = sizeof(NativeChar); return S_OK; }
-void *g_riVtbl[] = { (void *)ri_qi, (void *)ri_ref, (void *)ri_ref, (void *)ri_noop, (void *)ri_noop, (void *)ri_copy, (void *)ri_guid, (void *)ri_name, (void *)ri_size };
-void *g_recordInfo = g_riVtbl;
-HR p_characterarray(void *self, VARIANT zone, VARIANT cell, SAFEARRAY **out)
-{
-	KLOCK;
-	std::vector<IproChar> c = chars_of(pobj(self).page->p, zone, cell);
-	SAFEARRAYBOUND b = { (uint32_t)c.size(), 0 };
-	*out = SafeArrayCreateEx(VT_RECORD, 1, &b, &g_recordInfo);
-	NativeChar *n = nullptr;
-	SafeArrayAccessData(*out, (void **)&n);
-	for (size_t i = 0; i < c.size(); i++) {
-		const LETTER &l = c[i].l;
-		int16_t certain = (l.info & 0x40000000u) ? -1 : 0;   /* RR_DICTIONARY_WORD: found by the checking */
-		n[i] = NativeChar{ l.left, l.top, l.width, l.height, l.code, l.top + l.height, c[i].conf, 0, 0, c[i].data, 0, 0, 0, 0xFFFFFF, 0, 0, nullptr, nullptr, certain, 0 };
-	}
-	SafeArrayUnaccessData(*out);
-	return S_OK;
-}
-SLOT(Page, 19, p_characterarray);
-
-/* ---- Page.GetImage and Image.ImageInfo (the parts samples 29 and 30 use; until the image helper's are on main) ---- */
-struct ImgInfo { int w, h, dpix, dpiy, bpl, bpp; };
-HR p_image(void *self, void **out) { return give(out, "Image_s", ref<PageObj>(self)); }
-HR i_info(void *self, int32_t ii, void **out)
-{
-	KLOCK;
-	PageObj &po = pobj(self);
-	IMG_INFO info = {};
-	if (RECERR r = kRecGetImgInfo(po.doc->sid, po.page->handle(), ii, &info)) return hr(r);
-	return give(out, "ImageInfo_s", std::make_shared<ImgInfo>(ImgInfo{ info.Size.cx, info.Size.cy, info.DPI.cx, info.DPI.cy, (int)info.BytesPerLine, info.BitsPerPixel }));
-}
-HR ii_w(void *self, int32_t *v) { *v = st<ImgInfo>(self).w; return S_OK; }
-HR ii_h(void *self, int32_t *v) { *v = st<ImgInfo>(self).h; return S_OK; }
-HR ii_dx(void *self, int32_t *v) { *v = st<ImgInfo>(self).dpix; return S_OK; }
-HR ii_dy(void *self, int32_t *v) { *v = st<ImgInfo>(self).dpiy; return S_OK; }
-HR ii_bpl(void *self, int32_t *v) { *v = st<ImgInfo>(self).bpl; return S_OK; }
-HR ii_bpp(void *self, int32_t *v) { *v = st<ImgInfo>(self).bpp; return S_OK; }
-SLOT(Page, 11, p_image);
-SLOT(Image_s, 7, i_info);
-SLOT(ImageInfo_s, 7, ii_w);
-SLOT(ImageInfo_s, 9, ii_h);
-SLOT(ImageInfo_s, 11, ii_dx);
-SLOT(ImageInfo_s, 13, ii_dy);
-SLOT(ImageInfo_s, 15, ii_bpl);
-SLOT(ImageInfo_s, 16, ii_bpp);
 
 /* ---- form templates of a page: CreateFormTemplate takes the page's zones (located first when it has none);
    SaveFormTemplate writes the kernel's form template file, embedded in the document (a file of the document in the
@@ -935,9 +660,9 @@ SLOT(Page, 36, p_createform);
 
 /* ---- table cells of a user or OCR zone: the grid of the zone's splitters (kRecLocateTable finds them), cells row
    by row; TableCell.Rect in image pixels (CM_IMAGE) or in the table's grid (CM_TABLE: column, row, 1, 1) ---- */
-struct CellState { ZoneState z; int cell; };
+struct CellState { ZoneRef z; int cell; };
 struct Grid { std::vector<int> xs, ys; };
-Grid grid_of(const ZoneState &zs)
+Grid grid_of(const ZoneRef &zs)
 {
 	Grid g;
 	auto &v = zones_of(zs);
@@ -954,16 +679,16 @@ Grid grid_of(const ZoneState &zs)
 	g.ys.push_back(r.bottom);
 	return g;
 }
-HR z_tablecells(void *self, void **out) { return give(out, "TableCells", std::make_shared<ZoneState>(st<ZoneState>(self))); }
+HR z_tablecells(void *self, void **out) { return give(out, "TableCells", std::make_shared<ZoneRef>(st<ZoneRef>(self))); }
 HR tc_locate(void *self)
 {
 	KLOCK;
-	ZoneState &z = st<ZoneState>(self);
-	if (!z.ocr) return hr(kRecLocateTable(z.doc->sid, z.page->handle(), z.index, 1));
+	ZoneRef &z = st<ZoneRef>(self);
+	if (z.user) return hr(kRecLocateTable(z.doc->sid, z.page->handle(), z.index, 1));
 	return S_OK;   /* an OCR zone's table was found by the recognition */
 }
-int columns(void *self) { return (int)grid_of(st<ZoneState>(self)).xs.size() - 1; }
-int rows(void *self) { return (int)grid_of(st<ZoneState>(self)).ys.size() - 1; }
+int columns(void *self) { return (int)grid_of(st<ZoneRef>(self)).xs.size() - 1; }
+int rows(void *self) { return (int)grid_of(st<ZoneRef>(self)).ys.size() - 1; }
 HR tc_count(void *self, int32_t *n) { KLOCK; *n = std::max(0, columns(self) * rows(self)); return S_OK; }
 HR tc_columns(void *self, int32_t *n) { KLOCK; *n = std::max(0, columns(self)); return S_OK; }
 HR tc_rows(void *self, int32_t *n) { KLOCK; *n = std::max(0, rows(self)); return S_OK; }
@@ -972,7 +697,7 @@ HR tc_item(void *self, int32_t i, void **out)
 {
 	KLOCK;
 	if (i < 0 || i >= columns(self) * rows(self)) return DISP_E_BADINDEX;
-	return give(out, "TableCell", std::make_shared<CellState>(CellState{ st<ZoneState>(self), i }));
+	return give(out, "TableCell", std::make_shared<CellState>(CellState{ st<ZoneRef>(self), i }));
 }
 HR cell_rect(void *self, int32_t mapping, IRECT *r)
 {
@@ -988,8 +713,8 @@ HR cell_rect(void *self, int32_t mapping, IRECT *r)
 	return S_OK;
 }
 HR cell_type(void *, int32_t *t) { *t = kst::WT_FLOW; return S_OK; }
-SLOT(UserZone_s, 45, z_tablecells);
-SLOT(OCRZone_s, 29, z_tablecells);
+SLOT(UserZone, 45, z_tablecells);
+SLOT(OCRZone, 29, z_tablecells);
 SLOT(TableCells, 8, tc_item);
 SLOT(TableCells, 9, tc_count);
 SLOT(TableCells, 12, tc_locate);

@@ -72,7 +72,7 @@ namespace Galtarix.OmniPageCSDK.Tests
         public void Sample12_ReadsTheRecognisedTextFromMemory()
         {
             var lines = ISAppRunner.Run(12);
-            Assert.Contains("Api > The beginning of the recognized text is: Thequickbrownfoxjump...", lines);
+            Assert.Contains("Api > The beginning of the recognized text is: The quick brown fox ...", lines);
             Assert.True(Value(lines, "Length of the text buffer:") > 300);
         }
 
