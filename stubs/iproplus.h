@@ -129,7 +129,8 @@ struct DocState {
 };
 typedef std::shared_ptr<DocState> DocRef;
 struct PageObj { DocRef doc; PageRef page; };
-/* a user zone (user) or OCR zone of a page, or (index -1) their collection (iproplus_recog.cpp; table cells in iproplus_settings.cpp) */
+/* a user zone (user) or OCR zone of a page, or (index -1) their collection (iproplus_recog.cpp; their table cells:
+   iproplus_settings.cpp) */
 struct ZoneRef { DocRef doc; PageRef page; bool user; int index; };
 inline std::vector<kst::Zone> &zones_of(const ZoneRef &z) { return z.user ? z.page->p->user : z.page->p->ocr; }
 HR doc_new(void **out);                               /* Documents.Add */
