@@ -218,16 +218,8 @@ namespace OCRScripting
          var permissions = new PermissionSet(PermissionState.None);
          permissions.AddPermission(new SecurityPermission(SecurityPermissionFlag.Execution));
          permissions.AddPermission(new ReflectionPermission(ReflectionPermissionFlag.MemberAccess));
-         var fulltrust = new StrongName[]
-         {
-            typeof(ScriptingJobItem).Assembly.Evidence.GetHostEvidence<StrongName>(),
-            typeof(Galtarix.OmniPageCSDK.IproPlus.Engine).Assembly.Evidence.GetHostEvidence<StrongName>(),
-            typeof(Galtarix.OmniPageCSDK.IproPlus.JobItem).Assembly.Evidence.GetHostEvidence<StrongName>(),
-            typeof(Galtarix.OmniPageCSDK.IproPlus.EngineMarshaler).Assembly.Evidence.GetHostEvidence<StrongName>(),
-            typeof(Galtarix.OmniPageCSDK.IproPlus.NativeMarshalers.NativeBstrMarshaler).Assembly.Evidence.GetHostEvidence<StrongName>(),
-            typeof(Galtarix.OmniPageCSDK.Objects.Engine).Assembly.Evidence.GetHostEvidence<StrongName>(),
-            typeof(Galtarix.OmniPageCSDK.CAPI.RecAPI).Assembly.Evidence.GetHostEvidence<StrongName>()
-         };
+         // Mono has neither Evidence.GetHostEvidence<T> nor sandbox permissions: no full-trust list there
+         var fulltrust = Type.GetType("Mono.Runtime") != null ? new StrongName[0] : FullTrust();
          AppDomain.CurrentDomain.AssemblyResolve += OnAssemblyResolve;
          var domain = AppDomain.CreateDomain("Sandbox", null, setup, permissions, fulltrust);
          ObjectHandle handle = Activator.CreateInstanceFrom(domain, typeof(ScriptingJobItem).Assembly.ManifestModule.FullyQualifiedName, typeof(ScriptingJobItem).FullName, false, BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { true }, null, null);
@@ -238,6 +230,21 @@ namespace OCRScripting
          scriptingjobitem.Progress += this.OnProgress;
          scriptingjobitem.NeedResult += this.OnNeedResult;
          scriptingjobitem.NeedParent += this.OnNeedParent;
+      }
+
+      [SecuritySafeCritical]
+      private static StrongName[] FullTrust()
+      {
+         return new StrongName[]
+         {
+            typeof(ScriptingJobItem).Assembly.Evidence.GetHostEvidence<StrongName>(),
+            typeof(Galtarix.OmniPageCSDK.IproPlus.Engine).Assembly.Evidence.GetHostEvidence<StrongName>(),
+            typeof(Galtarix.OmniPageCSDK.IproPlus.JobItem).Assembly.Evidence.GetHostEvidence<StrongName>(),
+            typeof(Galtarix.OmniPageCSDK.IproPlus.EngineMarshaler).Assembly.Evidence.GetHostEvidence<StrongName>(),
+            typeof(Galtarix.OmniPageCSDK.IproPlus.NativeMarshalers.NativeBstrMarshaler).Assembly.Evidence.GetHostEvidence<StrongName>(),
+            typeof(Galtarix.OmniPageCSDK.Objects.Engine).Assembly.Evidence.GetHostEvidence<StrongName>(),
+            typeof(Galtarix.OmniPageCSDK.CAPI.RecAPI).Assembly.Evidence.GetHostEvidence<StrongName>()
+         };
       }
 
       private Assembly OnAssemblyResolve(object sender, ResolveEventArgs args)
@@ -429,6 +436,8 @@ namespace OCRScripting
                compilerparameters.TempFiles.KeepFiles = true;
             }
             compilerparameters.CompilerOptions = @"/lib:""" + AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\') + @"""";
+            if (Directory.Exists(Path.Combine(RuntimeEnvironment.GetRuntimeDirectory(), "Facades"))) // Mono keeps netstandard.dll there
+               compilerparameters.CompilerOptions += @" /lib:""" + Path.Combine(RuntimeEnvironment.GetRuntimeDirectory(), "Facades") + @"""";
             compilerparameters.ReferencedAssemblies.Add(@"System.dll");
             compilerparameters.ReferencedAssemblies.Add(@"System.Core.dll");
             compilerparameters.ReferencedAssemblies.Add(@"System.Xml.dll");
