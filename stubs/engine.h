@@ -104,6 +104,8 @@ struct Page {
 	std::vector<Zone> formZones;
 	SIZE formSize = { 0, 0 };
 	bool hasForm = false;
+	std::string origin;                   /* the image file and its page that page_load read */
+	int originIndex = 0;
 };
 
 KINT Page *page_of(HPAGE h);                   /* NULL if h is not a live page */

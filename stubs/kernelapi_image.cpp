@@ -413,6 +413,8 @@ RECERR page_load(int sid, const std::string &file, int index, Page **out)
 	if (dy < 50) dy = dx;
 	pixSetResolution(img, dx, dy);
 	*out = page_new(img, dx, dy);
+	(*out)->origin = file;
+	(*out)->originIndex = index;
 	(*out)->stat.iReadingTime = (int)std::chrono::duration_cast<std::chrono::milliseconds>(std::chrono::steady_clock::now() - t0).count();
 	(void)sid;
 	return rc::REC_OK;

@@ -402,13 +402,13 @@ namespace OCRScripting
       [SecuritySafeCritical]
       public void Run(object Engine, object Document)
       {
-         document = Document;
-         engine = Engine;
+         document = FromDomain(Document);
+         engine = FromDomain(Engine);
          {
             var npq = scriptingjobitem;
             if (npq != null)
             {
-               npq.Run(Engine, Document);
+               npq.Run(ToDomain(Engine), ToDomain(Document));
                return;
             }
          }
@@ -516,6 +516,23 @@ namespace OCRScripting
             }
             OnDone();
          }
+      }
+
+      // Mono cannot hand a COM object to another application domain: the sandbox gets its IUnknown and makes its own
+      [SecuritySafeCritical]
+      private static object ToDomain(object obj)
+      {
+         return obj != null && Type.GetType("Mono.Runtime") != null ? (object)Marshal.GetIUnknownForObject(obj) : obj;
+      }
+
+      [SecuritySafeCritical]
+      private static object FromDomain(object obj)
+      {
+         if (!(obj is IntPtr))
+            return obj;
+         var com = Marshal.GetObjectForIUnknown((IntPtr)obj);
+         Marshal.Release((IntPtr)obj);
+         return com;
       }
 
       [SecuritySafeCritical]
