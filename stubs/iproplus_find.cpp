@@ -1,6 +1,7 @@
 /*
  * iproplus_find.cpp -- stand-in for IproPlus.dll (see iproplus.h): text search in a document (Document.GetFindText
- * and its SearchText object), the Image of a page (Page.GetImage) and where that image came from (Image.GetOrigin).
+ * and its SearchText object) and where the image of a page came from (Image.GetOrigin; the Image of a page is
+ * iproplus_image.cpp's, over the page's state).
  * NOT the maker's engine. The search is recapiplus's (RecFindTextFirst/Next, see recapiplus_text.cpp: a page's text
  * is its recognised letters, a line break after each line) over a copy of the document's pages taken when the search
  * starts, from page Page and position Position on, for a word or a list of words (WordList), with the FINDTEXTFLAGs.
@@ -126,8 +127,7 @@ HR s_text(void *self, FINDTEXTCONTEXT_ *ctx, BSTR *text)
 SLOT(SearchText, 7, s_next);
 SLOT(SearchText, 10, s_text);
 
-/* ---- Page.GetImage, Image.GetOrigin: the image of a page is the page's state seen through the Image class ---- */
-HR p_getimage(void *self, void **out) { return give(out, "Image", std::make_shared<PageObj>(st<PageObj>(self))); }
+/* ---- Image.GetOrigin ---- */
 HR i_getorigin(void *self, BSTR *source, int32_t *index)
 {
 	KLOCK;
@@ -136,7 +136,6 @@ HR i_getorigin(void *self, BSTR *source, int32_t *index)
 	*index = p->originIndex;
 	return S_OK;
 }
-SLOT(Page, 11, p_getimage);
 SLOT(Image, 25, i_getorigin);
 
 } /* namespace */

@@ -596,6 +596,7 @@ struct Converter { const char *name, *desc, *ext; };
 static const Converter k_converters[] = {
 	{ "Converters.Text.Text", "Text", "txt" },
 	{ "Converters.Text.TextWithLinebreaks", "Text with line breaks", "txt" },
+	{ "Converters.Text.UText", "Unicode text", "txt" },
 	{ "Converters.Text.FormattedTxt", "Formatted text", "txt" },
 	{ "Converters.Text.CSV", "Comma-separated values", "csv" },
 	{ "Converters.Text.RTF2000", "Rich Text Format (Word 2000)", "rtf" },
@@ -607,6 +608,7 @@ static const Converter k_converters[] = {
 	{ "Converters.Text.Html50Essay", "HTML 5, essay mode", "htm" },
 	{ "Converters.Text.XlsX", "Excel 2007 workbook (XLSX)", "xlsx" },
 	{ "Converters.Text.PDF", "PDF, text on the page image", "pdf" },
+	{ "Converters.Text.PDFEdited", "PDF with the text edits: words marked for redaction blacked out", "pdf" },
 };
 
 KINT void output_converter_names(std::vector<std::string> &names)
