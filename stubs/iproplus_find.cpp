@@ -137,5 +137,6 @@ HR i_getorigin(void *self, BSTR *source, int32_t *index)
 	return S_OK;
 }
 SLOT(Image, 25, i_getorigin);
+SLOT(Image_s, 25, i_getorigin);     /* iproplus_settings.cpp's Page.GetImage gives this class, over the same state */
 
 } /* namespace */
