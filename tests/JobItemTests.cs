@@ -36,7 +36,7 @@ namespace Galtarix.OmniPageCSDK.Tests
         public void CustomJobItemListsThePagesOfEachWord()
         {
             int rc = RunHost("Words.xml", "SAMPLEM.TIF", out string output, out string folder);
-            Assert.Equal(0, rc);
+            Assert.True(rc == 0, output);
             var words = XDocument.Load(Path.Combine(folder, "Words-response.xml")).Root.Element("JobResult").Element("Words").Elements("Word").ToList();
             Assert.Equal(new[] { "middle 1 1 1", "last 2 1 2", "page 0 3 0", "page 1 3 1", "page 2 3 2" },
                 words.Select(w => string.Join(" ", (string)w.Attribute("value"), (string)w.Attribute("pageindex"), (string)w.Attribute("count"), (string)w.Attribute("originindex"))));
@@ -47,7 +47,7 @@ namespace Galtarix.OmniPageCSDK.Tests
         public void ScriptingJobItemCompilesAndRunsAScriptedJobItem()
         {
             int rc = RunHost("TextToFile.xml", "SAMPLE1.TIF", out string output, out string folder);
-            Assert.Equal(0, rc);
+            Assert.True(rc == 0, output);
             string text = File.ReadAllText(Path.Combine(folder, "text.txt"));
             Assert.Contains("The quick brown fox jumps over the lazy dog.", text);
             XElement result = XDocument.Load(Path.Combine(folder, "TextToFile-response.xml")).Root.Element("JobResult");

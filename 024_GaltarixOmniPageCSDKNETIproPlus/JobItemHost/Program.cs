@@ -77,6 +77,7 @@ namespace JobItemHost
                 jobitem.CleanUp();
             else
                 ((OCRScripting.INativeOCRJobItem)item).CleanUp();
+            page.Dispose();
             document.Dispose();
             documents.Dispose();
             engine.Dispose();
