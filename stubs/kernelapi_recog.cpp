@@ -11,6 +11,7 @@
  *
  * Bar code zone (FM_BARCODE, FM_BARCODE2D or RM_BAR): zbar reads the zone with the bar code types of Kernel.BarTypes;
  * each code gives its characters as letters spread over the code, the BAR_TYPE in LETTER.info (RH_BARTYPE_MASK).
+ * With UPC_A on, an EAN-13 code with a leading 0 is a UPC-A code (its 12 digits), as readers report it.
  *
  * Table zone (WT_TABLE): its splitters are the ruling lines inside the zone (rows and columns more than half dark);
  * where there are none, the white gaps between the text lines and between columns wider than a sixth of an inch. The
@@ -140,7 +141,11 @@ static void recognize_barcode(int sid, Page *p, int zi)
 	zbar_image_scanner_t *scanner = zbar_image_scanner_create();
 	zbar_image_scanner_set_config(scanner, ZBAR_NONE, ZBAR_CFG_ENABLE, 0);
 	for (int i = 0; i < 41 && i < (int)ena.size(); i++)
-		if (ena[i] && k_zbar[i] != ZBAR_NONE) zbar_image_scanner_set_config(scanner, k_zbar[i], ZBAR_CFG_ENABLE, 1);
+		if (ena[i] && k_zbar[i] != ZBAR_NONE) {
+			zbar_image_scanner_set_config(scanner, k_zbar[i], ZBAR_CFG_ENABLE, 1);
+			/* zbar reads UPC-A as the EAN-13 codes with a leading 0: it needs EAN-13 on (other EAN-13 codes are left out below) */
+			if (k_zbar[i] == ZBAR_UPCA) zbar_image_scanner_set_config(scanner, ZBAR_EAN13, ZBAR_CFG_ENABLE, 1);
+		}
 	Box *box = boxCreate(r.left, r.top, r.right - r.left, r.bottom - r.top);
 	Pix *area = pixClipRectangle(p->cur, box, nullptr);
 	boxDestroy(&box);
@@ -161,9 +166,10 @@ static void recognize_barcode(int sid, Page *p, int zi)
 	for (const zbar_symbol_t *s = zbar_image_first_symbol(img); s; s = zbar_symbol_next(s)) {
 		std::u16string text = u16(std::string(zbar_symbol_get_data(s), zbar_symbol_get_data_length(s)));
 		if (text.empty()) continue;
-		int type = 0;
+		int type = -1;
 		zbar_symbol_type_t zt = zbar_symbol_get_type(s);
 		for (int i = 0; i < 41; i++) if (k_zbar[i] == zt && (i >= (int)ena.size() || ena[i])) { type = i; break; }
+		if (type < 0) continue;
 		int L = w, T = h, R = 0, B = 0;
 		for (unsigned i = 0; i < zbar_symbol_get_loc_size(s); i++) {
 			int x = zbar_symbol_get_loc_x(s, i), y = zbar_symbol_get_loc_y(s, i);

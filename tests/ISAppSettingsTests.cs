@@ -84,8 +84,8 @@ namespace Galtarix.OmniPageCSDK.Tests
         {
             var lines = ISAppRunner.Run(34);
             Assert.Contains("Loop> Bar code type \"C128\" is ENABLED.", lines);
-            /* it enables C39_EXT and UPC_A: MIXED.TIF holds a Code 128 and an EAN-13 code, so nothing is read */
-            Assert.Contains("Api > ** Recognized bar code :  **", lines);
+            /* it enables C39_EXT and UPC_A: of MIXED.TIF's Code 128 and EAN-13 0036000291452 only the latter is read, as UPC-A */
+            Assert.Contains("Api > ** Recognized bar code : 036000291452 **", lines);
         }
 
         [Fact]

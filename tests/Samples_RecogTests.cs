@@ -111,8 +111,8 @@ namespace Galtarix.OmniPageCSDK.Tests
         public void Sample035ReadsBothBarCodes()
         {
             RecordingLogger log = SampleRunner.Run(35, out string output);
-            Assert.Contains("** Recognized bar code : GALTARIX-0354006381333931 **", log.Api.ToString());
-            Assert.Contains("4006381333931", Text(output + "barcode.txt"));
+            Assert.Contains("** Recognized bar code : GALTARIX-0350036000291452 **", log.Api.ToString());
+            Assert.Contains("0036000291452", Text(output + "barcode.txt"));
         }
 
         [Fact]
