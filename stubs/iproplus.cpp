@@ -17,7 +17,7 @@ HR notimpl() { return E_NOTIMPL; }
 
 std::map<std::string, void **> &classes()
 {
-	static std::map<std::string, void **> m;
+	static std::map<std::string, void **> &m = *new std::map<std::string, void **>();   /* kept to the end: finalizers release objects late */
 	return m;
 }
 
@@ -41,9 +41,10 @@ void **table(const char *cls)
 
 /* events: the connection points of each object */
 struct Sink { std::string iid; uint32_t cookie; void *sink; };
-std::mutex g_evlock;
-std::map<void *, std::vector<Sink>> g_sinks;
-std::map<void *, std::vector<std::string>> g_evobjs;
+/* kept to the process's end (never destroyed): the wrapper's finalizers release objects after static destructors ran */
+std::mutex &g_evlock = *new std::mutex();
+std::map<void *, std::vector<Sink>> &g_sinks = *new std::map<void *, std::vector<Sink>>();
+std::map<void *, std::vector<std::string>> &g_evobjs = *new std::map<void *, std::vector<std::string>>();
 uint32_t g_cookie = 0;
 
 std::string guid_text(const GUID_ *g)
@@ -164,7 +165,7 @@ struct CFState { std::string clsid; };
 
 std::map<std::string, std::function<HR(void **)>> &creatable()
 {
-	static std::map<std::string, std::function<HR(void **)>> m;
+	static std::map<std::string, std::function<HR(void **)>> &m = *new std::map<std::string, std::function<HR(void **)>>();
 	return m;
 }
 
@@ -179,6 +180,10 @@ HR cf_create(void *self, void *outer, const GUID_ *, void **out)
 	return it->second(out);
 }
 }
+
+std::atomic<bool> exiting{ false };
+/* registered after the engine core's statics were made, so it runs before they are destroyed */
+static int reg_exit_ = atexit([] { exiting = true; });
 
 bool guid_is(const GUID_ *g, const char *text) { return g && upper(guid_text(g)) == upper(text); }
 

@@ -39,6 +39,9 @@ struct Obj {
 	const char *cls;
 };
 
+/* set when the process exits, before the engine core's statics are destroyed: objects that the wrapper's finalizers
+   release after that leave the engine state alone */
+extern std::atomic<bool> exiting;
 int reg(const char *cls, int slot, void *fn);                 /* puts fn in the class's slot */
 #define SLOT(C, n, fn) static int reg_##C##_##n##_ = ipro::reg(#C, n, (void *)(fn))
 Obj *make(const char *cls, std::shared_ptr<void> data);       /* a new object, reference count 1 */

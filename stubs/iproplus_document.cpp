@@ -21,6 +21,7 @@ namespace ipro {
 
 PageBox::~PageBox()
 {
+	if (exiting) return;
 	KLOCK;
 	if (h) kRecFreeImg(h);
 	else kst::page_free(p);
@@ -28,6 +29,7 @@ PageBox::~PageBox()
 
 DocState::~DocState()
 {
+	if (exiting) return;
 	KLOCK;
 	for (auto &t : temp) VariantClear(&t.second);
 	if (sid > 0) kRecDeleteSettingsCollection(sid);
