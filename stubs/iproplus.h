@@ -39,6 +39,9 @@ struct Obj {
 	const char *cls;
 };
 
+/* set when the process exits, before the engine core's statics are destroyed: objects that the wrapper's finalizers
+   release after that leave the engine state alone */
+extern std::atomic<bool> exiting;
 int reg(const char *cls, int slot, void *fn);                 /* puts fn in the class's slot */
 #define SLOT(C, n, fn) static int reg_##C##_##n##_ = ipro::reg(#C, n, (void *)(fn))
 Obj *make(const char *cls, std::shared_ptr<void> data);       /* a new object, reference count 1 */
@@ -129,6 +132,10 @@ struct DocState {
 };
 typedef std::shared_ptr<DocState> DocRef;
 struct PageObj { DocRef doc; PageRef page; };
+/* a user zone (user) or OCR zone of a page, or (index -1) their collection (iproplus_recog.cpp; their table cells:
+   iproplus_settings.cpp) */
+struct ZoneRef { DocRef doc; PageRef page; bool user; int index; };
+inline std::vector<kst::Zone> &zones_of(const ZoneRef &z) { return z.user ? z.page->p->user : z.page->p->ocr; }
 HR doc_new(void **out);                               /* Documents.Add */
 HR page_obj(const DocRef &d, int index, void **out);
 void wf_report(const DocRef &d, void *handler, HR error);   /* WorkflowInfo event of a failed workflow (iproplus_image.cpp) */
