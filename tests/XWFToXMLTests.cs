@@ -52,10 +52,11 @@ namespace Galtarix.OmniPageCSDK.Tests
             try
             {
                 XElement item = Convert("/s:" + Path.Combine(SampleRunner.Inputs, "XWFToXML.sts"));
-                XElement property = item.Element("Converter").Element("Properties").Elements("Property").Single();
+                XElement property = item.Element("Converter").Element("Properties").Elements("Property").Single(p => (string)p.Attribute("propertyname") == "FillableForm");
                 Assert.Equal(new[] { "FillableForm", "boolean", "True" }, property.Attributes().Select(a => a.Value));
-                XElement setting = item.Elements("Settings").Last().Elements("Setting").Single();
+                XElement setting = item.Elements("Settings").Last().Elements("Setting").Single(s => (string)s.Attribute("settingname") == "Kernel.Img.Thumbnail.BitsPerPixel");
                 Assert.Equal(new[] { "Kernel.Img.Thumbnail.BitsPerPixel", "integer", "8" }, setting.Attributes().Select(a => a.Value));
+                Assert.DoesNotContain(item.Elements("Settings").Last().Elements("Setting"), s => ((string)s.Attribute("settingname")).StartsWith("Converters"));
             }
             finally
             {
