@@ -97,5 +97,16 @@ namespace Galtarix.OmniPageCSDK.Tests
             Assert.DoesNotContain("Page one", rtf);
             Assert.DoesNotContain("Page three", rtf);
         }
+
+        [Fact]
+        public void OCRServer_SetLicense_WorksWithoutOneAndRefusesAKeyOrFile()
+        {
+            using (var server = new Galtarix.OmniPageCSDK.IproPlus.OCRServer.OCRServer())
+            {
+                server.SetLicense(null, null);
+                var e = Assert.Throws<System.Runtime.InteropServices.COMException>(() => server.SetLicense("licence.lcxz", "0123-4567"));
+                Assert.Equal(unchecked((int)0x8004C413), e.ErrorCode);   /* API_LICENSE_ERR */
+            }
+        }
     }
 }
