@@ -292,18 +292,16 @@ std::vector<int> v_ints(const VARIANT &v) { return v_array<int>(v, [](const VARI
 
 void v_set_int(VARIANT *v, int i) { memset(v, 0, sizeof *v); v->vt = VT_I4; v->lVal = i; }
 void v_set_str(VARIANT *v, const std::u16string &s) { memset(v, 0, sizeof *v); v->vt = VT_BSTR; v->bstrVal = bstr(s); }
-void v_set_obj(VARIANT *v, void *obj) { memset(v, 0, sizeof *v); v->vt = VT_DISPATCH; v->punkVal = obj; }
 
 VARIANT v_copy(const VARIANT &v)
 {
 	VARIANT r = v;
 	if (v.vt == VT_BSTR) r.bstrVal = bstr(ws(v.bstrVal));
-	else if (v.vt & VT_ARRAY) {   /* kept as a list of strings or integers */
+	else if (v.vt & VT_ARRAY) {   /* kept as its items, one a line */
 		std::vector<std::u16string> s = v_strs(v);
 		std::u16string joined;
 		for (auto &x : s) joined += x + u"\n";
 		v_set_str(&r, joined);
-		r.wReserved1 = 1;   /* marks a list */
 	}
 	else if ((v.vt == VT_DISPATCH || v.vt == VT_UNKNOWN) && v.punkVal) addref(v.punkVal);
 	return r;

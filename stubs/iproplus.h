@@ -75,7 +75,6 @@ std::vector<std::u16string> v_strs(const VARIANT &v);        /* a string or an a
 std::vector<int> v_ints(const VARIANT &v);                    /* an integer or an array of integers */
 void v_set_int(VARIANT *v, int i);
 void v_set_str(VARIANT *v, const std::u16string &s);
-void v_set_obj(VARIANT *v, void *obj);                        /* takes the reference */
 VARIANT v_copy(const VARIANT &v);
 
 /* a collection: its count and its items; Get_NewEnum gives an IEnumVARIANT over them */
@@ -151,6 +150,10 @@ HR scan_into(const DocRef &d, const std::u16string &scanner, int pos, std::vecto
 HR run_wf_file(const DocRef &d);
 HR mark_text(const DocRef &d, const std::vector<PageRef> &pages);
 HR save_opd(const DocRef &d);
+/* the value (index -1: the whole value) or the default of a setting of collection sid as a VARIANT (iproplus_settings.cpp) */
+HR get_value(int sid, HSETTING h, int index, bool def, VARIANT *out);
+HR open_doc(DocState &d, const std::u16string &file);          /* .opd files (recapiplus's document file) */
+HR save_doc(DocState &d, const std::u16string &file);
 void user_check(const DocRef &d, kst::Page *p);      /* the Check event's user-written check of a recognised page (iproplus_settings.cpp) */
 HR convert(const DocRef &d, const std::vector<int> &which, const std::u16string &file, const std::u16string &converter);
 

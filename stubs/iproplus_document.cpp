@@ -65,6 +65,40 @@ HR convert(const DocRef &d, const std::vector<int> &which, const std::u16string 
 	return hr(r);
 }
 
+/* the pages of recapiplus's document file (.opd) appended to the document, which takes its name */
+HR open_doc(DocState &d, const std::u16string &file)
+{
+	KLOCK;
+	HDOC h = nullptr;
+	if (RECERR r = RecOpenDocW(d.sid, file.c_str(), &h); r & 0x80000000u) return (HR)r;
+	int32_t n = 0;
+	RecGetPageCount(d.sid, h, &n);
+	for (int i = 0; i < n; i++) {
+		HPAGE hp = nullptr;
+		RecGetPage(d.sid, h, i, &hp);
+		d.pages.push_back(std::make_shared<PageBox>(kst::page_copy(kst::page_of(hp))));
+		kRecFreeImg(hp);
+	}
+	RecCloseDoc(d.sid, h);
+	d.file = file;
+	return S_OK;
+}
+
+/* the document's pages written to a document file (.opd), whose name the document takes */
+HR save_doc(DocState &d, const std::u16string &file)
+{
+	KLOCK;
+	HDOC h = nullptr;
+	if (RECERR r = RecCreateDocW(d.sid, u"", &h, 0); r & 0x80000000u) return (HR)r;
+	RECERR r = rc::REC_OK;
+	for (auto &p : d.pages)
+		if (!(r & 0x80000000u)) r = RecInsertPage(d.sid, h, p->handle(), -1);
+	if (!(r & 0x80000000u)) r = RecSaveDocW(d.sid, h, file.c_str());
+	RecCloseDoc(d.sid, h);
+	if (!(r & 0x80000000u)) d.file = file;
+	return hr(r);
+}
+
 } /* namespace ipro */
 
 namespace {
@@ -221,33 +255,10 @@ HR d_open(void *self, BSTR file)
 {
 	KLOCK;
 	DocRef d = doc_of(self);
-	HDOC h = nullptr;
-	if (RECERR r = RecOpenDocW(d->sid, ws(file).c_str(), &h); r & 0x80000000u) return (HR)r;
-	int32_t n = 0;
-	RecGetPageCount(d->sid, h, &n);
 	d->pages.clear();
-	for (int i = 0; i < n; i++) {
-		HPAGE hp = nullptr;
-		RecGetPage(d->sid, h, i, &hp);
-		d->pages.push_back(std::make_shared<PageBox>(kst::page_copy(kst::page_of(hp))));
-		kRecFreeImg(hp);
-	}
-	RecCloseDoc(d->sid, h);
-	d->file = ws(file);
-	d->active = n > 0 ? 0 : -1;
-	return S_OK;
-}
-
-HR save_doc(DocState &d, const std::u16string &file)
-{
-	KLOCK;
-	HDOC h = nullptr;
-	if (RECERR r = RecCreateDocW(d.sid, u"", &h, 0); r & 0x80000000u) return (HR)r;
-	for (auto &p : d.pages) RecInsertPage(d.sid, h, p->handle(), -1);
-	RECERR r = RecSaveDocW(d.sid, h, file.c_str());
-	RecCloseDoc(d.sid, h);
-	if (!(r & 0x80000000u)) d.file = file;
-	return hr(r);
+	HR r = open_doc(*d, ws(file));
+	d->active = d->pages.empty() ? -1 : 0;
+	return r;
 }
 
 HR d_save(void *self, VARIANT name)
@@ -283,13 +294,6 @@ SLOT(Pages, 9, ps_count);
 /* ---- Page ---- */
 kst::Page *pg(void *self) { return st<PageObj>(self).page->p; }
 HR p_recognized(void *self, VBOOL *v) { KLOCK; *v = vb(pg(self)->recognized); return S_OK; }
-HR p_recognize(void *self)
-{
-	KLOCK;
-	RECERR r = kst::recognize(st<PageObj>(self).doc->sid, pg(self), u"");
-	if (!(r & 0x80000000u)) user_check(st<PageObj>(self).doc, pg(self));
-	return hr(r);
-}
 HR p_locatezones(void *self, int32_t)
 {
 	KLOCK;
@@ -299,10 +303,8 @@ HR p_locatezones(void *self, int32_t)
 }
 SLOT(Page, 10, p_recognized);
 SLOT(Page, 35, p_locatezones);
-SLOT(Page, 37, p_recognize);
 
 /* ---- WFHandler ---- */
-HR w_running(void *, VBOOL *v) { *v = 0; return S_OK; }
 HR w_settemp(void *self, BSTR name, VARIANT value, int16_t force)
 {
 	(void)force;
@@ -379,7 +381,6 @@ HR w_start(void *self, int16_t sync, int32_t mode, void **procInfo)
 	if (procInfo) give(procInfo, "WFProcInfo", doc_of(self));
 	return r;
 }
-SLOT(WFHandler, 7, w_running);
 SLOT(WFHandler, 12, w_settemp);
 SLOT(WFHandler, 13, w_gettemp);
 SLOT(WFHandler, 14, w_cleartemp);
@@ -443,18 +444,7 @@ HR wf_run(const DocRef &d)
 		for (const WFInput &in : d->inputs) {
 			d->wfstep = "Load document"; d->wfobject = in.file;
 			size_t before = d->pages.size();
-			HDOC h = nullptr;
-			if (RECERR r = RecOpenDocW(d->sid, in.file.c_str(), &h); r & 0x80000000u) return (HR)r;
-			int32_t n = 0;
-			RecGetPageCount(d->sid, h, &n);
-			for (int i = 0; i < n; i++) {
-				HPAGE hp = nullptr;
-				RecGetPage(d->sid, h, i, &hp);
-				d->pages.push_back(std::make_shared<PageBox>(kst::page_copy(kst::page_of(hp))));
-				kRecFreeImg(hp);
-			}
-			RecCloseDoc(d->sid, h);
-			d->file = in.file;
+			if (HR r = open_doc(*d, in.file)) return r;
 			for (size_t i = before; i < d->pages.size(); i++) work.push_back((int)i);
 		}
 	if (f & CWFF_LOADIMG)

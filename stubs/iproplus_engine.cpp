@@ -16,8 +16,6 @@ const char *IID_DOCUMENTEVENTS = "AE0DFD75-3F4E-4569-90B1-7FDE0A74720A";
 const char *IID_DOCUMENTCHECKEVENTS = "EE30902E-04B5-45F6-AA87-26344776310B";
 const char *IID_WFHANDLEREVENTS = "9C9816D9-4520-4912-9AD3-2C24932C851B";
 
-struct EngineState { void *window = nullptr; };
-std::vector<DocRef> g_docs;
 
 HR licence_refused() { return (HR)kst::fail(rc::API_LICENSE_ERR, 0, "the engine stand-in has no licences: a licence file or key cannot be set"); }
 
@@ -30,9 +28,7 @@ HR e_serial(void *, BSTR *s)
 	*s = bstr(kst::u16(buf));
 	return hr(r);
 }
-HR e_setwindow(void *self, void *h) { st<EngineState>(self).window = h; return S_OK; }
-HR e_getwindow(void *self, void **h) { *h = st<EngineState>(self).window; return S_OK; }
-HR e_settimeout(void *, int32_t ms) { KLOCK; if (HR r = engine_check()) return r; return hr(kst::sset_int(0, "Kernel.OcrMgr.TimeOut", ms)); }
+HR e_setwindow(void *, void *) { return S_OK; }   /* the engine's dialogs have no window here */
 HR e_gettimeout(void *, int32_t *ms) { KLOCK; if (HR r = engine_check()) return r; *ms = kst::sint(0, "Kernel.OcrMgr.TimeOut"); return S_OK; }
 
 HR e_documents(void *, void **out)
@@ -65,8 +61,6 @@ HR e_errorinfo(void *, int32_t error, BSTR *name, BSTR *desc)
 SLOT(Engine, 7, e_version);
 SLOT(Engine, 8, e_serial);
 SLOT(Engine, 9, e_setwindow);
-SLOT(Engine, 10, e_getwindow);
-SLOT(Engine, 13, e_settimeout);
 SLOT(Engine, 14, e_gettimeout);
 SLOT(Engine, 15, e_documents);
 SLOT(Engine, 33, e_init);
@@ -74,35 +68,8 @@ SLOT(Engine, 37, e_loadlicence);
 SLOT(Engine, 39, e_errorinfo);
 
 /* ---- Documents ---- */
-Coll docs_coll()
-{
-	return Coll{ [] { KLOCK; return (int)g_docs.size(); },
-		[](int i, void **out) -> HR {
-			KLOCK;
-			if (i < 0 || i >= (int)g_docs.size()) return DISP_E_BADINDEX;
-			return doc_obj(g_docs[i], out);
-		} };
-}
-HR ds_enum(void *, void **out) { return new_enum(docs_coll(), out); }
-HR ds_item(void *, int32_t i, void **out) { return docs_coll().item(i, out); }
-HR ds_count(void *, int32_t *n) { *n = docs_coll().count(); return S_OK; }
 HR ds_add(void *, void **out) { return doc_new(out); }
-HR ds_remove(void *, VARIANT item)
-{
-	KLOCK;
-	for (size_t i = 0; i < g_docs.size(); i++)
-		if ((item.vt == VT_DISPATCH && item.punkVal && ((Obj *)item.punkVal)->data.get() == g_docs[i].get()) ||
-				(item.vt != VT_DISPATCH && v_int(item, -1) == (int)i)) {
-			g_docs.erase(g_docs.begin() + i);
-			return S_OK;
-		}
-	return DISP_E_BADINDEX;
-}
-SLOT(Documents, 7, ds_enum);
-SLOT(Documents, 8, ds_item);
-SLOT(Documents, 9, ds_count);
 SLOT(Documents, 10, ds_add);
-SLOT(Documents, 11, ds_remove);
 
 /* ---- ModuleInfos, ModuleInfo: the kernel's modules (KRECMODULES order) ---- */
 struct ModInfo { int id; int version; int code; };
@@ -202,7 +169,7 @@ SLOT(Converter, 21, c_setlevel);
 SLOT(Converter, 24, c_extension);
 
 int reg_engine_ = (creatable()["B8465AE6-2B74-4EC9-94C6-1868EB23072E"] = [](void **out) {
-	return give(out, "Engine", std::make_shared<EngineState>());
+	return give(out, "Engine", std::make_shared<int>(0));
 }, 0);
 
 } /* namespace */
@@ -224,7 +191,6 @@ HR doc_new(void **out)
 	DocRef d = std::make_shared<DocState>();
 	d->sid = kRecCreateSettingsCollection(0);
 	enable_events(d.get(), { IID_DOCUMENTEVENTS, IID_DOCUMENTCHECKEVENTS, IID_WFHANDLEREVENTS });
-	g_docs.push_back(d);
 	return doc_obj(d, out);
 }
 

@@ -68,22 +68,10 @@ Coll props_coll(const std::string &conv, HSETTING parent)
 
 HR value_of(HSETTING h, VARIANT *v)
 {
-	int32_t type = 0;
-	kRecSettingGetType(h, &type);
-	memset(v, 0, sizeof *v);
-	switch (type) {
-	case STS_ENUM: case STS_INT: case STS_BOOL: {
-		int32_t i = 0;
-		if (RECERR r = kRecSettingGetInt(0, h, &i)) return hr(r);
-		if (type == STS_BOOL) { v->vt = VT_BOOL; v->boolVal = vb(i != 0); }
-		else v_set_int(v, i);
-		return S_OK;
-	}
-	case STS_DOUBLE: v->vt = VT_R8; return hr(kRecSettingGetDouble(0, h, &v->dblVal));
-	case STS_STRING: { const char *s = nullptr; kRecSettingGetString(0, h, &s); v_set_str(v, kst::u16(std::string(s ? s : ""))); return S_OK; }
-	case STS_USTRING: { const WCH *s = nullptr; kRecSettingGetUString(0, h, &s); v_set_str(v, kst::u16(s)); return S_OK; }
-	default: return S_OK;   /* a group has no value */
-	}
+	BOOL32 has = 0;
+	kRecSettingHasSetting(h, &has);
+	if (!has) { memset(v, 0, sizeof *v); return S_OK; }   /* a group has no value */
+	return get_value(0, h, -1, false, v);
 }
 
 HR c_enum(void *self, void **out)

@@ -81,6 +81,10 @@ std::vector<double> v_doubles(const VARIANT &v)
 	return r;
 }
 
+} /* namespace */
+
+namespace ipro {
+
 /* the value (index -1: the whole value) or the default of a setting as a VARIANT */
 HR get_value(int sid, HSETTING h, int index, bool def, VARIANT *out)
 {
@@ -125,6 +129,10 @@ HR get_value(int sid, HSETTING h, int index, bool def, VARIANT *out)
 	else return (HR)kst::fail(rc::STSMN_NOSETTING_ERR, 0, "the node holds no setting");
 	return hr(r);
 }
+
+} /* namespace ipro */
+
+namespace {
 
 HR set_value(int sid, HSETTING h, int index, const VARIANT &v)
 {

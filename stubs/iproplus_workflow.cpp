@@ -167,15 +167,7 @@ HR save_opd(const DocRef &d)
 		if (file.empty() && o.second.empty()) file = o.first;
 	if (file.empty() && !d->outputs.empty()) file = d->outputs[0].first;
 	if (file.empty()) return (HR)kst::fail(rc::WORKFLOW_OUTPUT_ERR, 0, "no .opd file to save the document to");
-	HDOC h = nullptr;
-	if (RECERR r = RecCreateDocW(d->sid, u"", &h, 0); r & 0x80000000u) return (HR)r;
-	RECERR r = rc::REC_OK;
-	for (auto &p : d->pages)
-		if (!(r & 0x80000000u)) r = RecInsertPage(d->sid, h, p->handle(), -1);
-	if (!(r & 0x80000000u)) r = RecSaveDocW(d->sid, h, file.c_str());
-	RecCloseDoc(d->sid, h);
-	if (!(r & 0x80000000u)) d->file = file;
-	return hr(r);
+	return save_doc(*d, file);
 }
 
 } /* namespace ipro */
