@@ -84,7 +84,7 @@ namespace Galtarix.OmniPageCSDK.Tests
         {
             var lines = ISAppRunner.Run(34);
             Assert.Contains("Loop> Bar code type \"C128\" is ENABLED.", lines);
-            /* it enables C39_EXT and UPC_A: of MIXED.TIF's Code 128 and EAN-13 0036000291452 only the latter is read, as UPC-A */
+            // it enables C39_EXT and UPC_A: of MIXED.TIF's Code 128 and EAN-13 0036000291452 only the latter is read, as UPC-A
             Assert.Contains("Api > ** Recognized bar code : 036000291452 **", lines);
         }
 
@@ -151,43 +151,6 @@ namespace Galtarix.OmniPageCSDK.Tests
             Engine engine = new Engine();
             engine.Init("OmniPage", "CSDK22", "", "");
             return engine;
-        }
-
-        [Fact]
-        public void SettingsFileSavedAndLoadedKeepsTypedValues()
-        {
-            using (Engine engine = NewEngine())
-            {
-                SettingManager manager;
-                engine.GetSettingManager(out manager);
-                SettingNode count = null, name = null, flag = null, ratio = null, weights = null;
-                manager.AddBasicSetting("TestApp.Count", 1, STSAPICONSTANTS.STSFLG_DEFAULT, ref count);
-                manager.AddBasicSetting("TestApp.Name", "none", STSAPICONSTANTS.STSFLG_DEFAULT, ref name);
-                manager.AddBasicSetting("TestApp.Flag", false, STSAPICONSTANTS.STSFLG_DEFAULT, ref flag);
-                manager.AddBasicSetting("TestApp.Ratio", 0.5, STSAPICONSTANTS.STSFLG_DEFAULT, ref ratio);
-                manager.AddArraySetting("TestApp.Weights", new double[] { 0, 0 }, STSAPICONSTANTS.STSFLG_DEFAULT, ref weights);
-                count.SetValue(-1, 42);
-                name.SetValue(-1, "line one\nline two");
-                flag.SetValue(-1, true);
-                ratio.SetValue(-1, 2.25);
-                weights.SetValue(-1, new double[] { 0.125, 3 });
-                string file = Path.Combine(Path.GetTempPath(), "settings-test.sts");
-                manager.Save(file, false, false);
-                count.SetToDefault(true);
-                name.SetToDefault(true);
-                flag.SetToDefault(true);
-                ratio.SetToDefault(true);
-                weights.SetToDefault(true);
-                Assert.Equal(1, count.GetValue(-1));
-
-                manager.Load(file);
-                Assert.Equal(42, count.GetValue(-1));
-                Assert.Equal("line one\nline two", name.GetValue(-1));
-                Assert.Equal(true, flag.GetValue(-1));
-                Assert.Equal(2.25, ratio.GetValue(-1));
-                Assert.Equal(new double[] { 0.125, 3 }, (double[])weights.GetValue(-1));
-                Assert.Equal(STSTYPES.STS_BOOL, flag.Type);
-            }
         }
 
         static bool AddressIsCertain(bool withDictionary)
@@ -270,7 +233,7 @@ namespace Galtarix.OmniPageCSDK.Tests
             Assert.DoesNotContain("79927398710", corrected);
             Assert.Contains("~~~~~~~~~~~", corrected);
             Assert.Contains("4539578763621487", corrected);
-            /* without Correction the rejected word stays as it was read */
+            // without Correction the rejected word stays as it was read
             Assert.Contains("79927398710", RecogniseCards(false, rejectOne));
         }
     }

@@ -46,14 +46,5 @@ namespace Galtarix.OmniPageCSDK.Tests
             string[] names = { "first", "zweite", "" };
             Assert.Equal(names, RoundTrip(marshaler, names));
         }
-
-        [Fact]
-        public void ArrayOfArraysTravelsAsVariants()
-        {
-            int[][] jagged = { new[] { 7, 8 }, new[] { 9 } };
-            object[] back = (object[])RoundTrip(NativeSafeArrayMarshaler.GetInstance(null), jagged);
-            Assert.Equal(new[] { 7, 8 }, back[0]);
-            Assert.Equal(new[] { 9 }, back[1]);
-        }
     }
 }

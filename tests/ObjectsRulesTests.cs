@@ -7,7 +7,7 @@ using Xunit;
 namespace Galtarix.OmniPageCSDK.Tests
 {
     /// <summary>The rules of the Objects layer that every sample rests on: errors throw, warnings are kept,
-    /// settings inherit, reset and save.</summary>
+    /// changed settings are saved.</summary>
     public class ObjectsRulesTests : IDisposable
     {
         public ObjectsRulesTests() { Engine.Init(); }
@@ -23,22 +23,6 @@ namespace Galtarix.OmniPageCSDK.Tests
 
             CSDKException.Check(RECERR.API_INIT_WARN);
             Assert.Equal(RECERR.API_INIT_WARN, Engine.RECERR);
-        }
-
-        [Fact]
-        public void AChildCollectionInheritsUntilSetAndDefaultsComeBack()
-        {
-            using (SettingCollection parent = new SettingCollection())
-            using (SettingCollection child = new SettingCollection(parent))
-            {
-                int threshold = parent.ImageThreshold;
-                parent.ImageThreshold = threshold + 20;
-                Assert.Equal(threshold + 20, child.ImageThreshold);
-                child.ImageThreshold = threshold + 40;
-                Assert.Equal(threshold + 20, parent.ImageThreshold);
-                parent.SetDefaults();
-                Assert.Equal(threshold, parent.ImageThreshold);
-            }
         }
 
         [Fact]

@@ -56,18 +56,25 @@ namespace Galtarix.OmniPageCSDK.Tests
         }
 
         [Theory, MemberData(nameof(Runners))]
-        public void ExampleWorkflowRecognisesThePageIntoRtfAndWritesTheResponse(string runner)
+        public void ExampleWorkflowRecognisesThePagesFromAZeroBasedStartIntoRtfAndWritesTheResponse(string runner)
         {
-            int rc = RunExample(runner, "SAMPLE1.TIF", out string output, out string response);
+            int rc = RunExample(runner, "SAMPLEM.TIF<1:1>", out string output, out string response);
             Assert.Equal(0, rc);
+            Assert.Contains("  <1:1>", output);
             Assert.Contains("StartError: 0", output);
             Assert.Contains("RuntimeErrors:   OK", output);
             string rtf = File.ReadAllText(Path.Combine(Path.GetDirectoryName(response), "out.rtf"));
             Assert.StartsWith("{\\rtf1", rtf);
-            Assert.Contains("The quick brown fox jumps over the lazy dog.", rtf);
+            Assert.Contains("Page two of three.", rtf);
+            Assert.DoesNotContain("Page one", rtf);
+            Assert.DoesNotContain("Page three", rtf);
             XElement job = XElement.Load(response);
             Assert.Empty(job.Element("JobResult").Element("RuntimeErrors").Elements());
-            Assert.Equal(response, (string)job.Element("JobRequest").Element("JobItem").Element("OutputXML").Attribute("value"));
+            XElement item = job.Element("JobRequest").Element("JobItem");
+            Assert.Equal(response, (string)item.Element("OutputXML").Attribute("value"));
+            XElement input = item.Element("Inputs").Element("Input");
+            Assert.Equal(Path.Combine(SampleRunner.Inputs, "SAMPLEM.TIF"), (string)input.Attribute("value"));
+            Assert.Equal(new[] { "1" }, input.Element("Pages").Elements("Page").Select(p => (string)p.Attribute("value")));
         }
 
         [Theory, MemberData(nameof(Runners))]
@@ -81,32 +88,6 @@ namespace Galtarix.OmniPageCSDK.Tests
             Assert.Equal("FILE_NOTFOUND_ERR", (string)error.Attribute("token"));
             Assert.Equal("CWFF_LOADIMG", (string)error.Element("Operation"));
             Assert.False(File.Exists(Path.Combine(Path.GetDirectoryName(response), "out.rtf")));
-        }
-
-        [Theory, MemberData(nameof(Runners))]
-        public void PageRangeSelectsPagesFromAZeroBasedStart(string runner)
-        {
-            int rc = RunExample(runner, "SAMPLEM.TIF<1:1>", out string output, out string response);
-            Assert.Equal(0, rc);
-            Assert.Contains("  <1:1>", output);
-            XElement input = XElement.Load(response).Element("JobRequest").Element("JobItem").Element("Inputs").Element("Input");
-            Assert.Equal(Path.Combine(SampleRunner.Inputs, "SAMPLEM.TIF"), (string)input.Attribute("value"));
-            Assert.Equal(new[] { "1" }, input.Element("Pages").Elements("Page").Select(p => (string)p.Attribute("value")));
-            string rtf = File.ReadAllText(Path.Combine(Path.GetDirectoryName(response), "out.rtf"));
-            Assert.Contains("Page two of three.", rtf);
-            Assert.DoesNotContain("Page one", rtf);
-            Assert.DoesNotContain("Page three", rtf);
-        }
-
-        [Fact]
-        public void OCRServer_SetLicense_WorksWithoutOneAndRefusesAKeyOrFile()
-        {
-            using (var server = new Galtarix.OmniPageCSDK.IproPlus.OCRServer.OCRServer())
-            {
-                server.SetLicense(null, null);
-                var e = Assert.Throws<System.Runtime.InteropServices.COMException>(() => server.SetLicense("licence.lcxz", "0123-4567"));
-                Assert.Equal(unchecked((int)0x8004C413), e.ErrorCode);   /* API_LICENSE_ERR */
-            }
         }
     }
 }

@@ -6,7 +6,6 @@
 namespace Galtarix.OmniPageCSDK.IproPlus.JobDesign.BuiltIn
 {
 	using System.ComponentModel;
-	using System.Xml.Linq;
 	using Galtarix.OmniPageCSDK.IproPlus.JobDesign.BuiltIn.CSDK;
 
 	/// <summary>The built-in CSDK job item: an engine workflow of the steps in Type.</summary>
@@ -32,17 +31,6 @@ namespace Galtarix.OmniPageCSDK.IproPlus.JobDesign.BuiltIn
 		/// <summary>The bar codes read when Type has FlagBarCode.</summary>
 		[Category("Workflow")]
 		public BAR_TYPE SelectedBarTypes { get; set; }
-
-		public override XContainer InputXMLContainer(ref int? inputfileindex, ref int? outputfileindex, ref int? xmlfileindex)
-		{
-			var container = base.InputXMLContainer(ref inputfileindex, ref outputfileindex, ref xmlfileindex);
-			container.AddFirst(new XElement("Type", new XAttribute("type", "string"), new XAttribute("value", (this.Type & ~BUILTIN_FLAGS.FlagBarCode).ToString().Replace(", ", "|"))));
-			if (!string.IsNullOrEmpty(this.Converter))
-			{
-				container.Add(new XElement("Converter", new XAttribute("type", "string"), new XAttribute("value", this.Converter)));
-			}
-			return container;
-		}
 	}
 
 	/// <summary>A job item whose work is a C# script (run by the OCR server's scripting job item).</summary>
@@ -63,16 +51,5 @@ namespace Galtarix.OmniPageCSDK.IproPlus.JobDesign.BuiltIn
 		/// <summary>The script's parameters, an XML fragment.</summary>
 		[Category("Script")]
 		public string XMLParameters { get; set; }
-
-		public override XContainer InputXMLContainer(ref int? inputfileindex, ref int? outputfileindex, ref int? xmlfileindex)
-		{
-			var container = base.InputXMLContainer(ref inputfileindex, ref outputfileindex, ref xmlfileindex);
-			if (!string.IsNullOrEmpty(this.XMLParameters))
-			{
-				container.Add(XElement.Parse("<Parameters>" + this.XMLParameters + "</Parameters>").Elements());
-			}
-			container.Add(new XCData(this.CSharpScript ?? ""));
-			return container;
-		}
 	}
 }

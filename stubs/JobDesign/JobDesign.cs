@@ -143,10 +143,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus.JobDesign
 	{
 		public ToolTipTextAttribute(string text)
 		{
-			this.Text = text;
 		}
-
-		public string Text { get; private set; }
 	}
 
 	[AttributeUsage(AttributeTargets.Property)]
@@ -154,10 +151,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus.JobDesign
 	{
 		public HintTextAttribute(string text)
 		{
-			this.Text = text;
 		}
-
-		public string Text { get; private set; }
 	}
 
 	/// <summary>Edits a file name property with the file dialog of its FileBrowserEditorAttribute.</summary>

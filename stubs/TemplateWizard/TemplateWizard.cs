@@ -12,9 +12,7 @@ namespace Microsoft.VisualStudio.TemplateWizard
     /// <summary>How Visual Studio runs a template.</summary>
     public enum WizardRunKind
     {
-        AsNewItem = 1,
-        AsNewProject = 2,
-        AsMultiProjectTemplate = 3
+        AsNewProject = 2
     }
 
     /// <summary>A template wizard: Visual Studio calls it while it creates a project or an item from a template.</summary>

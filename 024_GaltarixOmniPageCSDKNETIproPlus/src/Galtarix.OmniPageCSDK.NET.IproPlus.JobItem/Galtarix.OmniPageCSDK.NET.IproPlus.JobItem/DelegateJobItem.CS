@@ -147,7 +147,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
 
     #region DelegateJobItem
     /// <summary>
-    /// A native job item (IOCRJobItem) that the host hands back through NeedDelegate, called through its vtable.
+    /// A native job item (IOCRJobItem) that the host hands back through NeedDelegate; Dispose releases it.
     /// </summary>
     public class DelegateJobItem : IDisposable
     {
@@ -158,28 +158,6 @@ namespace Galtarix.OmniPageCSDK.IproPlus
         {
             pInterface = ptr;
         }
-
-        // IOCRJobItem is dual: its methods start after IUnknown (0-2) and IDispatch (3-6)
-        [System.Security.SecuritySafeCritical]
-        public void SetXML(XElement XMLNode) { Marshal.ThrowExceptionForHR(VTable.ReadFunction<Native.SetXMLDelegate>(pInterface, 7)(pInterface, XMLNode)); }
-
-        [System.Security.SecuritySafeCritical]
-        public void GetResult(out int Error, out int[] HRESULTs, out string[,] Errors, out string ResponseFile) { Marshal.ThrowExceptionForHR(VTable.ReadFunction<Native.GetResultDelegate>(pInterface, 8)(pInterface, out Error, out HRESULTs, out Errors, out ResponseFile)); }
-
-        public Document Document
-        {
-            [System.Security.SecuritySafeCritical]
-            get { Document document; Marshal.ThrowExceptionForHR(VTable.ReadFunction<Native.DocumentDelegate>(pInterface, 9)(pInterface, out document)); return document; }
-        }
-
-        [System.Security.SecuritySafeCritical]
-        public void Run(Engine Engine, Document Document) { Marshal.ThrowExceptionForHR(VTable.ReadFunction<Native.RunDelegate>(pInterface, 10)(pInterface, Engine, Document)); }
-
-        [System.Security.SecuritySafeCritical]
-        public void Ping(bool KickIdle, int TimeOutMilSec) { Marshal.ThrowExceptionForHR(VTable.ReadFunction<Native.PingDelegate>(pInterface, 11)(pInterface, (short)(KickIdle ? -1 : 0), TimeOutMilSec)); }
-
-        [System.Security.SecuritySafeCritical]
-        public void CleanUp() { Marshal.ThrowExceptionForHR(VTable.ReadFunction<Native.CleanUpDelegate>(pInterface, 12)(pInterface)); }
 
         [System.Security.SecuritySafeCritical]
         public void Dispose()
