@@ -49,7 +49,7 @@ namespace Galtarix.OmniPageCSDK.Tests
             Assert.Contains("Api > Image horizontal size: 800", lines);
             Assert.Contains("Api > Bits per Pixel: 24", lines);
             var (w, h, dpi, bpp, black) = ReadPcx(pcx);
-            Assert.Equal((1600, 600, 200, 1), (w, h, dpi, bpp));      /* 800x300 at 100 dpi, doubled by the enhancement */
+            Assert.Equal((1600, 600, 200, 1), (w, h, dpi, bpp));      // 800x300 at 100 dpi, doubled by the enhancement
             Assert.InRange(black, 0.01, 0.5);
             Assert.Contains("Api > FILE_NOTFOUND_ERR : File not found", lines);
             Assert.Contains("Api > WorkflowError Info: Step: 'Load image'", lines);
@@ -76,7 +76,7 @@ namespace Galtarix.OmniPageCSDK.Tests
             var lines = ISAppRunner.Run(4);
             Assert.Contains("INF > End of Sample04 program", lines);
             int[] input = SampleRunner.TiffInfo(Path.Combine(Inputs, "NOISY_BW.TIF")), output = SampleRunner.TiffInfo(tif);
-            Assert.Equal(new[] { 1, input[2], input[1], 1, 4 }, output);      /* one page, width and height swapped, 1 bit, CCITT G4 */
+            Assert.Equal(new[] { 1, input[2], input[1], 1, 4 }, output);      // one page, width and height swapped, 1 bit, CCITT G4
         }
 
         [Fact]
@@ -160,10 +160,10 @@ namespace Galtarix.OmniPageCSDK.Tests
                 engine.GetImageFiles(ref files);
                 files.Add(Path.Combine(Inputs, "LOW_RESOL_COLOR.JPG"), ref jpeg);
                 var e = Assert.Throws<COMException>(() => jpeg.Convert2BW(IMG_CONVERSION.CNV_AUTO));
-                Assert.Equal(unchecked((int)0x8004C608), e.ErrorCode);    /* IMF_NOTSUP_ERR */
+                Assert.Equal(unchecked((int)0x8004C608), e.ErrorCode);    // IMF_NOTSUP_ERR
                 ImageFile missing = null;
                 e = Assert.Throws<COMException>(() => files.Add(Path.Combine(Inputs, "MissingFile.tif"), ref missing));
-                Assert.Equal(unchecked((int)0x8004C104), e.ErrorCode);    /* FILE_NOTFOUND_ERR */
+                Assert.Equal(unchecked((int)0x8004C104), e.ErrorCode);    // FILE_NOTFOUND_ERR
                 files.RemoveAll();
             }
         }
@@ -189,7 +189,7 @@ namespace Galtarix.OmniPageCSDK.Tests
                 file.Transform(8, ref size, -1);
                 files.RemoveAll();
             }
-            /* 200x150, one 8-bit sample (for RGB the bits-per-sample tag points at its three values instead) */
+            // 200x150, one 8-bit sample (for RGB the bits-per-sample tag points at its three values instead)
             Assert.Equal(new[] { 1, 200, 150, 8 }, SampleRunner.TiffInfo(copy).Take(4).ToArray());
             using (var output = new Bitmap(copy))
                 Assert.Equal((25, 50), ((int)Math.Round(output.HorizontalResolution), (int)Math.Round(output.VerticalResolution)));
@@ -216,7 +216,7 @@ namespace Galtarix.OmniPageCSDK.Tests
                 {
                     IntPtr handle = form.Handle;
                     BindingFlags f = BindingFlags.NonPublic | BindingFlags.Instance;
-                    typeof(CSObjectsSamples.MainForm).GetField("source_location", f).SetValue(form, "");    /* not found yet: it searches */
+                    typeof(CSObjectsSamples.MainForm).GetField("source_location", f).SetValue(form, "");    // not found yet: it searches
                     var numbers = (System.Collections.ArrayList)typeof(CSObjectsSamples.MainForm).GetField("sampleNumbers", f).GetValue(form);
                     ((ScrollBar)typeof(CSObjectsSamples.MainForm).GetField("scrlSamples", f).GetValue(form)).Value = numbers.IndexOf(41);
                     typeof(CSObjectsSamples.MainForm).GetMethod("ViewSource_Click", f).Invoke(form, new object[] { form, EventArgs.Empty });

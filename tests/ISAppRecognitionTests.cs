@@ -49,11 +49,11 @@ namespace Galtarix.OmniPageCSDK.Tests
             ISAppRunner.Run(10);
             string text = File.ReadAllText(output);
             string[] zones = text.Split(new[] { "\n\n" }, StringSplitOptions.RemoveEmptyEntries);
-            Assert.Equal(2, zones.Length);                              /* SAMPLE4.ZON's two zones, one a line */
+            Assert.Equal(2, zones.Length);                              // SAMPLE4.ZON's two zones, one a line
             Assert.Contains("form.", zones[0]);
             Assert.StartsWith("250", zones[1]);
             Assert.Contains("2024", zones[1]);
-            Assert.DoesNotContain(text, c => c >= 'A' && c <= 'Z');   /* the filter: digits, lower case, "e.," */
+            Assert.DoesNotContain(text, c => c >= 'A' && c <= 'Z');   // the filter: digits, lower case, "e.,"
         }
 
         [Fact]
@@ -61,7 +61,7 @@ namespace Galtarix.OmniPageCSDK.Tests
         {
             ISAppRunner.Fresh("SAMPLE11.DOC");
             var lines = ISAppRunner.Run(11);
-            /* "Statistics page. Reading speed and accuracy are counted for every character and word on this page of text." */
+            // "Statistics page. Reading speed and accuracy are counted for every character and word on this page of text."
             Assert.Equal(18, Value(lines, "Recognized words:"));
             Assert.Equal(89, Value(lines, "Recognized characters:"));
             Assert.Equal(1, Value(lines, "Total zone count:"));
@@ -120,7 +120,7 @@ namespace Galtarix.OmniPageCSDK.Tests
             string text = File.ReadAllText(output);
             Assert.Contains("quick brown fox", text);
             Assert.Contains("right column answers", text);
-            Assert.DoesNotContain("left column holds", text);   /* TEST1.ZON has no zone there */
+            Assert.DoesNotContain("left column holds", text);   // TEST1.ZON has no zone there
         }
 
         [Fact]
@@ -179,8 +179,8 @@ namespace Galtarix.OmniPageCSDK.Tests
                     doc.Recognize();
                     doc.ConvertResults(output, conv);
                     byte[] bytes = File.ReadAllBytes(output);
-                    Assert.Contains((byte)0x81, bytes);          /* ü in code page 437 */
-                    Assert.DoesNotContain((byte)0xFC, bytes);    /* ü in Windows ANSI */
+                    Assert.Contains((byte)0x81, bytes);          // ü in code page 437
+                    Assert.DoesNotContain((byte)0xFC, bytes);    // ü in Windows ANSI
                 }
                 finally
                 {

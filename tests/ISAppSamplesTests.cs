@@ -23,7 +23,7 @@ namespace Galtarix.OmniPageCSDK.Tests
             {
                 COMException key = Assert.Throws<COMException>(() => engine.Init("OmniPage", "CSDK22", "", "0123-4567-89AB"));
                 COMException file = Assert.Throws<COMException>(() => engine.Init("OmniPage", "CSDK22", "licence.lcxz", ""));
-                Assert.Equal(unchecked((int)0x8004C413), key.ErrorCode);   /* API_LICENSE_ERR */
+                Assert.Equal(unchecked((int)0x8004C413), key.ErrorCode);   // API_LICENSE_ERR
                 Assert.Equal(unchecked((int)0x8004C413), file.ErrorCode);
             }
         }

@@ -11,9 +11,10 @@ namespace Galtarix.OmniPageCSDK.Objects
 		int extendedCode;
 		string extendedInfo, message;
 
-		/* nolasterror: the code was returned on another thread (scanner calls) or before the engine was up,
-		 * so the engine's last error information does not belong to it.
-		 */
+		/// <summary>
+		/// nolasterror: the code was returned on another thread (scanner calls) or before the engine was up,
+		/// so the engine's last error information does not belong to it.
+		/// </summary>
 		[SecuritySafeCritical]
 		internal CSDKException(RECERR code, bool nolasterror)
 		{
@@ -93,8 +94,9 @@ namespace Galtarix.OmniPageCSDK.Objects
 			return extended;
 		}
 
-		/* The text of the code that Check met last on this thread.
-		 */
+		/// <summary>
+		/// The text of the code that Check met last on this thread.
+		/// </summary>
 		[SecuritySafeCritical]
 		public static string GetMessage()
 		{
@@ -102,8 +104,9 @@ namespace Galtarix.OmniPageCSDK.Objects
 		}
 	}
 
-	/* Engine.Init keeps one; when Engine.ForceQuit drops it, its finalizer quits the scanners and the engine.
-	 */
+	/// <summary>
+	/// Engine.Init keeps one; when Engine.ForceQuit drops it, its finalizer quits the scanners and the engine.
+	/// </summary>
 	internal class EngineQuit
 	{
 		public int scanquit;

@@ -6,8 +6,9 @@ using Galtarix.OmniPageCSDK.CAPI;
 
 namespace Galtarix.OmniPageCSDK.Objects
 {
-	/* A trained document classification project (.dcp) and its classes.
-	 */
+	/// <summary>
+	/// A trained document classification project (.dcp) and its classes.
+	/// </summary>
 	public class DCProject : IDisposable
 	{
 		internal IntPtr hproject;
@@ -65,8 +66,9 @@ namespace Galtarix.OmniPageCSDK.Objects
 			}
 		}
 
-		/* Returns every class with its confidence; best is null when the page matches no class.
-		 */
+		/// <summary>
+		/// Returns every class with its confidence; best is null when the page matches no class.
+		/// </summary>
 		[SecuritySafeCritical]
 		public List<DCMatch> ClassifyDocument(string filename, int page, out DCClass best, out uint confidence, out bool confident)
 		{

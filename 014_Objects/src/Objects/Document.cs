@@ -6,9 +6,10 @@ using Galtarix.OmniPageCSDK.CAPI;
 
 namespace Galtarix.OmniPageCSDK.Objects
 {
-	/* A document of RecAPIPlus (HDOC): pages with their recognition results, converted with the output
-	 * format of its settings. An empty path keeps the document in memory.
-	 */
+	/// <summary>
+	/// A document of RecAPIPlus (HDOC): pages with their recognition results, converted with the output
+	/// format of its settings. An empty path keeps the document in memory.
+	/// </summary>
 	public class Document : IDisposable
 	{
 		internal IntPtr hdoc;
@@ -49,8 +50,9 @@ namespace Galtarix.OmniPageCSDK.Objects
 			}
 		}
 
-		/* index -1: after the last page.
-		 */
+		/// <summary>
+		/// index -1: after the last page.
+		/// </summary>
 		[SecuritySafeCritical]
 		public void InsertPage(Page page, int index = -1)
 		{
@@ -117,9 +119,10 @@ namespace Galtarix.OmniPageCSDK.Objects
 		}
 	}
 
-	/* The text of a document, searched with the find-text calls of RecAPIPlus. A hit can be processed
-	 * (highlighted, struck out, marked for redaction) or redacted while its search is the current one.
-	 */
+	/// <summary>
+	/// The text of a document, searched with the find-text calls of RecAPIPlus. A hit can be processed
+	/// (highlighted, struck out, marked for redaction) or redacted while its search is the current one.
+	/// </summary>
 	public class Text : IDisposable
 	{
 		Document document;
@@ -173,8 +176,9 @@ namespace Galtarix.OmniPageCSDK.Objects
 			CSDKException.Check(RecAPIPlus.RecRedactText(hfind, found));
 		}
 
-		/* Redacts every hit of the document that was marked for redaction.
-		 */
+		/// <summary>
+		/// Redacts every hit of the document that was marked for redaction.
+		/// </summary>
 		[SecuritySafeCritical]
 		public void Redact()
 		{

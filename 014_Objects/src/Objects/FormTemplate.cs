@@ -5,8 +5,9 @@ using Galtarix.OmniPageCSDK.CAPI;
 
 namespace Galtarix.OmniPageCSDK.Objects
 {
-	/* The form templates of a template library file (.ftl).
-	 */
+	/// <summary>
+	/// The form templates of a template library file (.ftl).
+	/// </summary>
 	public class FormTemplateLibrary : IDisposable
 	{
 		internal IntPtr[] templates;
@@ -27,8 +28,9 @@ namespace Galtarix.OmniPageCSDK.Objects
 		}
 	}
 
-	/* The form template that Page.SaveFormTemplate wrote, loaded to be applied to other pages.
-	 */
+	/// <summary>
+	/// The form template that Page.SaveFormTemplate wrote, loaded to be applied to other pages.
+	/// </summary>
 	public class FormTemplatePage : FormTemplateLibrary
 	{
 		[SecuritySafeCritical]
@@ -37,8 +39,9 @@ namespace Galtarix.OmniPageCSDK.Objects
 		}
 	}
 
-	/* The result of Page.FindFormTemplate; its matches are valid until it is disposed.
-	 */
+	/// <summary>
+	/// The result of Page.FindFormTemplate; its matches are valid until it is disposed.
+	/// </summary>
 	public class FormTemplateCollection : IDisposable
 	{
 		internal IntPtr hcollection;

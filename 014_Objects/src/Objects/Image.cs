@@ -6,8 +6,9 @@ using Galtarix.OmniPageCSDK.CAPI;
 
 namespace Galtarix.OmniPageCSDK.Objects
 {
-	/* One image of a page (original, current, black-and-white...), as chosen by its IMAGEINDEX.
-	 */
+	/// <summary>
+	/// One image of a page (original, current, black-and-white...), as chosen by its IMAGEINDEX.
+	/// </summary>
 	public class Image
 	{
 		internal Page page;
@@ -55,8 +56,9 @@ namespace Galtarix.OmniPageCSDK.Objects
 			return letters;
 		}
 
-		/* force: the image is converted to what the file format can hold.
-		 */
+		/// <summary>
+		/// force: the image is converted to what the file format can hold.
+		/// </summary>
 		[SecuritySafeCritical]
 		public void Save(string filename, IMF_FORMAT format, bool append, bool force = false)
 		{
@@ -111,8 +113,9 @@ namespace Galtarix.OmniPageCSDK.Objects
 			return new Page(transformed, page.settings);
 		}
 
-		/* Puts the recognized text of the page under this image of it into the page pageIndex of an existing PDF file.
-		 */
+		/// <summary>
+		/// Puts the recognized text of the page under this image of it into the page pageIndex of an existing PDF file.
+		/// </summary>
 		[SecuritySafeCritical]
 		public void MakeSearchable(string pdffile, int pageIndex)
 		{

@@ -5,8 +5,9 @@ using Galtarix.OmniPageCSDK.CAPI;
 
 namespace Galtarix.OmniPageCSDK.Objects
 {
-	/* An image file opened by the engine (HIMGFILE); its pages are loaded with new Page(imagefile, index...).
-	 */
+	/// <summary>
+	/// An image file opened by the engine (HIMGFILE); its pages are loaded with new Page(imagefile, index...).
+	/// </summary>
 	public class ImageFile : IDisposable
 	{
 		internal IntPtr hfile;
@@ -34,9 +35,10 @@ namespace Galtarix.OmniPageCSDK.Objects
 			}
 		}
 
-		/* Appends page sourceIndex of source to this file (index -1: after the last page, the only place
-		 * the engine writes a page to an open image file).
-		 */
+		/// <summary>
+		/// Appends page sourceIndex of source to this file (index -1: after the last page, the only place
+		/// the engine writes a page to an open image file).
+		/// </summary>
 		[SecuritySafeCritical]
 		public void CopyPage(int index, ImageFile source, int sourceIndex)
 		{

@@ -9,10 +9,11 @@ using Galtarix.OmniPageCSDK.CAPI;
 
 namespace Galtarix.OmniPageCSDK.Objects
 {
-	/* A page of the engine (HPAGE). Unless it is kept in memory, the page lives in a temporary page file:
-	 * PageCache closes the page file of the least recently used pages and GetHPage opens it again.
-	 * A method that uses the handle holds the lock of the page, so that PageCache does not close it meanwhile.
-	 */
+	/// <summary>
+	/// A page of the engine (HPAGE). Unless it is kept in memory, the page lives in a temporary page file:
+	/// PageCache closes the page file of the least recently used pages and GetHPage opens it again.
+	/// A method that uses the handle holds the lock of the page, so that PageCache does not close it meanwhile.
+	/// </summary>
 	public partial class Page : IDisposable
 	{
 		[DebuggerBrowsable(DebuggerBrowsableState.Never), EditorBrowsable(EditorBrowsableState.Never)]
@@ -42,8 +43,9 @@ namespace Galtarix.OmniPageCSDK.Objects
 			Attach(handle, inMemory);
 		}
 
-		/* Scans one page with the scanner's settings.
-		 */
+		/// <summary>
+		/// Scans one page with the scanner's settings.
+		/// </summary>
 		[SecuritySafeCritical]
 		public Page(Scanner scanner)
 		{
@@ -88,8 +90,9 @@ namespace Galtarix.OmniPageCSDK.Objects
 			return hpage;
 		}
 
-		/* Locks the pages, so that their handles stay open while the engine works on all of them.
-		 */
+		/// <summary>
+		/// Locks the pages, so that their handles stay open while the engine works on all of them.
+		/// </summary>
 		[SecuritySafeCritical]
 		internal static void Locked(Page[] pages, Func<IntPtr[], RECERR> action)
 		{
@@ -178,8 +181,9 @@ namespace Galtarix.OmniPageCSDK.Objects
 			}
 		}
 
-		/* Recognizes the page and appends the text to the file in the DTXT format of the settings.
-		 */
+		/// <summary>
+		/// Recognizes the page and appends the text to the file in the DTXT format of the settings.
+		/// </summary>
 		[SecuritySafeCritical]
 		public void Recognize(string filename)
 		{
@@ -254,8 +258,9 @@ namespace Galtarix.OmniPageCSDK.Objects
 			}
 		}
 
-		/* Straightens a photographed page: preprocessing with the 3D deskew alone.
-		 */
+		/// <summary>
+		/// Straightens a photographed page: preprocessing with the 3D deskew alone.
+		/// </summary>
 		[SecuritySafeCritical]
 		public void Deskew3D()
 		{
@@ -321,8 +326,9 @@ namespace Galtarix.OmniPageCSDK.Objects
 			}
 		}
 
-		/* Applies the template of a template page: it is the best (only) match among its own templates.
-		 */
+		/// <summary>
+		/// Applies the template of a template page: it is the best (only) match among its own templates.
+		/// </summary>
 		[SecuritySafeCritical]
 		public void ApplyFormTemplate(FormTemplatePage template)
 		{

@@ -7,9 +7,10 @@ using Galtarix.OmniPageCSDK.CAPI;
 
 namespace Galtarix.OmniPageCSDK.Objects
 {
-	/* A settings collection of the engine: the root node of the setting tree seen through one settings ID.
-	 * A collection made from a parent inherits the parent's values until it sets its own.
-	 */
+	/// <summary>
+	/// A settings collection of the engine: the root node of the setting tree seen through one settings ID.
+	/// A collection made from a parent inherits the parent's values until it sets its own.
+	/// </summary>
 	public class SettingCollection : SettingNode, IDisposable
 	{
 		bool disposed;
@@ -226,8 +227,9 @@ namespace Galtarix.OmniPageCSDK.Objects
 			set { CSDKException.Check(RecAPI.kRecSetImfLoadFlags(settingID, value)); }
 		}
 
-		/* Applies a named group of settings (e.g. "Archive2PDF") to this collection.
-		 */
+		/// <summary>
+		/// Applies a named group of settings (e.g. "Archive2PDF") to this collection.
+		/// </summary>
 		public string Profile
 		{
 			[SecuritySafeCritical]
@@ -284,8 +286,9 @@ namespace Galtarix.OmniPageCSDK.Objects
 			this["Kernel.OMR.Sense"].IntValue = (int)sense;
 		}
 
-		/* files == null: the pages come from the selected scanner.
-		 */
+		/// <summary>
+		/// files == null: the pages come from the selected scanner.
+		/// </summary>
 		[SecuritySafeCritical]
 		public void ProcessPages(string outputFile, string[] files)
 		{
@@ -462,9 +465,10 @@ namespace Galtarix.OmniPageCSDK.Objects
 		}
 	}
 
-	/* A user dictionary opened for editing in a settings collection of its own.
-	 * filename == null: a new, empty dictionary.
-	 */
+	/// <summary>
+	/// A user dictionary opened for editing in a settings collection of its own.
+	/// filename == null: a new, empty dictionary.
+	/// </summary>
 	public class UserDictionary : IDisposable
 	{
 		SettingCollection settings;
