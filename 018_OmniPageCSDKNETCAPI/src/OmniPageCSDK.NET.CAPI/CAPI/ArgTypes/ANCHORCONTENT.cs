@@ -1,0 +1,7 @@
+namespace Galtarix.OmniPageCSDK.ArgTypes
+{
+    public enum ANCHORCONTENT
+    {
+        ANCHORC_GLOBAL_TEXT = 0
+    }
+}

@@ -1,0 +1,7 @@
+namespace Galtarix.OmniPageCSDK.ArgTypes
+{
+    public enum ANCHORTYPE
+    {
+        ANCHORT_GLOBAL = 0
+    }
+}

@@ -1,0 +1,7 @@
+namespace Galtarix.OmniPageCSDK.ArgTypes
+{
+    public enum CREATEHANDWRINGPAGEMODE
+    {
+        CHPM_CLEAN_HANDWRITING = 0
+    }
+}

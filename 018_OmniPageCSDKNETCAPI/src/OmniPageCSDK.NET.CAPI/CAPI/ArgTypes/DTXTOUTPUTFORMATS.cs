@@ -1,0 +1,30 @@
+namespace Galtarix.OmniPageCSDK.ArgTypes
+{
+    public enum DTXTOUTPUTFORMATS
+    {
+        DTXT_TXTS = 0,
+        DTXT_TXTCSV = 1,
+        DTXT_TXTF = 2,
+        DTXT_PDFIOT = 3,
+        DTXT_XMLCOORD = 4,
+        DTXT_BINARY = 5,
+        DTXT_IOTPDF = 6,
+        DTXT_IOTPDF_MRC = 7,
+        DTXT_ALTO = 8,
+        DTXT_HOCR = 9,
+        DTXT = DTXT_TXTS,
+        DTXT_TEXT = DTXT_TXTS,
+        DTXT_PLAINTEXT = DTXT_TXTS,
+        DTXTF_STANDART_TEXT = DTXT_TXTS,
+        DTXTOF_REGULAR = DTXT_TXTS,
+        DTXT_APPEND = DTXT_TXTS,
+        TEXT = DTXT_TXTS,
+        TXT = DTXT_TXTS,
+        DTXT_CORRECT_COARRANGE = DTXT_TXTF,
+        XML = DTXT_XMLCOORD,
+        PDF = DTXT_IOTPDF,
+        DTXT_OUTPUT_IMAGE_ONLY_PDF = DTXT_PDFIOT,
+        DTXT_OUTPUT_TEXT_ON_IMAGE_PDF_WITH_JPEG2000_IMAGE = DTXT_IOTPDF,
+        DTXT_OUTPUT_TEXT_ON_IMAGE_PDF_WITH_JPEG2000_MRC_IMAGE = DTXT_IOTPDF_MRC
+    }
+}

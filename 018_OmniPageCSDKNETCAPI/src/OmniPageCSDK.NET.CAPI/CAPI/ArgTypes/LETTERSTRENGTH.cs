@@ -1,0 +1,6 @@
+namespace Galtarix.OmniPageCSDK.ArgTypes
+{
+    public enum LETTERSTRENGTH
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace Galtarix.OmniPageCSDK.ArgTypes
+{
+    public struct SEnumTypeElement
+    {
+        public string id;
+        public int val;
+    }
+}
