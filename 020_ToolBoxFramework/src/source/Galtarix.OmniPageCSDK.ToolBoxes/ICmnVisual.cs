@@ -125,16 +125,6 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
   }
 
   [ComImport]
-  [Guid("EB4D4922-9C90-4ED2-A406-394778521916")]
-  [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-  [TypeLibType(TypeLibTypeFlags.FOleAutomation)]
-  internal interface IDetailViewEvents
-  {
-    [DispId(200)]
-    void FireRemovePages([MarshalAs(UnmanagedType.IDispatch), In] object Document, [MarshalAs(UnmanagedType.VariantBool), In, Out] ref bool Cancel);
-  }
-
-  [ComImport]
   [Guid("34F23F24-546C-4297-AC7B-06D00D1045D7")]
   [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
   [TypeLibType(TypeLibTypeFlags.FOleAutomation)]
@@ -202,16 +192,6 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
 
     [DispId(102)]
     void FireInputError([MarshalAs(UnmanagedType.IUnknown), In] object SettingNode, [MarshalAs(UnmanagedType.BStr), In] string NodeName, [MarshalAs(UnmanagedType.BStr), In] string FailedInput);
-  }
-
-  [ComImport]
-  [Guid("1F3BB5BE-380F-49B3-8F47-E233F907B670")]
-  [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-  [TypeLibType(TypeLibTypeFlags.FOleAutomation)]
-  internal interface IConvertersViewEvents
-  {
-    [DispId(100)]
-    void FireSelectionChanged([MarshalAs(UnmanagedType.IUnknown), In] object Converter);
   }
 }
 
