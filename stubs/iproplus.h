@@ -126,6 +126,7 @@ struct DocState {
 	std::vector<int> wfpages;                         /* pages of the document added to the workflow */
 	std::vector<std::pair<std::u16string, std::u16string>> outputs;
 	std::u16string userDict, userDictSection;
+	std::vector<std::u16string> embeddedUD;           /* the user dictionaries embedded in it (iproplus_settings.cpp) */
 	std::u16string wfFile;                            /* the workflow file of LoadWF (iproplus_workflow.cpp); empty: CreateWF's */
 	~DocState();
 };

@@ -450,7 +450,6 @@ HR ud_create(void *)
 	return S_OK;
 }
 HR ud_close(void *) { KLOCK; g_ud = UDState(); return hr(kRecCloseUD(engine_sid())); }
-std::map<const DocState *, std::vector<std::u16string>> g_embeddedUD;   /* the user dictionaries embedded in each document */
 HR ud_saveas(void *, BSTR name, void *doc)
 {
 	KLOCK;
@@ -458,17 +457,17 @@ HR ud_saveas(void *, BSTR name, void *doc)
 	std::string file = doc ? embedded_ud(&st<DocState>(doc), ws(name)) : s8(name);
 	if (RECERR r = kRecSaveUDas(engine_sid(), kst::u16(file).c_str(), 0)) return hr(r);
 	if (doc) {
-		auto &v = g_embeddedUD[&st<DocState>(doc)];
+		auto &v = st<DocState>(doc).embeddedUD;
 		if (std::find(v.begin(), v.end(), ws(name)) == v.end()) v.push_back(ws(name));
 	}
 	return S_OK;
 }
 /* Document.CDCount(CD_UD), CDName(CD_UD, index): the user dictionaries embedded in the document */
-HR d_cdcount(void *self, int32_t, int32_t *n) { KLOCK; *n = (int)g_embeddedUD[&st<DocState>(self)].size(); return S_OK; }
+HR d_cdcount(void *self, int32_t, int32_t *n) { KLOCK; *n = (int)st<DocState>(self).embeddedUD.size(); return S_OK; }
 HR d_cdname(void *self, int32_t, int32_t i, BSTR *name)
 {
 	KLOCK;
-	auto &v = g_embeddedUD[&st<DocState>(self)];
+	auto &v = st<DocState>(self).embeddedUD;
 	if (i < 0 || i >= (int)v.size()) return DISP_E_BADINDEX;
 	*name = bstr(v[i]);
 	return S_OK;

@@ -236,6 +236,33 @@ namespace Galtarix.OmniPageCSDK.Tests
             Assert.False(AddressIsCertain(false));
         }
 
+        /// <summary>A new document holds only the user dictionaries embedded in it, none of a document disposed
+        /// before it (SAppCSharp's Open looks for its "Proofing" dictionary among them).</summary>
+        [Fact]
+        public void NewDocumentHoldsNoUserDictionaryOfADisposedOne()
+        {
+            using (Engine engine = NewEngine())
+            {
+                Documents documents;
+                engine.GetDocuments(out documents);
+                for (int i = 1; i <= 5; i++)
+                {
+                    Document document;
+                    documents.Add(out document);
+                    Assert.Equal(0, document.CDCount(CD_TYPE.CD_UD));
+                    UDManager manager = null;
+                    engine.GetUDManager(ref manager);
+                    manager.Create();
+                    manager.SaveAs("Proofing" + i, document);
+                    manager.Close();
+                    manager.Dispose();
+                    Assert.Equal(1, document.CDCount(CD_TYPE.CD_UD));
+                    Assert.Equal("Proofing" + i, document.CDName(CD_TYPE.CD_UD, 0));
+                    document.Dispose();
+                }
+            }
+        }
+
         static string RecogniseCards(bool correction, Func<string, CHECKWORDRETURNCODE> check)
         {
             using (Engine engine = NewEngine())
