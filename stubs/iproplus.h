@@ -102,7 +102,7 @@ struct DocState;
 struct PageBox {
 	kst::Page *p;
 	HPAGE h = nullptr;                                 /* its handle for the kernel's C calls, made on first use */
-	bool selected = false;                             /* Page.Selected (iproplus_workflow.cpp) */
+	bool selected = false;                             /* Pages.RemoveSelectedPages removes it (iproplus_workflow.cpp) */
 	explicit PageBox(kst::Page *page) : p(page) {}
 	HPAGE handle() { if (!h) h = kst::page_register(p); return h; }
 	~PageBox();
@@ -138,7 +138,7 @@ struct ZoneRef { DocRef doc; PageRef page; bool user; int index; };
 inline std::vector<kst::Zone> &zones_of(const ZoneRef &z) { return z.user ? z.page->p->user : z.page->p->ocr; }
 HR doc_new(void **out);                               /* Documents.Add */
 HR page_obj(const DocRef &d, int index, void **out);
-void wf_report(const DocRef &d, void *handler, HR error);   /* WorkflowInfo event of a failed workflow (iproplus_image.cpp) */
+void wf_report(const DocRef &d, void *handler);   /* WorkflowInfo event of a failed workflow (iproplus_image.cpp) */
 HR doc_obj(const DocRef &d, void **out);
 std::vector<kst::Page *> raw_pages(const DocState &d, const std::vector<int> &which);   /* all when empty */
 /* the workflow flags (CWFF_*) of CreateWF's type: an IWFTYPE value or flags */

@@ -316,15 +316,6 @@ HR w_settemp(void *self, BSTR name, VARIANT value, int16_t force)
 	d.temp[n] = v_copy(value);
 	return S_OK;
 }
-HR w_gettemp(void *self, BSTR name, VARIANT *value)
-{
-	KLOCK;
-	DocState &d = st<DocState>(self);
-	auto it = d.temp.find(ws(name));
-	if (it == d.temp.end()) { memset(value, 0, sizeof *value); return S_OK; }
-	*value = v_copy(it->second);
-	return S_OK;
-}
 HR w_cleartemp(void *self)
 {
 	KLOCK;
@@ -377,12 +368,11 @@ HR w_start(void *self, int16_t sync, int32_t mode, void **procInfo)
 {
 	(void)sync; (void)mode;
 	HR r = wf_run(doc_of(self));
-	if (r < 0) wf_report(doc_of(self), self, r);
+	if (r < 0) wf_report(doc_of(self), self);
 	if (procInfo) give(procInfo, "WFProcInfo", doc_of(self));
 	return r;
 }
 SLOT(WFHandler, 12, w_settemp);
-SLOT(WFHandler, 13, w_gettemp);
 SLOT(WFHandler, 14, w_cleartemp);
 SLOT(WFHandler, 17, w_createwf);
 SLOT(WFHandler, 21, w_start);

@@ -2,8 +2,8 @@
  * iproplus_engine.cpp -- stand-in for IproPlus.dll (see iproplus.h): the Engine class (initialisation, version,
  * information, errors), its Documents container, the module infos and the converters. NOT the maker's engine.
  * Engine.Init initialises the engine stand-in core without a licence; a licence file or key is refused with the
- * engine's licence error (API_LICENSE_ERR), as LoadLicenseFile is. The Engine's settings are the kernel's global
- * settings collection (0); each document has a settings collection of its own based on it.
+ * engine's licence error (API_LICENSE_ERR). The Engine's settings are the kernel's global settings collection (0); each
+ * document has a settings collection of its own based on it.
  */
 #include "iproplus.h"
 #include <cstring>
@@ -44,8 +44,6 @@ HR e_init(void *, BSTR company, BSTR product, BSTR licFile, BSTR licKey)
 	return hr(kst::engine_init());
 }
 
-HR e_loadlicence(void *, BSTR, int32_t, int32_t) { return licence_refused(); }
-
 HR e_errorinfo(void *, int32_t error, BSTR *name, BSTR *desc)
 {
 	const char *sym = nullptr;
@@ -64,7 +62,6 @@ SLOT(Engine, 9, e_setwindow);
 SLOT(Engine, 14, e_gettimeout);
 SLOT(Engine, 15, e_documents);
 SLOT(Engine, 33, e_init);
-SLOT(Engine, 37, e_loadlicence);
 SLOT(Engine, 39, e_errorinfo);
 
 /* ---- Documents ---- */
@@ -90,14 +87,12 @@ Coll mods_coll()
 HR e_modules(void *, void **out) { if (HR r = engine_check()) return r; return give(out, "ModuleInfos", std::make_shared<int>(0)); }
 HR mi_enum(void *, void **out) { return new_enum(mods_coll(), out); }
 HR mi_item(void *, int32_t i, void **out) { return mods_coll().item(i, out); }
-HR mi_count(void *, int32_t *n) { *n = mods_coll().count(); return S_OK; }
 HR m_id(void *self, int32_t *v) { *v = st<ModInfo>(self).id; return S_OK; }
 HR m_code(void *self, int32_t *v) { *v = st<ModInfo>(self).code; return S_OK; }
 HR m_version(void *self, int32_t *v) { *v = st<ModInfo>(self).version; return S_OK; }
 SLOT(Engine, 16, e_modules);
 SLOT(ModuleInfos, 7, mi_enum);
 SLOT(ModuleInfos, 8, mi_item);
-SLOT(ModuleInfos, 9, mi_count);
 SLOT(ModuleInfo, 7, m_id);
 SLOT(ModuleInfo, 8, m_code);
 SLOT(ModuleInfo, 9, m_version);
@@ -130,7 +125,6 @@ HR cs_item(void *, VARIANT index, void **out)
 		if (!strcasecmp(n.c_str(), name.c_str())) return give(out, "Converter", std::make_shared<ConvState>(ConvState{ n }));
 	return (HR)kst::fail(rc::L_ERROR_CONVERTER, 0, "no converter " + name);
 }
-HR cs_count(void *, int32_t *n) { *n = convs_coll().count(); return S_OK; }
 HR c_name(void *self, BSTR *s) { *s = bstr(st<ConvState>(self).name); return S_OK; }
 HR c_display(void *self, BSTR *s)
 {
@@ -161,7 +155,6 @@ HR c_setlevel(void *, int32_t level) { KLOCK; return hr(kst::sset_int(0, "APIPlu
 SLOT(Engine, 19, e_converters);
 SLOT(Converters, 7, cs_enum);
 SLOT(Converters, 8, cs_item);
-SLOT(Converters, 9, cs_count);
 SLOT(Converter, 9, c_setproperty);
 SLOT(Converter, 10, c_name);
 SLOT(Converter, 11, c_display);

@@ -149,26 +149,9 @@ HR mb_getbitmap(void *self, VARIANT *bits, void **info, VARIANT *palette)
 	}
 	return give_info(info, b.info);
 }
-HR mb_paletted(void *self, VBOOL *v) { *v = vb(st<Bmp>(self).info.bpp == 8 && !st<Bmp>(self).palette.empty()); return S_OK; }
 SLOT(MemoryBitmap, 10, mb_getbitmap);
-SLOT(MemoryBitmap, 12, mb_paletted);
 
-Coll bitmaps_coll()
-{
-	return Coll{ [] { KLOCK; return (int)g_bitmaps.size(); },
-		[](int i, void **out) -> HR {
-			KLOCK;
-			if (i < 0 || i >= (int)g_bitmaps.size()) return DISP_E_BADINDEX;
-			return give(out, "MemoryBitmap", g_bitmaps[i]);
-		} };
-}
-HR mbs_enum(void *, void **out) { return new_enum(bitmaps_coll(), out); }
-HR mbs_item(void *, int32_t i, void **out) { return bitmaps_coll().item(i, out); }
-HR mbs_count(void *, int32_t *n) { *n = bitmaps_coll().count(); return S_OK; }
 HR mbs_removeall(void *) { KLOCK; g_bitmaps.clear(); return S_OK; }
-SLOT(MemoryBitmaps, 7, mbs_enum);
-SLOT(MemoryBitmaps, 8, mbs_item);
-SLOT(MemoryBitmaps, 9, mbs_count);
 SLOT(MemoryBitmaps, 13, mbs_removeall);
 
 /* ---- Image: the images of a page ---- */
@@ -181,14 +164,6 @@ HR im_info(void *self, int32_t ii, void **out)
 	Pix *pix = kst::page_image(po(self).page->p, ii, po(self).doc->sid);
 	if (!pix) return (HR)kst::fail(rc::IMG_NOTFOUND_ERR, ii, "the page has no image " + std::to_string(ii));
 	return give_info(out, info_of(pix, po(self).page->p->dpix, po(self).page->p->dpiy));
-}
-HR im_paletted(void *self, int32_t ii, VBOOL *v)
-{
-	KLOCK;
-	Pix *pix = kst::page_image(po(self).page->p, ii, po(self).doc->sid);
-	if (!pix) return (HR)kst::fail(rc::IMG_NOTFOUND_ERR, ii, "the page has no image " + std::to_string(ii));
-	*v = vb(pixGetColormap(pix) != nullptr);
-	return S_OK;
 }
 /* GetToMemory(image, rect, out bitmap): an empty rectangle is the whole image */
 HR im_tomemory(void *self, int32_t ii, IproRect *rect, void **out)
@@ -219,7 +194,6 @@ HR im_invert(void *self, IproRect *rect)
 }
 HR im_rotate(void *self, int32_t rot) { KLOCK; return hr(kRecRotateImg(po(self).doc->sid, po(self).page->handle(), rot)); }
 SLOT(Image, 7, im_info);
-SLOT(Image, 8, im_paletted);
 SLOT(Image, 14, im_tomemory);
 SLOT(Image, 18, im_deskew);
 SLOT(Image, 19, im_despeckle);
@@ -260,19 +234,7 @@ HR d_loadbitmap(void *self, void *bitmap, int32_t pos, void **page)
 	d->active = pos;
 	return page ? page_obj(d, pos, page) : S_OK;
 }
-
-/* ImagePreprocess(pages): the pages (all when empty) preprocessed with the document's settings */
-HR d_preprocess(void *self, VARIANT pages)
-{
-	KLOCK;
-	DocState &d = st<DocState>(self);
-	std::vector<int> which = v_ints(pages);
-	for (kst::Page *p : raw_pages(d, which))
-		if (RECERR r = kst::preprocess(d.sid, p); r & 0x80000000u) return (HR)r;
-	return S_OK;
-}
 SLOT(Document, 115, d_loadbitmap);
-SLOT(Document, 117, d_preprocess);
 
 /* ---- ImageFiles, ImageFile ---- */
 struct ImgFileState { std::string path; };
@@ -354,8 +316,6 @@ Coll files_coll()
 		} };
 }
 HR fs_enum(void *, void **out) { return new_enum(files_coll(), out); }
-HR fs_item(void *, int32_t i, void **out) { return files_coll().item(i, out); }
-HR fs_count(void *, int32_t *n) { *n = files_coll().count(); return S_OK; }
 /* CreateImageFromPage(file, format, image, page, out newImage): a new file holding the page of an image file */
 HR fs_frompage(void *, BSTR file, int32_t format, void *image, int32_t page, void **out)
 {
@@ -369,13 +329,10 @@ HR fs_frompage(void *, BSTR file, int32_t format, void *image, int32_t page, voi
 	return give_file(out, s8(file));
 }
 SLOT(ImageFiles, 7, fs_enum);
-SLOT(ImageFiles, 8, fs_item);
-SLOT(ImageFiles, 9, fs_count);
 SLOT(ImageFiles, 11, fs_add);
 SLOT(ImageFiles, 13, fs_removeall);
 SLOT(ImageFiles, 15, fs_frompage);
 
-HR f_filename(void *self, BSTR *s) { *s = bstr(st<ImgFileState>(self).path); return S_OK; }
 HR f_pagecount(void *self, int32_t *n) { KLOCK; *n = std::max(0, page_count(st<ImgFileState>(self).path)); return S_OK; }
 HR f_info(void *self, int32_t page, void **out)
 {
@@ -489,7 +446,6 @@ HR f_deskew3d(void *self, int32_t page)
 		});
 	});
 }
-SLOT(ImageFile, 7, f_filename);
 SLOT(ImageFile, 12, f_pagecount);
 SLOT(ImageFile, 14, f_info);
 SLOT(ImageFile, 15, f_paletted);
@@ -507,19 +463,13 @@ SLOT(Engine, 24, e_imagefiles);
 SLOT(Engine, 25, e_bitmaps);
 
 /* ---- the WorkflowInfo event: WFInfoTag, WFStep, WFObject ---- */
-struct InfoTag { std::u16string text, token; int code, severity; std::string step; std::u16string object; };
+struct InfoTag { std::u16string text; std::string step; std::u16string object; };
 struct Named { std::u16string name; };
 HR t_text(void *self, BSTR *s) { *s = bstr(st<InfoTag>(self).text); return S_OK; }
-HR t_token(void *self, BSTR *s) { *s = bstr(st<InfoTag>(self).token); return S_OK; }
-HR t_code(void *self, int32_t *v) { *v = st<InfoTag>(self).code; return S_OK; }
-HR t_severity(void *self, int32_t *v) { *v = st<InfoTag>(self).severity; return S_OK; }
 HR t_object(void *self, void **out) { return give(out, "WFObject", std::make_shared<Named>(Named{ st<InfoTag>(self).object })); }
 HR t_step(void *self, void **out) { return give(out, "WFStep", std::make_shared<Named>(Named{ kst::u16(st<InfoTag>(self).step) })); }
 HR n_name(void *self, BSTR *s) { *s = bstr(st<Named>(self).name); return S_OK; }
 SLOT(WFInfoTag, 7, t_text);
-SLOT(WFInfoTag, 8, t_token);
-SLOT(WFInfoTag, 9, t_code);
-SLOT(WFInfoTag, 10, t_severity);
 SLOT(WFInfoTag, 12, t_object);
 SLOT(WFInfoTag, 13, t_step);
 SLOT(WFStep, 7, n_name);
@@ -531,17 +481,14 @@ namespace ipro {
 
 /* a workflow ended with an engine error: the WFHandler's sinks get WorkflowInfo(handler, WFS_ERROR, info) with the
    step and the object that the workflow was working on and the engine's text of the error */
-void wf_report(const DocRef &d, void *handler, HR error)
+void wf_report(const DocRef &d, void *handler)
 {
 	const char *iid = "9C9816D9-4520-4912-9AD3-2C24932C851B";
 	if (sinks(d.get(), iid).empty()) return;
 	int32_t ext = 0;
 	WCH *text = nullptr;
 	kRecGetLastErrorExW(&ext, &text, nullptr);
-	const char *sym = nullptr;
-	kRecGetErrorInfo((RECERR)error, &sym);
-	void *tag = make("WFInfoTag", std::make_shared<InfoTag>(InfoTag{ kst::u16(text), kst::u16(sym ? sym : ""), error, 4 /* WFS_ERROR */,
-		d->wfstep, d->wfobject }));
+	void *tag = make("WFInfoTag", std::make_shared<InfoTag>(InfoTag{ kst::u16(text), d->wfstep, d->wfobject }));
 	kRecFree(text);
 	fire(d.get(), iid, 2, handler, (int32_t)4, tag);
 	release(tag);

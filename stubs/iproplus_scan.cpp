@@ -47,7 +47,6 @@ KAPI RECERR kRecGetScannerModel(int32_t sid, WCH *buf, int32_t size);
 KAPI RECERR kRecGetScannerFlatbedSize(int32_t sid, SIZE *size);
 KAPI RECERR kRecGetScanPaperSourceCapa(int32_t sid, int32_t *capa);
 KAPI RECERR kRecSetScanPaperSource(int32_t sid, int32_t source);
-KAPI RECERR kRecGetScanADF(int32_t sid, int32_t *status);
 KAPI RECERR kRecGetScanResolutionCapa(int32_t sid, int32_t *capa);
 KAPI RECERR kRecSetScanResolution(int32_t sid, uint32_t resolution);
 KAPI RECERR kRecGetScanBitsPerSampleCapa(int32_t sid, int32_t *capa);
@@ -230,7 +229,6 @@ HR s_size(void *self, int32_t *w, int32_t *h)
 	*h = size.cy;
 	return hr(r);
 }
-HR s_adfstatus(void *self, int32_t *v) { READY; return hr(kRecGetScanADF(SID, v)); }
 
 HR s_getsource(void *self, int32_t *v) { READY; *v = set(self).source; return S_OK; }
 HR s_setsource(void *self, int32_t v) { READY; if (RECERR r = kRecSetScanPaperSource(SID, v)) return hr(r); set(self).source = v; return S_OK; }
@@ -280,13 +278,6 @@ HR s_setarea(void *self, int32_t l, int32_t t, int32_t w, int32_t h)
 	v[0] = l; v[1] = t; v[2] = w; v[3] = h;
 	return S_OK;
 }
-HR s_getarea(void *self, int32_t *l, int32_t *t, int32_t *w, int32_t *h)
-{
-	READY;
-	int *v = set(self).area;
-	*l = v[0]; *t = v[1]; *w = v[2]; *h = v[3];
-	return S_OK;
-}
 
 /* ScanPages(file, format, async, append): the scanned sheets, one after another, in an image file */
 HR s_scanpages(void *self, BSTR file, int32_t format, int16_t async, int16_t append)
@@ -326,12 +317,10 @@ SLOT(Scanner, 38, s_setcolor);
 SLOT(Scanner, 39, capa<kRecGetScanDropoutCapa>);
 SLOT(Scanner, 40, s_getdropout);
 SLOT(Scanner, 41, s_setdropout);
-SLOT(Scanner, 42, s_adfstatus);
 SLOT(Scanner, 44, s_init);
 SLOT(Scanner, 45, s_setdefaults);
 SLOT(Scanner, 53, s_size);
 SLOT(Scanner, 60, s_setarea);
-SLOT(Scanner, 61, s_getarea);
 SLOT(Scanner, 65, s_scanpages);
 
 /* ---- Document.ScanImage(scanner, insertPos, out firstPage) ---- */

@@ -192,7 +192,6 @@ Coll children(const MgrRef &m, HSETTING parent)
 }
 
 HR sm_enum(void *self, void **out) { return new_enum(children(mgr(self), nullptr), out); }
-HR sm_count(void *self, int32_t *n) { *n = children(mgr(self), nullptr).count(); return S_OK; }
 HR sm_item(void *self, VARIANT item, void **out)
 {
 	KLOCK;
@@ -200,20 +199,6 @@ HR sm_item(void *self, VARIANT item, void **out)
 	HSETTING h = nullptr;
 	if (HR r = find(mgr(self), s8(item.bstrVal), &h)) return r;
 	return node_obj(mgr(self), h, out);
-}
-HR sm_setvalue(void *self, BSTR name, int32_t index, VARIANT v)
-{
-	KLOCK;
-	HSETTING h = nullptr;
-	if (HR r = find(mgr(self), s8(name), &h)) return r;
-	return set_value(mgr(self)->sid, h, index, v);
-}
-HR sm_getvalue(void *self, BSTR name, int32_t index, VARIANT *v)
-{
-	KLOCK;
-	HSETTING h = nullptr;
-	if (HR r = find(mgr(self), s8(name), &h)) return r;
-	return get_value(mgr(self)->sid, h, index, false, v);
 }
 HR sm_default(void *self, BSTR name, int32_t index, VARIANT *v)
 {
@@ -228,7 +213,6 @@ HR sm_save(void *self, BSTR file, int16_t full, int16_t append)
 	return hr(kst::settings_save(mgr(self)->sid, nullptr, s8(file), full != 0, append != 0));
 }
 HR sm_load(void *self, BSTR file) { KLOCK; return hr(kst::settings_load(mgr(self)->sid, s8(file))); }
-HR sm_setdefaults(void *self) { KLOCK; return hr(kRecSettingSetToDefault(mgr(self)->sid, nullptr, 1)); }
 
 /* AddBasicSetting, AddArraySetting, AddEnumSetting: the setting is made (anew when it exists with that type) */
 HR add_setting(void *self, const std::string &name, int type, std::function<RECERR(HSETTING *)> make, void **out)
@@ -279,13 +263,6 @@ HR sm_addenum(void *self, BSTR name, int32_t def, VARIANT values, VARIANT names,
 	el.push_back({ nullptr, 0 });
 	return add_setting(self, n, STS_ENUM, [&](HSETTING *h) { return kRecSettingCreateInt(h, STS_ENUM, nullptr, n.c_str(), flags, def, el.data()); }, out);
 }
-HR sm_delete(void *self, BSTR name, int16_t recursive)
-{
-	KLOCK;
-	HSETTING h = nullptr;
-	if (HR r = find(mgr(self), s8(name), &h)) return r;
-	return hr(recursive ? kRecSettingDeleteSubtree(h) : kRecSettingDelete(h));
-}
 HR sm_clone(void *self, void **out)
 {
 	KLOCK;
@@ -302,81 +279,35 @@ HR sm_copysetting(void *self, BSTR name, void *to, int16_t recursive)
 	if (HR r = find(mgr(self), s8(name), &h)) return r;
 	return hr(kRecSettingCopyValues(h, mgr(self)->sid, st<MgrState>(to).sid, recursive != 0));
 }
-HR sm_document(void *self, void **out)
-{
-	DocRef d = mgr(self)->doc;
-	if (!d) { *out = nullptr; return S_OK; }
-	return doc_obj(d, out);
-}
 SLOT(SettingManager, 7, sm_enum);
-SLOT(SettingManager, 8, sm_count);
 SLOT(SettingManager, 9, sm_item);
-SLOT(SettingManager, 10, sm_setvalue);
-SLOT(SettingManager, 11, sm_getvalue);
 SLOT(SettingManager, 13, sm_save);
 SLOT(SettingManager, 14, sm_load);
-SLOT(SettingManager, 15, sm_setdefaults);
 SLOT(SettingManager, 16, sm_addbasic);
 SLOT(SettingManager, 17, sm_addarray);
 SLOT(SettingManager, 18, sm_addenum);
-SLOT(SettingManager, 19, sm_delete);
 SLOT(SettingManager, 20, sm_clone);
 SLOT(SettingManager, 21, sm_default);
 SLOT(SettingManager, 22, sm_copysetting);
-SLOT(SettingManager, 23, sm_document);
 
-HR sn_name(void *self, BSTR *s)
-{
-	KLOCK;
-	const char *n = nullptr;
-	kRecSettingGetName(node(self).h, &n);
-	std::string full = n ? n : "";
-	*s = bstr(full.substr(full.rfind('.') == std::string::npos ? 0 : full.rfind('.') + 1));
-	return S_OK;
-}
 HR sn_fullname(void *self, BSTR *s) { KLOCK; const char *n = nullptr; kRecSettingGetName(node(self).h, &n); *s = bstr(std::string(n ? n : "")); return S_OK; }
 HR sn_has(void *self, VBOOL *v) { KLOCK; BOOL32 has = 0; kRecSettingHasSetting(node(self).h, &has); *v = vb(has != 0); return S_OK; }
 HR sn_type(void *self, int32_t *t) { KLOCK; *t = stype(node(self).h); return S_OK; }
-HR sn_size(void *self, int32_t *n) { KLOCK; *n = 0; return hr(kRecSettingGetSizeOfArray(node(self).h, n)); }
 HR sn_default(void *self, int32_t index, VARIANT *v) { KLOCK; return get_value(node(self).m->sid, node(self).h, index, true, v); }
 HR sn_setvalue(void *self, int32_t index, VARIANT v) { KLOCK; return set_value(node(self).m->sid, node(self).h, index, v); }
 HR sn_getvalue(void *self, int32_t index, VARIANT *v) { KLOCK; return get_value(node(self).m->sid, node(self).h, index, false, v); }
 HR sn_symbolic(void *self, BSTR *s) { KLOCK; *s = bstr(symbolic(node(self).m->sid, node(self).h)); return S_OK; }
-HR sn_flag(void *self, int32_t flag, VBOOL *v) { KLOCK; BOOL32 b = 0; kRecSettingIsFlagSet(node(self).h, (uint32_t)flag, &b); *v = vb(b != 0); return S_OK; }
 HR sn_enum(void *self, void **out) { return new_enum(children(node(self).m, node(self).h), out); }
-HR sn_count(void *self, int32_t *n) { *n = children(node(self).m, node(self).h).count(); return S_OK; }
-HR sn_item(void *self, VARIANT item, void **out)
-{
-	KLOCK;
-	if (item.vt != VT_BSTR) return children(node(self).m, node(self).h).item(v_int(item, -1), out);
-	HSETTING h = nullptr;
-	BOOL32 has = 0;
-	if (RECERR r = kRecSettingGetHandle(node(self).h, s8(item.bstrVal).c_str(), &h, &has)) return hr(r);
-	return node_obj(node(self).m, h, out);
-}
-HR sn_save(void *self, BSTR file, int16_t full, int16_t append)
-{
-	KLOCK;
-	return hr(kst::settings_save(node(self).m->sid, node(self).h, s8(file), full != 0, append != 0));
-}
 HR sn_settodefault(void *self, int16_t recursive) { KLOCK; return hr(kRecSettingSetToDefault(node(self).m->sid, node(self).h, recursive != 0)); }
-HR sn_settodefaultat(void *self, int32_t index) { KLOCK; return hr(kRecSettingSetArrayToDefaultAt(node(self).m->sid, node(self).h, index)); }
-SLOT(SettingNode, 7, sn_name);
 SLOT(SettingNode, 8, sn_fullname);
 SLOT(SettingNode, 9, sn_has);
 SLOT(SettingNode, 10, sn_type);
-SLOT(SettingNode, 11, sn_size);
 SLOT(SettingNode, 12, sn_default);
 SLOT(SettingNode, 13, sn_setvalue);
 SLOT(SettingNode, 14, sn_getvalue);
 SLOT(SettingNode, 15, sn_symbolic);
-SLOT(SettingNode, 16, sn_flag);
 SLOT(SettingNode, 17, sn_enum);
-SLOT(SettingNode, 18, sn_count);
-SLOT(SettingNode, 19, sn_item);
-SLOT(SettingNode, 20, sn_save);
 SLOT(SettingNode, 21, sn_settodefault);
-SLOT(SettingNode, 22, sn_settodefaultat);
 
 HR e_settingmanager(void *, void **out)
 {
@@ -410,13 +341,9 @@ Coll spell_coll()
 }
 HR e_spelllanguages(void *, void **out) { if (HR r = engine_check()) return r; return give(out, "SpellLanguages", std::make_shared<int>(0)); }
 HR sls_enum(void *, void **out) { return new_enum(spell_coll(), out); }
-HR sls_item(void *, int32_t i, void **out) { return spell_coll().item(i, out); }
-HR sls_count(void *, int32_t *n) { *n = spell_coll().count(); return S_OK; }
 HR sl_id(void *self, int32_t *id) { *id = st<int>(self); return S_OK; }
 SLOT(Engine, 22, e_spelllanguages);
 SLOT(SpellLanguages, 7, sls_enum);
-SLOT(SpellLanguages, 8, sls_item);
-SLOT(SpellLanguages, 9, sls_count);
 SLOT(SpellLanguage, 7, sl_id);
 
 const char *CORRECTION = "Kernel.OcrMgr.Correction";
@@ -428,8 +355,6 @@ SLOT(Document, 83, d_getcorrection);
 /* ---- user dictionaries ---- */
 struct UDState {
 	bool open = false;
-	std::vector<std::u16string> sections;
-	std::map<std::u16string, std::vector<std::pair<std::u16string, int>>> items;
 };
 UDState g_ud;
 struct SectState { std::u16string name; };
@@ -475,72 +400,29 @@ HR d_cdname(void *self, int32_t, int32_t i, BSTR *name)
 SLOT(Document, 125, d_cdcount);
 SLOT(Document, 126, d_cdname);
 HR ud_sections(void *, void **out) { if (HR r = ud_check()) return r; return give(out, "UDSections", std::make_shared<int>(0)); }
-Coll sect_coll()
-{
-	return Coll{ [] { KLOCK; return (int)g_ud.sections.size(); },
-		[](int i, void **out) -> HR {
-			KLOCK;
-			if (i < 0 || i >= (int)g_ud.sections.size()) return DISP_E_BADINDEX;
-			return give(out, "UDSection", std::make_shared<SectState>(SectState{ g_ud.sections[i] }));
-		} };
-}
-HR uss_enum(void *, void **out) { return new_enum(sect_coll(), out); }
-HR uss_item(void *, VARIANT item, void **out)
-{
-	if (item.vt != VT_BSTR) return sect_coll().item(v_int(item, -1), out);
-	return give(out, "UDSection", std::make_shared<SectState>(SectState{ ws(item.bstrVal) }));
-}
-HR uss_count(void *, int32_t *n) { *n = sect_coll().count(); return S_OK; }
 HR uss_add(void *, BSTR name, void **out)
 {
 	KLOCK;
 	if (HR r = ud_check()) return r;
-	if (std::find(g_ud.sections.begin(), g_ud.sections.end(), ws(name)) == g_ud.sections.end()) g_ud.sections.push_back(ws(name));
 	return give(out, "UDSection", std::make_shared<SectState>(SectState{ ws(name) }));
 }
-HR us_name(void *self, BSTR *s) { *s = bstr(st<SectState>(self).name); return S_OK; }
 HR us_items(void *self, void **out) { return give(out, "UDItems", ref<SectState>(self)); }
-Coll items_coll(const std::u16string &sect)
-{
-	return Coll{ [sect] { KLOCK; return (int)g_ud.items[sect].size(); },
-		[sect](int i, void **out) -> HR {
-			KLOCK;
-			auto &v = g_ud.items[sect];
-			if (i < 0 || i >= (int)v.size()) return DISP_E_BADINDEX;
-			return give(out, "UDItem", std::make_shared<ItemState>(ItemState{ v[i].first, v[i].second }));
-		} };
-}
-HR uis_enum(void *self, void **out) { return new_enum(items_coll(st<SectState>(self).name), out); }
-HR uis_item(void *self, int32_t i, void **out) { return items_coll(st<SectState>(self).name).item(i, out); }
-HR uis_count(void *self, int32_t *n) { *n = items_coll(st<SectState>(self).name).count(); return S_OK; }
 HR uis_add(void *self, BSTR item, int32_t attr, void **out)
 {
 	KLOCK;
 	if (HR r = ud_check()) return r;
 	const std::u16string &sect = st<SectState>(self).name;
 	if (RECERR r = kRecAddItemUD(engine_sid(), sect.c_str(), ws(item).c_str(), (uint32_t)attr)) return hr(r);
-	g_ud.items[sect].push_back({ ws(item), attr });
 	return give(out, "UDItem", std::make_shared<ItemState>(ItemState{ ws(item), attr }));
 }
-HR ui_value(void *self, BSTR *s) { *s = bstr(st<ItemState>(self).value); return S_OK; }
-HR ui_attr(void *self, int32_t *a) { *a = st<ItemState>(self).attr; return S_OK; }
 SLOT(Engine, 28, e_udmanager);
 SLOT(UDManager, 7, ud_sections);
 SLOT(UDManager, 13, ud_saveas);
 SLOT(UDManager, 14, ud_close);
 SLOT(UDManager, 15, ud_create);
-SLOT(UDSections, 7, uss_enum);
-SLOT(UDSections, 8, uss_item);
-SLOT(UDSections, 9, uss_count);
 SLOT(UDSections, 11, uss_add);
-SLOT(UDSection, 7, us_name);
 SLOT(UDSection, 8, us_items);
-SLOT(UDItems, 7, uis_enum);
-SLOT(UDItems, 8, uis_item);
-SLOT(UDItems, 9, uis_count);
 SLOT(UDItems, 12, uis_add);
-SLOT(UDItem, 7, ui_value);
-SLOT(UDItem, 8, ui_attr);
 
 /* Document.SetUserDictionary(name, embedded, section) */
 HR d_setuserdict(void *self, BSTR name, int16_t embedded, VARIANT section)
@@ -575,10 +457,7 @@ HR bars_all(int sid, int on)
 HR d_bartypes(void *self, void **out) { return give(out, "BarcodeTypes", std::make_shared<int>(st<DocState>(self).sid)); }
 HR bts_enum(void *self, void **out) { return new_enum(bars_coll(st<int>(self)), out); }
 HR bts_item(void *self, int32_t i, void **out) { return bars_coll(st<int>(self)).item(i, out); }
-HR bts_count(void *, int32_t *n) { *n = BAR_COUNT; return S_OK; }
-HR bts_enableall(void *self) { return bars_all(st<int>(self), 1); }
 HR bts_disableall(void *self) { return bars_all(st<int>(self), 0); }
-HR bt_id(void *self, int32_t *id) { *id = st<BarState>(self).type; return S_OK; }
 HR bt_name(void *self, BSTR *s)
 {
 	const char *n = nullptr;
@@ -607,10 +486,7 @@ HR bt_setenabled(void *self, int16_t on)
 SLOT(Document, 13, d_bartypes);
 SLOT(BarcodeTypes, 7, bts_enum);
 SLOT(BarcodeTypes, 8, bts_item);
-SLOT(BarcodeTypes, 9, bts_count);
-SLOT(BarcodeTypes, 12, bts_enableall);
 SLOT(BarcodeTypes, 13, bts_disableall);
-SLOT(BarcodeType, 7, bt_id);
 SLOT(BarcodeType, 8, bt_name);
 SLOT(BarcodeType, 9, bt_getenabled);
 SLOT(BarcodeType, 10, bt_setenabled);
@@ -719,7 +595,6 @@ HR cell_rect(void *self, int32_t mapping, IRECT *r)
 	else *r = IRECT{ g.ys[row], g.xs[col], g.xs[col + 1] - g.xs[col], g.ys[row + 1] - g.ys[row] };
 	return S_OK;
 }
-HR cell_type(void *, int32_t *t) { *t = kst::WT_FLOW; return S_OK; }
 SLOT(UserZone, 45, z_tablecells);
 SLOT(OCRZone, 29, z_tablecells);
 SLOT(TableCells, 8, tc_item);
@@ -729,7 +604,6 @@ SLOT(TableCells, 22, tc_border);
 SLOT(TableCells, 26, tc_columns);
 SLOT(TableCells, 27, tc_rows);
 SLOT(TableCell, 9, cell_rect);
-SLOT(TableCell, 10, cell_type);
 
 /* Document.AutoZoning_Table: the table flags (LZ_TABLE_*) of Kernel.Decomp.PageDescription */
 const char *PAGEDESC = "Kernel.Decomp.PageDescription";

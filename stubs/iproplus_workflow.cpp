@@ -1,8 +1,8 @@
 /*
  * iproplus_workflow.cpp -- stand-in for IproPlus.dll (see iproplus.h): the workflow steps beyond loading, recognising
  * and exporting: WFHandler.LoadWF and the run of a loaded workflow file, text marking (CWFF_MARKTEXT) and saving the
- * document to an .opd file (CWFF_SAVEOPD); the selection of pages (Page.Selected, Pages.RemoveSelectedPages: the
- * Delete of SAppCSharp). NOT the maker's engine.
+ * document to an .opd file (CWFF_SAVEOPD); removing the selected pages (Pages.RemoveSelectedPages: the Delete of
+ * SAppCSharp). NOT the maker's engine.
  *
  * LoadWF(file, out WFDescInfo) takes a workflow file in the plain form of recapiplus_workflow.cpp (LOAD, RECOGNIZE,
  * PROOFREAD, EXPORT steps); StartWorkflow runs it (kst::run_workflow) in a settings collection based on the document's,
@@ -100,8 +100,6 @@ HR w_loadwf(void *self, BSTR file, void **desc)
 SLOT(WFHandler, 19, w_loadwf);
 
 /* ---- selected pages ---- */
-HR p_setselected(void *self, VBOOL v) { KLOCK; st<PageObj>(self).page->selected = v != 0; return S_OK; }
-HR p_getselected(void *self, VBOOL *v) { KLOCK; *v = vb(st<PageObj>(self).page->selected); return S_OK; }
 HR ps_removeselected(void *self)
 {
 	KLOCK;
@@ -112,8 +110,6 @@ HR ps_removeselected(void *self)
 	d.active = it != d.pages.end() ? (int)(it - d.pages.begin()) : d.pages.empty() ? -1 : 0;
 	return S_OK;
 }
-SLOT(Page, 20, p_setselected);
-SLOT(Page, 21, p_getselected);
 SLOT(Pages, 29, ps_removeselected);
 
 } /* namespace */
