@@ -4,10 +4,10 @@
  * NOT the maker's engine: a plain stand-in that does the work through Debian's leptonica (image files and image
  * operations) and tesseract 5 with its eng/deu data (recognition). It has the entry points that the .NET layers
  * (018 RecAPI/RecAPIPlus, 014 Objects) P/Invoke, with the signatures as the C# declarations give them:
- *  - strings: an entry point ending in W takes UTF-16 (char16_t); its plain twin, where both exist, takes UTF-8.
- *    Mono tries "<name>W" first for CharSet.Unicode and "<name>" first for CharSet.Ansi, so either declaration
- *    finds the right one. Entry points whose C# declaration fixes the string type (kRecInit, kRecSaveImgAreaF,
- *    kRecRecognize, kRecGetErrorUIText, the kRecSetting* family...) exist once, with that type.
+ *  - strings: an entry point ending in W takes UTF-16 (char16_t); a C# declaration that names it without the W is
+ *    CharSet.Unicode, for which Mono tries "<name>W" first. Entry points whose C# declaration fixes the string type
+ *    (kRecInit, kRecSaveImgAreaF, kRecRecognize, kRecGetErrorUIText, the kRecSetting* family...) exist once, with that
+ *    type.
  *  - integers are 32 bits (a Windows long), BOOL is a 4-byte int, handles are pointers.
  *  - structs have the layouts of the C# ArgTypes (RECT, SIZE, IMG_INFO, ZONE, LETTER, STATISTIC...).
  * One engine state lives in libkernelapi.so; librecapiplus.so links to it (rpath $ORIGIN).
@@ -154,7 +154,7 @@ KAPI RECERR kRecSetSingleLanguageDetection(int32_t sid, BOOL32 v); KAPI RECERR k
 KAPI RECERR kRecSetImgFormat(int32_t sid, int32_t lineOrder, int32_t padding, int32_t rgbOrder);
 KAPI RECERR kRecGetImgFormat(int32_t sid, int32_t *lineOrder, int32_t *padding, int32_t *rgbOrder);
 /* code pages (names as the engine gives them: "Windows ANSI", "Code Page 437", ...) */
-KAPI RECERR kRecSetCodePageW(int32_t sid, const WCH *name);  KAPI RECERR kRecSetCodePage(int32_t sid, const char *name);
+KAPI RECERR kRecSetCodePageW(int32_t sid, const WCH *name);
 KAPI RECERR kRecGetCodePage(int32_t sid, WCH *buf, int32_t bytes);
 KAPI RECERR kRecGetFirstCodePage(WCH *buf, int32_t bytes);
 KAPI RECERR kRecGetNextCodePage(WCH *buf, int32_t bytes);
@@ -177,15 +177,12 @@ KAPI RECERR kRecGetNextSpellLanguage(int32_t *lang);
 
 /* ---- image files, pages, page files, image operations (kernelapi_image.cpp) ---- */
 KAPI RECERR kRecOpenImgFileW(const WCH *file, HIMGFILE *h, int32_t mode, int32_t format);
-KAPI RECERR kRecOpenImgFile(const char *file, HIMGFILE *h, int32_t mode, int32_t format);
 KAPI RECERR kRecCloseImgFile(HIMGFILE h);
 KAPI RECERR kRecGetImgFilePageCount(HIMGFILE h, int32_t *count);
 KAPI RECERR kRecLoadImg(int32_t sid, HIMGFILE h, HPAGE *page, int32_t index);
 KAPI RECERR kRecLoadImgFW(int32_t sid, const WCH *file, HPAGE *page, int32_t index);
-KAPI RECERR kRecLoadImgF(int32_t sid, const char *file, HPAGE *page, int32_t index);
 KAPI RECERR kRecSaveImgFW(int32_t sid, const WCH *file, int32_t format, HPAGE page, int32_t ii, BOOL32 append);
 KAPI RECERR kRecSaveImgForceFW(int32_t sid, const WCH *file, int32_t format, HPAGE page, int32_t ii, BOOL32 append);
-KAPI RECERR kRecSaveImgForceF(int32_t sid, const char *file, int32_t format, HPAGE page, int32_t ii, BOOL32 append);
 KAPI RECERR kRecSaveImgArea(int32_t sid, HIMGFILE h, int32_t format, HPAGE page, int32_t ii, const RECT *rect, BOOL32 append);
 KAPI RECERR kRecSaveImgAreaF(int32_t sid, const WCH *file, int32_t format, HPAGE page, int32_t ii, const RECT *rect, BOOL32 append);
 KAPI RECERR kRecFreeImg(HPAGE page);

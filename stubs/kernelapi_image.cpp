@@ -925,11 +925,6 @@ KAPI RECERR kRecOpenImgFileW(const WCH *file, HIMGFILE *h, int32_t mode, int32_t
 	return rc::REC_OK;
 }
 
-KAPI RECERR kRecOpenImgFile(const char *file, HIMGFILE *h, int32_t mode, int32_t format)
-{
-	return kRecOpenImgFileW(u16(std::string(file ? file : "")).c_str(), h, mode, format);
-}
-
 KAPI RECERR kRecCloseImgFile(HIMGFILE h)
 {
 	KLOCK;
@@ -977,11 +972,6 @@ KAPI RECERR kRecLoadImgFW(int32_t sid, const WCH *file, HPAGE *page, int32_t ind
 	if (RECERR r = page_load(sid, u8(file), index < 0 ? 0 : index, &p)) return r;
 	*page = page_register(p);
 	return rc::REC_OK;
-}
-
-KAPI RECERR kRecLoadImgF(int32_t sid, const char *file, HPAGE *page, int32_t index)
-{
-	return kRecLoadImgFW(sid, u16(std::string(file ? file : "")).c_str(), page, index);
 }
 
 KAPI RECERR kRecSaveImgFW(int32_t sid, const WCH *file, int32_t format, HPAGE page, int32_t ii, BOOL32 append)
@@ -1211,12 +1201,6 @@ KAPI RECERR kRecSaveImgForceFW(int32_t sid, const WCH *file, int32_t format, HPA
 {
 	KLOCK;
 	return save_page(sid, u8(file), format, page, ii, nullptr, append != 0);
-}
-
-KAPI RECERR kRecSaveImgForceF(int32_t sid, const char *file, int32_t format, HPAGE page, int32_t ii, BOOL32 append)
-{
-	KLOCK;
-	return save_page(sid, file ? file : "", format, page, ii, nullptr, append != 0);
 }
 
 /* an area (the whole image without a rectangle) inverted */

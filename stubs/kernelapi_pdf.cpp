@@ -2,7 +2,7 @@
  * kernelapi_pdf.cpp -- stand-in for the OCR engine's PDF input and output (kernelapi). NOT the maker's engine: poppler
  * draws PDF pages, qpdf reads and writes PDF files, leptonica encodes the images.
  *
- * Input: a page of a PDF file is loaded as an image (kRecLoadImgF, kRecLoadImg, kRecGetImgFilePageCount and every
+ * Input: a page of a PDF file is loaded as an image (kRecLoadImgFW, kRecLoadImg, kRecGetImgFilePageCount and every
  * other caller of page_load and image_file_pages). It is drawn at the resolution of the setting
  * Kernel.Imf.PDF.Resolution (dpi, 300 by default) without antialiasing; a drawing with only grey pixels becomes an
  * 8-bit grey image, one with only black and white pixels a black-and-white image. Annotations (Kernel.Imf.LoadFlags,

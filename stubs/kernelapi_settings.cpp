@@ -1223,8 +1223,6 @@ KAPI RECERR kRecSetCodePageW(int32_t sid, const WCH *name)
 	return sset_str(sid, "Kernel.Chr.CodePage", c->name);
 }
 
-KAPI RECERR kRecSetCodePage(int32_t sid, const char *name) { return kRecSetCodePageW(sid, u16(std::string(name ? name : "")).c_str()); }
-
 KAPI RECERR kRecGetCodePage(int32_t sid, WCH *buf, int32_t bytes)
 {
 	KLOCK;
