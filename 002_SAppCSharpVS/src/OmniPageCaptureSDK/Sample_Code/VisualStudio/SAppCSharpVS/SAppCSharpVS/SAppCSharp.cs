@@ -598,6 +598,9 @@ namespace Galtarix.CaptureCSDK.SAppCSharp
             {
                 //Release document first
                 CloseDocument();
+                IsDocOpen = false;
+                IsImagePresence = false;
+                IsImageRecognized = false;
 
                 //Prompt user for a file name
                 _openFileDialog = new OpenFileDialog();
@@ -833,13 +836,19 @@ namespace Galtarix.CaptureCSDK.SAppCSharp
                     return;
 
                 Galtarix.OmniPageCSDK.IproPlus.Page page = null;
-                document.LoadImage(FileName, -1, -1, ref page);
-                if (page != null)
+                try
                 {
-                    page.Dispose();
-                }
+                    document.LoadImage(FileName, -1, -1, ref page);
+                    if (page != null)
+                    {
+                        page.Dispose();
+                    }
 
-                this.IsImagePresence = true;
+                    this.IsImagePresence = true;
+                }
+                catch
+                {
+                }
             }
 
             IsActionProcess = false;
@@ -853,48 +862,57 @@ namespace Galtarix.CaptureCSDK.SAppCSharp
             UpdateMenuItems();
 
             Galtarix.OmniPageCSDK.IproPlus.Scanners scanners = null;
-            engine.GetScanners(ref scanners);
-
-            if (scanners.Count > 0)
+            Galtarix.OmniPageCSDK.IproPlus.Scanner scanner = null;
+            try
             {
-                Galtarix.OmniPageCSDK.IproPlus.Scanner scanner = null;
+                engine.GetScanners(ref scanners);
 
-                // get first available scanner, the scanner already set
-                scanners.GetItem(0, ref scanner);
-
-                if (!scanner.Initialized)
+                if (scanners.Count > 0)
                 {
-                    scanner.Init(false, "");
-                }
+                    // get first available scanner, the scanner already set
+                    scanners.GetItem(0, ref scanner);
 
-                Galtarix.OmniPageCSDK.IproPlus.Page page = null;
-                document.ScanImage(scanner, -1, ref page);
-                if (page != null)
+                    if (!scanner.Initialized)
+                    {
+                        scanner.Init(false, "");
+                    }
+
+                    Galtarix.OmniPageCSDK.IproPlus.Page page = null;
+                    document.ScanImage(scanner, -1, ref page);
+                    if (page != null)
+                    {
+                        page.Dispose();
+                    }
+
+                    //Check whether the document has pages
+                    Galtarix.OmniPageCSDK.IproPlus.Pages pages = null;
+                    document.GetPages(ref pages);
+
+                    if (pages.Count > 0)
+                    {
+                        this.IsImagePresence = true;
+                    }
+
+                    pages.Dispose();
+                }
+                else
                 {
-                    page.Dispose();
+                    MessageBox.Show("At least one scanner must be configured!\nThis can be done with File\\Scanner Wizard menu.",
+                        "Scanning Error",
+                        MessageBoxButtons.OK,
+                        MessageBoxIcon.Information);
                 }
-
-                //Check whether the document has pages
-                Galtarix.OmniPageCSDK.IproPlus.Pages pages = null;
-                document.GetPages(ref pages);
-
-                if (pages.Count > 0)
-                {
-                    this.IsImagePresence = true;
-                }
-
-                pages.Dispose();
-
-                scanner.Dispose();
             }
-            else
+            catch
             {
-                MessageBox.Show("At least one scanner must be configured!\nThis can be done with File\\Scanner Wizard menu.",
-                    "Scanning Error",
-                    MessageBoxButtons.OK,
-                    MessageBoxIcon.Information);
             }
-            scanners.Dispose();
+            finally
+            {
+                if (scanner != null)
+                    scanner.Dispose();
+                if (scanners != null)
+                    scanners.Dispose();
+            }
 
             IsScanProcess = false;
             IsActionProcess = false;
