@@ -72,7 +72,7 @@ namespace CSObjectsSamples
             logger.InfoMsg("Get PaperSource capabilities -- Scanner.PaperSources\n");
             RSDPS paperSources = selectedscanner.PaperSources;
             SIZE size;
-            if ((0 != (paperSources & RSDPS.RSDPS_FEEDER)) || (0 != (paperSources & RSDPS.RSDPS_PLATEN)))
+            if (0 != (paperSources & RSDPS.RSDPS_PLATEN))
             {
               logger.InfoMsg("Get the dimensions of the scanning area -- Scanner.FlatbedSize\n");
               size = selectedscanner.FlatbedSize;
