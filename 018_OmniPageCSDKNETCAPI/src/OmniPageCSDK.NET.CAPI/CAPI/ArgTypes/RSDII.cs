@@ -16,12 +16,12 @@ namespace Galtarix.OmniPageCSDK.ArgTypes
         RSDII_8 = RSDII_GRAY8,
         RSDII_GRAY_8 = RSDII_GRAY8,
         RSDII_BPS_8 = RSDII_GRAY8,
-        RSD_CAPS_II_72 = RSDII_GRAY8,
 
         RSDII_COLOR1 = (1 << 4),
         RSDII_COLORHT = (1 << 5),
         RSDII_COLOR4 = (1 << 6),
         RSDII_COLOR8 = (1 << 7),
+        RSD_CAPS_II_24 = RSDII_COLOR8,
 
         RSDII_AUTO = (1 << 8),
 

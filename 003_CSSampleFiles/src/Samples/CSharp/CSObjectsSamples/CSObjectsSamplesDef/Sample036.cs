@@ -47,7 +47,7 @@ namespace CSObjectsSamples
 
             const UInt32 RESOLUTION = 300;
             const UInt32 BRIGHTNESS = 50;
-            const RSDII BITSPERSAM = RSDII.RSD_CAPS_II_72;
+            const RSDII BITSPERSAM = RSDII.RSD_CAPS_II_24;
 
             try{
                 logger.InfoMsg("** Title: OmniPage Capture Development System CSharp " +
