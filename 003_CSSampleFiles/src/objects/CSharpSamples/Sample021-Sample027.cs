@@ -123,7 +123,7 @@ namespace CSObjectsSamples
                         int n_pages = 0;
                         do
                         {
-                            if ((PaperSource & RSDPS.RSD_DETECTADF) == 0)
+                            if ((PaperSource & RSDPS.RSD_DETECTADF) != 0)
                             {
                                 logger.InfoMsg("Get the status of the ADF -- Scanner.ADFStatus\n");
                                 nStatus = scanner.ADFStatus;
