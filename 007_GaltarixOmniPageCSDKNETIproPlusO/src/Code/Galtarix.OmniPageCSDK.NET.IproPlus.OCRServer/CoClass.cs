@@ -129,6 +129,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus.OCRServer
                             if (pCP != IntPtr.Zero)
                             {
                                 pUnadvise(pCP, this.cookie);
+                                this.cookie = 0U;
                                 pReleaseCP(pCP);
                             }
                             pReleaseCPC(pCPC);
