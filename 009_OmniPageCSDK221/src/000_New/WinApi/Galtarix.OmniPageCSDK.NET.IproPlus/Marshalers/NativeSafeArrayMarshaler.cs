@@ -238,13 +238,13 @@ namespace Galtarix.OmniPageCSDK.IproPlus.NativeMarshalers {
 						NativeSafeArrayMarshaler.CreateUnmanagedArray<byte, byte>(NativeSafeArrayMarshaler.copybyteto, ppvData, array, length, (Converter<byte, byte>)null);
 						break;
 					case VARENUM.VT_I1:
-						NativeSafeArrayMarshaler.CreateUnmanagedArray<sbyte, byte>(NativeSafeArrayMarshaler.copybyteto, ppvData, array, length, (Converter<sbyte, byte>)null);
+						NativeSafeArrayMarshaler.CreateUnmanagedArray<sbyte, byte>(NativeSafeArrayMarshaler.copybyteto, ppvData, array, length, (Converter<sbyte, byte>)(t => (byte)t));
 						break;
 					case VARENUM.VT_I2:
 						NativeSafeArrayMarshaler.CreateUnmanagedArray<short, short>(NativeSafeArrayMarshaler.copyshortto, ppvData, array, length, (Converter<short, short>)null);
 						break;
 					case VARENUM.VT_UI2:
-						NativeSafeArrayMarshaler.CreateUnmanagedArray<ushort, short>(NativeSafeArrayMarshaler.copyshortto, ppvData, array, length, (Converter<ushort, short>)null);
+						NativeSafeArrayMarshaler.CreateUnmanagedArray<ushort, short>(NativeSafeArrayMarshaler.copyshortto, ppvData, array, length, (Converter<ushort, short>)(t => (short)t));
 						break;
 					case VARENUM.VT_I4:
 						if (elementType.IsEnum)
@@ -280,16 +280,16 @@ namespace Galtarix.OmniPageCSDK.IproPlus.NativeMarshalers {
 					case VARENUM.VT_UI4:
 						if (bLongDataType)
 						{
-							NativeSafeArrayMarshaler.CreateUnmanagedArray<uint, long>(NativeSafeArrayMarshaler.copylongto, ppvData, array, length, (Converter<uint, long>)null);
+							NativeSafeArrayMarshaler.CreateUnmanagedArray<uint, long>(NativeSafeArrayMarshaler.copylongto, ppvData, array, length, (Converter<uint, long>)(t => (long)t));
 							break;
 						}
-						NativeSafeArrayMarshaler.CreateUnmanagedArray<uint, int>(NativeSafeArrayMarshaler.copyintto, ppvData, array, length, (Converter<uint, int>)null);
+						NativeSafeArrayMarshaler.CreateUnmanagedArray<uint, int>(NativeSafeArrayMarshaler.copyintto, ppvData, array, length, (Converter<uint, int>)(t => (int)t));
 						break;
 					case VARENUM.VT_I8:
 						NativeSafeArrayMarshaler.CreateUnmanagedArray<long, long>(NativeSafeArrayMarshaler.copylongto, ppvData, array, length, (Converter<long, long>)null);
 						break;
 					case VARENUM.VT_UI8:
-						NativeSafeArrayMarshaler.CreateUnmanagedArray<ulong, long>(NativeSafeArrayMarshaler.copylongto, ppvData, array, length, (Converter<ulong, long>)null);
+						NativeSafeArrayMarshaler.CreateUnmanagedArray<ulong, long>(NativeSafeArrayMarshaler.copylongto, ppvData, array, length, (Converter<ulong, long>)(t => (long)t));
 						break;
 					case VARENUM.VT_R4:
 						NativeSafeArrayMarshaler.CreateUnmanagedArray<float, float>(NativeSafeArrayMarshaler.copyfloatto, ppvData, array, length, (Converter<float, float>)null);
@@ -423,13 +423,13 @@ namespace Galtarix.OmniPageCSDK.IproPlus.NativeMarshalers {
 						obj = NativeSafeArrayMarshaler.CreateManagedArray<byte, byte>(NativeSafeArrayMarshaler.copybytefrom, ppvData, lengths, (Converter<byte, byte>)null);
 						break;
 					case VARENUM.VT_I1:
-						obj = NativeSafeArrayMarshaler.CreateManagedArray<byte, sbyte>(NativeSafeArrayMarshaler.copybytefrom, ppvData, lengths, (Converter<byte, sbyte>)null);
+						obj = NativeSafeArrayMarshaler.CreateManagedArray<byte, sbyte>(NativeSafeArrayMarshaler.copybytefrom, ppvData, lengths, (Converter<byte, sbyte>)(t => (sbyte)t));
 						break;
 					case VARENUM.VT_I2:
 						obj = NativeSafeArrayMarshaler.CreateManagedArray<short, short>(NativeSafeArrayMarshaler.copyshortfrom, ppvData, lengths, (Converter<short, short>)null);
 						break;
 					case VARENUM.VT_UI2:
-						obj = NativeSafeArrayMarshaler.CreateManagedArray<short, ushort>(NativeSafeArrayMarshaler.copyshortfrom, ppvData, lengths, (Converter<short, ushort>)null);
+						obj = NativeSafeArrayMarshaler.CreateManagedArray<short, ushort>(NativeSafeArrayMarshaler.copyshortfrom, ppvData, lengths, (Converter<short, ushort>)(t => (ushort)t));
 						break;
 					case VARENUM.VT_I4:
 					case VARENUM.VT_ERROR:
@@ -443,10 +443,10 @@ namespace Galtarix.OmniPageCSDK.IproPlus.NativeMarshalers {
 					case VARENUM.VT_UI4:
 						if (bLongDataType)
 						{
-							obj = NativeSafeArrayMarshaler.CreateManagedArray<long, uint>(NativeSafeArrayMarshaler.copylongfrom, ppvData, lengths, (Converter<long, uint>)null);
+							obj = NativeSafeArrayMarshaler.CreateManagedArray<long, uint>(NativeSafeArrayMarshaler.copylongfrom, ppvData, lengths, (Converter<long, uint>)(t => (uint)t));
 							break;
 						}
-						obj = NativeSafeArrayMarshaler.CreateManagedArray<int, uint>(NativeSafeArrayMarshaler.copyintfrom, ppvData, lengths, (Converter<int, uint>)null);
+						obj = NativeSafeArrayMarshaler.CreateManagedArray<int, uint>(NativeSafeArrayMarshaler.copyintfrom, ppvData, lengths, (Converter<int, uint>)(t => (uint)t));
 						break;
 					case VARENUM.VT_I8:
 						obj = NativeSafeArrayMarshaler.CreateManagedArray<long, long>(NativeSafeArrayMarshaler.copylongfrom, ppvData, lengths, (Converter<long, long>)null);
@@ -632,6 +632,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus.NativeMarshalers {
 			internal IntPtr pVTable = IntPtr.Zero;
 			internal Type type;
 			internal int refcount = 1;
+			internal GCHandle handle;
 			internal Delegate delegateQueryInterface;
 			internal Delegate delegateAddRef;
 			internal Delegate delegateRelease;
@@ -693,6 +694,8 @@ namespace Galtarix.OmniPageCSDK.IproPlus.NativeMarshalers {
 					--this.refcount;
 					if (this.refcount == 0)
 					{
+						if (this.handle.IsAllocated)
+							this.handle.Free();
 						if (this.pVTable != IntPtr.Zero)
 						{
 							Marshal.FreeHGlobal(this.pVTable);
@@ -800,6 +803,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus.NativeMarshalers {
 			public RecordInfo(Type typeStruct)
 			{
 				this.type = typeStruct;
+				this.handle = GCHandle.Alloc(this);
 				NativeSafeArrayMarshaler.RecordInfo.VTABLE structure = new NativeSafeArrayMarshaler.RecordInfo.VTABLE();
 				this.delegateQueryInterface = (Delegate)new NativeSafeArrayMarshaler.RecordInfo.QueryInterfaceDelegate(this.QueryInterface);
 				this.delegateAddRef = (Delegate)new NativeSafeArrayMarshaler.RecordInfo.AddRefReleaseDelegate(this.AddRef);
