@@ -187,6 +187,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
 						if (pCP != IntPtr.Zero)
 						{
 							pUnadvise(pCP, cookie);
+							cookie = 0;
 							pReleaseCP(pCP);
 						}
 						pReleaseCPC(pCPC);
