@@ -200,7 +200,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
 		[SecuritySafeCritical]
 		public override int GetHashCode()
 		{
-			return (int)((System.IntPtr)UniqueID);
+			return UniqueID.GetHashCode();
 		}
 
 		[SecuritySafeCritical]
