@@ -123,7 +123,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
         [SecuritySafeCritical]
         public override int GetHashCode()
         {
-            return (Int32)(IntPtr)UniqueID;
+            return UniqueID.GetHashCode();
         }
         
         [SecuritySafeCritical]
