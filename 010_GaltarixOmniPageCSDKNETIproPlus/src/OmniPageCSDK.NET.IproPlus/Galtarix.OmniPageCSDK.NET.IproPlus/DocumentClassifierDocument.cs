@@ -148,7 +148,7 @@ public override bool Equals(object obj)
 [SecuritySafeCritical]
 public override int GetHashCode()
 {
-	return (int)(IntPtr)this.UniqueID;
+	return this.UniqueID.GetHashCode();
 }
 
 ///<summary>
