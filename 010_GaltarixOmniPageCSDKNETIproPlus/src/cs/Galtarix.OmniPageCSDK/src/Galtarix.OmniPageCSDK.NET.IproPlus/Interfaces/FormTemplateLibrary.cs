@@ -129,7 +129,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
         public override bool Equals(object obj) => (obj is FormTemplateLibrary library) && (library.UniqueID == UniqueID);
 
         [SecuritySafeCritical]
-        public override int GetHashCode() => (int)((IntPtr)UniqueID);
+        public override int GetHashCode() => UniqueID.GetHashCode();
 
         [SecuritySafeCritical]
         public void Save(string Library, Document EmbeddingDocument = null, SettingManager SettingManager = null)
