@@ -110,7 +110,7 @@ namespace ISAppCSharp71
                     pUserZone.BoundingRect = rcZone;
                     pUserZone.ZoneFillingMethod = FILLINGMETHOD.FM_HANDPRINT;
                     pUserZone.Module = RECOGNITIONMODULE.RM_RER;
-                    pUserZone.Filter = (CHR_FILTER.FILTER_UPPERCASE | CHR_FILTER.FILTER_LOWERCASE | CHR_FILTER.FILTER_DIGIT);
+                    pUserZone.Filter = (CHR_FILTER.FILTER_UPPERCASE | CHR_FILTER.FILTER_DIGIT);
                     
                     InfoMsg("Processing active page");
                     pWFHandler.ClearTempParams();
