@@ -320,6 +320,8 @@ namespace ISAppCSharp71
                 ApiMsg("Created setting '{0:s}' has current value = '{1:s}'", "SampleApp.MyStrSettings.String2", oNodeString2.GetValue(-1).ToString());
                 InfoMsg("Copying values of specified setting to specified session from current session -- SettingManager.CopySetting");
                 oManSession.CopySetting("SampleApp.MyStrSettings.String2", oManCloneSession, true);
+                oNodeString1.Dispose();
+                oManCloneSession.GetItem("SampleApp.MyStrSettings.String2", out oNodeString1);
                 ApiMsg("Copied setting '{0:s}' has value = '{1:s}'", "SampleApp.MyStrSettings.String2", oNodeString1.SymbolicValue);
                 InfoMsg("Getting the default value of a setting -- SettingManager.DefaultSettingValue");
                 ApiMsg("'{0:s}' default value = '{1:s}'", strStringStsPath, oManCloneSession.DefaultSettingValue(strStringStsPath,-1));
