@@ -81,7 +81,7 @@ namespace ISAppCSharp71
                 imgRotate = doc.Rotation;
                 ApiMsg("Current image rotation setting = {0}", imgRotate.ToString());
                 InfoMsg("Set image rotation -- Document.Rotation");
-                doc.Rotation = IMG_ROTATE.ROT_NO;
+                doc.Rotation = IMG_ROTATE.ROT_AUTO;
 
                 InfoMsg("Set Inversion mode -- Document.Inversion");
                 doc.Inversion = imgInvert;
