@@ -201,11 +201,14 @@ namespace IWR {
                     done.Release(1);
                 }
                 Console.WriteLine("Waiting for the workflow to be done...");
-                done.WaitOne(TimeOutms);
+                bool finished = done.WaitOne(TimeOutms);
                 OCRService.OnDone -= OCRService_OnDone;
                 OCRService.OnPing -= OCRService_OnHeartBeat;
                 ((Galtarix.OmniPageCSDK.IproPlus.OCRService.CoClass)OCRService).Dispose();
                 OCRService = null;
+                if (!finished) {
+                    throw new TimeoutException("The workflow did not finish within the timeout.");
+                }
                 Console.WriteLine("Workflow done.");
 
             } catch (Exception ex) {
@@ -276,9 +279,9 @@ namespace IWR {
             try {
                 Console.WriteLine("Event Done: " + ID);
                 Console.WriteLine(String.Format("StartError: {0}", StartError));
+                Err = StartError;
                 Console.Write("StartErrors: ");
                 if (JobItemStartErrors != null) {
-                    Err = StartError;
                     Console.WriteLine(JobItemStartErrors.GetLength(0));
                     foreach (int st in JobItemStartErrors) {
                         try {
