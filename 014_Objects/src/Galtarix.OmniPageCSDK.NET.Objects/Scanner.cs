@@ -116,6 +116,7 @@ namespace Galtarix.OmniPageCSDK.Objects
                     else
                     {
                         Check();
+                        waitevent.Reset();
                         ThreadPool.QueueUserWorkItem((o) => ScannerSwitch.SetScannerUnselected(Settings.settingID, waitevent, out recerr));
                     }
                     waitevent.WaitOne();
