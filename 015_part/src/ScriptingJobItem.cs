@@ -37,6 +37,7 @@ namespace OCRScripting
       private object engine;
       private object document;
       private XElement xelement;
+      private AppDomain domain;
 
       private class DTEHost
       {
@@ -221,7 +222,7 @@ namespace OCRScripting
          // Mono has neither Evidence.GetHostEvidence<T> nor sandbox permissions: no full-trust list there
          var fulltrust = Type.GetType("Mono.Runtime") != null ? new StrongName[0] : FullTrust();
          AppDomain.CurrentDomain.AssemblyResolve += OnAssemblyResolve;
-         var domain = AppDomain.CreateDomain("Sandbox", null, setup, permissions, fulltrust);
+         domain = AppDomain.CreateDomain("Sandbox", null, setup, permissions, fulltrust);
          ObjectHandle handle = Activator.CreateInstanceFrom(domain, typeof(ScriptingJobItem).Assembly.ManifestModule.FullyQualifiedName, typeof(ScriptingJobItem).FullName, false, BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { true }, null, null);
          scriptingjobitem = (ScriptingJobItem)handle.Unwrap();
          AppDomain.CurrentDomain.AssemblyResolve -= OnAssemblyResolve;
@@ -451,7 +452,7 @@ namespace OCRScripting
             compilerparameters.ReferencedAssemblies.Add(@"Galtarix.OmniPageCSDK.NET.CAPI.dll");
             compilerparameters.ReferencedAssemblies.Add(@"Galtarix.OmniPageCSDK.NET.Objects.dll");
             var results = csharpcodeprovider.CompileAssemblyFromSource(compilerparameters, new String[] { xelement.Value });
-            if (results.Errors.Count > 0)
+            if (results.Errors.HasErrors)
             {
                hresults = new int[results.Errors.Count];
                errors = new string[3, results.Errors.Count];
@@ -565,6 +566,12 @@ namespace OCRScripting
                npq.NewObject -= this.OnNewObject;
                npq.NeedResult -= this.OnNeedResult;
                npq.NeedParent -= this.OnNeedParent;
+               scriptingjobitem = null;
+               if (domain != null)
+               {
+                  AppDomain.Unload(domain);
+                  domain = null;
+               }
             }
             else if (jobitem != null)
             {
