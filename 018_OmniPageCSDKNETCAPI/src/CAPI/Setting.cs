@@ -156,7 +156,7 @@ namespace Galtarix.OmniPageCSDK.CAPI
 		/// <summary>Implements the <b>GetHashValue</b> method.</summary>
 		public override int GetHashCode()
 		{
-			return (int)_handle ^ (int)_type;
+			return _handle.GetHashCode() ^ (int)_type;
 		}
 	}
 }
