@@ -31,6 +31,10 @@ namespace Galtarix.OmniPageCSDK.CAPI
 			pImg = new IMG_INFO();
 			IntPtr img;
 			RECERR erResult = _kRecRotateImgArea(sid, hPage, iiImg, ref pSrcRect, Rotation, pImg, out img);
+			if (img == IntPtr.Zero) {
+				ppBitmap = null;
+				return erResult;
+			}
 			
 			// The amount of memory we need to allocate.
 			int cbData = (int)pImg.BytesPerLine * pImg.Size.cy;
@@ -68,6 +72,10 @@ namespace Galtarix.OmniPageCSDK.CAPI
 			pImg = new IMG_INFO();
 			IntPtr img;
 			RECERR erResult = _kRecRotateImgArea(sid, hPage, iiImg, IntPtr.Zero, Rotation, pImg, out img);
+			if (img == IntPtr.Zero) {
+				ppBitmap = null;
+				return erResult;
+			}
 			
 			// The amount of memory we need to allocate.
 			int cbData = (int)pImg.BytesPerLine * pImg.Size.cy;
