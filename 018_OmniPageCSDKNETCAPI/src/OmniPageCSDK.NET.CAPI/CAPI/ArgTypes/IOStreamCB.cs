@@ -148,6 +148,11 @@ namespace Galtarix.OmniPageCSDK.ArgTypes
             Stream s;
             if (!openStreams.TryGetValue(stream, out s))
                 return RWriteStream(stream, buf, size, out written);
+            if (!s.CanWrite)
+            {
+                written = 0;
+                return EBADF;
+            }
             s.Write(buf, 0, (int)size);
             written = size;
             return 0;
