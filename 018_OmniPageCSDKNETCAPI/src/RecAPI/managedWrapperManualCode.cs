@@ -372,6 +372,11 @@ namespace Galtarix.OmniPageCSDK.CAPI
 
             IntPtr outDest;
             RECERR recErr = _kRecGetImgArea(sid, hPageIn, iiImg, ref pSrcRect, ref pDstSize, pImg, out outDest);
+            if (recErr != RECERR.REC_OK)
+            {
+                pBitmap = null;
+                return recErr;
+            }
             Int32 size = (int)(pImg.BytesPerLine * pImg.Size.cy);
             pBitmap = new Byte[size];
             Marshal.Copy(outDest, pBitmap, 0, size);
@@ -386,6 +391,11 @@ namespace Galtarix.OmniPageCSDK.CAPI
 
             IntPtr outDest;
             RECERR recErr = _kRecGetImgArea(sid, hPageIn, iiImg, IntPtr.Zero, ref pDstSize, pImg, out outDest);
+            if (recErr != RECERR.REC_OK)
+            {
+                pBitmap = null;
+                return recErr;
+            }
             Int32 size = (int)(pImg.BytesPerLine * pImg.Size.cy);
             pBitmap = new Byte[size];
             Marshal.Copy(outDest, pBitmap, 0, size);
@@ -399,6 +409,11 @@ namespace Galtarix.OmniPageCSDK.CAPI
             pImg = new IMG_INFO();
             IntPtr outDest;
             RECERR recErr = _kRecGetImgArea(sid, hPageIn, iiImg, ref pSrcRect, IntPtr.Zero, pImg, out outDest);
+            if (recErr != RECERR.REC_OK)
+            {
+                pBitmap = null;
+                return recErr;
+            }
             Int32 size = (int)(pImg.BytesPerLine * pImg.Size.cy);
             pBitmap = new Byte[size];
             Marshal.Copy(outDest, pBitmap, 0, size);
@@ -411,6 +426,11 @@ namespace Galtarix.OmniPageCSDK.CAPI
             pImg = new IMG_INFO();
             IntPtr outDest;
             RECERR recErr = _kRecGetImgArea(sid, hPageIn, iiImg, IntPtr.Zero, IntPtr.Zero, pImg, out outDest);
+            if (recErr != RECERR.REC_OK)
+            {
+                pBitmap = null;
+                return recErr;
+            }
             Int32 size = (int)(pImg.BytesPerLine * pImg.Size.cy);
             pBitmap = new Byte[size];
             Marshal.Copy(outDest, pBitmap, 0, size);
