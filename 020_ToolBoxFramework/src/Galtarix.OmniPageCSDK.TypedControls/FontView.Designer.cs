@@ -370,6 +370,11 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
                     System.Runtime.InteropServices.ComTypes.IConnectionPoint pConnectionPoint = null;
                     System.Runtime.InteropServices.ComTypes.IConnectionPointContainer pConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)GetOcx();
                     Guid tmpGuid = type.GUID;
+                    if (pConnectionPointContainer == null)
+                    {
+                        iRefCount = iRefCount + 1;
+                        return;
+                    }
                     pConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out pConnectionPoint);
                     pConnectionPoint.Advise(pEvents, out iCookie);
                     Marshal.ReleaseComObject(pConnectionPoint);
@@ -591,6 +596,38 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
                         }
                     }
                 }
+            }
+        }
+
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        protected override void CreateSink()
+        {
+            base.CreateSink();
+            ConnectPending(typeof(IFontViewEvents), ref iCookieIFontViewEvents, iCookieIFontViewEventsRefCount, pIFontViewEventsClass);
+            ConnectPending(typeof(ICmnVisualUIHelperCallback), ref iCookieICmnVisualUIHelperCallback, iCookieICmnVisualUIHelperCallbackRefCount, pICmnVisualUIHelperCallbackClass);
+        }
+
+        private void ConnectPending(Type type, ref int iCookie, int iRefCount, object pEvents)
+        {
+            Monitor.Enter(this);
+            try
+            {
+                if (iCookie == 0 && iRefCount > 0)
+                {
+                    System.Runtime.InteropServices.ComTypes.IConnectionPointContainer pContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)GetOcx();
+                    if (pContainer != null)
+                    {
+                        System.Runtime.InteropServices.ComTypes.IConnectionPoint pPoint = null;
+                        Guid tmpGuid = type.GUID;
+                        pContainer.FindConnectionPoint(ref tmpGuid, out pPoint);
+                        pPoint.Advise(pEvents, out iCookie);
+                        Marshal.ReleaseComObject(pPoint);
+                    }
+                }
+            }
+            finally
+            {
+                Monitor.Exit(this);
             }
         }
 
