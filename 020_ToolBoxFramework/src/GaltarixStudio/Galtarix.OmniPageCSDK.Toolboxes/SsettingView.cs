@@ -441,6 +441,11 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
 				{
 					IConnectionPoint point = null;
 					IConnectionPointContainer pt = (IConnectionPointContainer) GetOcx();
+					if (pt == null)
+					{
+						iRefCount = iRefCount + 1;
+						return;
+					}
 					Guid ptguid = type.GUID;
 					pt.FindConnectionPoint(ref ptguid, out point);
 					point.Advise(pEvents, out iCookie);
@@ -483,6 +488,40 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
 			{
 				Monitor.Exit(this);
 			}
+		}
+
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		protected override void CreateSink()
+		{
+			base.CreateSink();
+			Monitor.Enter(this);
+			try
+			{
+				AdvisePending(typeof (ISettingViewEvents), ref this.iCookieISettingViewEvents, this.iCookieISettingViewEventsRefCount, this.pISettingViewEventsClass);
+				AdvisePending(typeof (ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, this.iCookieICmnVisualUIHelperCallbackRefCount, this.pICmnVisualUIHelperCallbackClass);
+			}
+			finally
+			{
+				Monitor.Exit(this);
+			}
+		}
+
+		private void AdvisePending(Type type, ref int iCookie, int iRefCount, object pEvents)
+		{
+			if ((iCookie != 0) || (iRefCount <= 0))
+			{
+				return;
+			}
+			IConnectionPointContainer pt = (IConnectionPointContainer) GetOcx();
+			if (pt == null)
+			{
+				return;
+			}
+			IConnectionPoint point = null;
+			Guid ptguid = type.GUID;
+			pt.FindConnectionPoint(ref ptguid, out point);
+			point.Advise(pEvents, out iCookie);
+			Marshal.ReleaseComObject(point);
 		}
 
 		[EditorBrowsable(EditorBrowsableState.Never)]
