@@ -377,15 +377,15 @@ namespace CSObjectsSamples
                         settings.DTXTOutputformat = DTXTOUTPUTFORMATS.XML;
                         page.Convert2DTXT(logger.outputfolder + "outputstreamXML");
 
-                        global::System.IO.FileStream outputstreamFPDF = global::System.IO.File.Open(
+                        global::System.IO.FileStream outputstreamXML = global::System.IO.File.Open(
                             string.Format("{0}{1}Sam71_dtxt.xml", logger.outputfolder, System.IO.Path.DirectorySeparatorChar),
                             global::System.IO.FileMode.Create,
                             global::System.IO.FileAccess.ReadWrite,
                             global::System.IO.FileShare.ReadWrite
                             );
-                        cbHandler.SetStream("internalHandleStreamXML", outputstreamFPDF);
+                        cbHandler.SetStream("internalHandleStreamXML", outputstreamXML);
                         page.Convert2DTXT("internalHandleStreamXML"); // To get the output string from CSDK Callback Handler, need to set string type for "outputstream".
-                        outputstreamFPDF.Close();
+                        outputstreamXML.Close();
                         cbHandler.SetStream("internalHandleStreamXML", null);
                     }
 
