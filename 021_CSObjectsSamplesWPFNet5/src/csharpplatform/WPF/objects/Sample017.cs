@@ -63,7 +63,7 @@ namespace CSObjectsSamples
                         logger.InfoMsg("Get PaperSource capabilities -- Scanner.PaperSources\n");
                         RSDPS PaperSources = scanner.PaperSources;
                         SIZE FlatbedSize;
-                        if ((PaperSources & RSDPS.RSDPX_ADF) != 0 || (PaperSources & RSDPS.RSDPX_FLATBED) != 0) {
+                        if ((PaperSources & RSDPS.RSDPX_ADF) == 0 || (PaperSources & RSDPS.RSDPX_FLATBED) != 0) {
                             logger.InfoMsg("Get the dimensions of the scanning area -- Scanner.FlatbedSize\n");
                             FlatbedSize = scanner.FlatbedSize;
                         } else {
