@@ -282,10 +282,10 @@ namespace IWR_InProcCore
             {
                 Console.WriteLine("Event Done: " + ID);
                 Console.WriteLine(String.Format("StartError: {0}", StartError));
+                Err = StartError;
                 Console.Write("StartErrors: ");
                 if (JobItemStartErrors != null)
                 {
-                    Err = StartError;
                     Console.WriteLine(JobItemStartErrors.GetLength(0));
                     foreach (int i in JobItemStartErrors)
                     {
