@@ -317,7 +317,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus
         [SecuritySafeCritical]
         public override int GetHashCode()
         {
-            return (int)(IntPtr)this.UniqueID;
+            return this.UniqueID.GetHashCode();
         }
 
         [SecuritySafeCritical]
