@@ -452,7 +452,7 @@ namespace Galtarix.OmniPageCSDK.IproPlus.NativeMarshalers {
 						obj = NativeSafeArrayMarshaler.CreateManagedArray<long, long>(NativeSafeArrayMarshaler.copylongfrom, ppvData, lengths, (Converter<long, long>)null);
 						break;
 					case VARENUM.VT_UI8:
-						obj = NativeSafeArrayMarshaler.CreateManagedArray<long, ulong>(NativeSafeArrayMarshaler.copylongfrom, ppvData, lengths, (Converter<long, ulong>)null);
+						obj = NativeSafeArrayMarshaler.CreateManagedArray<long, ulong>(NativeSafeArrayMarshaler.copylongfrom, ppvData, lengths, (Converter<long, ulong>)(t => (ulong)t));
 						break;
 					case VARENUM.VT_R4:
 						obj = NativeSafeArrayMarshaler.CreateManagedArray<float, float>(NativeSafeArrayMarshaler.copyfloatfrom, ppvData, lengths, (Converter<float, float>)null);
