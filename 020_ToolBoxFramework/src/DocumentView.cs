@@ -872,6 +872,11 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
                 {
                     System.Runtime.InteropServices.ComTypes.IConnectionPoint pConnectionPoint = null;
                     System.Runtime.InteropServices.ComTypes.IConnectionPointContainer pConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)GetOcx();
+                    if (pConnectionPointContainer == null)
+                    {
+                        iRefCount++;
+                        return;
+                    }
                     Guid typeGuid = type.GUID;
                     pConnectionPointContainer.FindConnectionPoint(ref typeGuid, out pConnectionPoint);
                     pConnectionPoint.Advise(pEvents, out iCookie);
@@ -914,6 +919,23 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
             finally
             {
                 System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        protected override void CreateSink()
+        {
+            base.CreateSink();
+            AdvisePending(typeof(IDocumentViewEvents), ref iCookieIDocumentViewEvents, ref iCookieIDocumentViewEventsRefCount, pIDocumentViewEventsClass);
+            AdvisePending(typeof(ICmnVisualUIHelperCallback), ref iCookieICmnVisualUIHelperCallback, ref iCookieICmnVisualUIHelperCallbackRefCount, pICmnVisualUIHelperCallbackClass);
+        }
+
+        private void AdvisePending(Type type, ref int iCookie, ref int iRefCount, object pEvents)
+        {
+            if (iCookie == 0 && iRefCount > 0)
+            {
+                iRefCount--;
+                Advise(type, ref iCookie, ref iRefCount, pEvents);
             }
         }
 

@@ -732,6 +732,11 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
 				{
 					System.Runtime.InteropServices.ComTypes.IConnectionPoint pcp = null;
 					System.Runtime.InteropServices.ComTypes.IConnectionPointContainer iConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)GetOcx();
+					if (iConnectionPointContainer == null)
+					{
+						iRefCount++;
+						return;
+					}
 					Guid gUID = type.GUID;
 					iConnectionPointContainer.FindConnectionPoint(ref gUID, out pcp);
 					pcp.Advise(pEvents, out iCookie);
@@ -773,6 +778,23 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
 			finally
 			{
 				Monitor.Exit(this);
+			}
+		}
+
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		protected override void CreateSink()
+		{
+			base.CreateSink();
+			AdvisePending(typeof(IWFInfoViewEvents), ref iCookieIWFInfoViewEvents, ref iCookieIWFInfoViewEventsRefCount, (object)pIWFInfoViewEventsClass);
+			AdvisePending(typeof(ICmnVisualUIHelperCallback), ref iCookieICmnVisualUIHelperCallback, ref iCookieICmnVisualUIHelperCallbackRefCount, (object)pICmnVisualUIHelperCallbackClass);
+		}
+
+		private void AdvisePending(Type type, ref int iCookie, ref int iRefCount, object pEvents)
+		{
+			if (iCookie == 0 && iRefCount > 0)
+			{
+				iRefCount--;
+				Advise(type, ref iCookie, ref iRefCount, pEvents);
 			}
 		}
 

@@ -853,6 +853,11 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
 				{
 					IConnectionPoint pCP = null;
 					IConnectionPointContainer pCPC = (IConnectionPointContainer)GetOcx();
+					if (pCPC == null)
+					{
+						iRefCount++;
+						return;
+					}
 					Guid gType = type.GUID;
 					pCPC.FindConnectionPoint(ref gType, out pCP);
 					pCP.Advise(pEvents, out iCookie);
@@ -892,6 +897,23 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
 			finally
 			{
 				Monitor.Exit(this);
+			}
+		}
+
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		protected override void CreateSink()
+		{
+			base.CreateSink();
+			AdvisePending(typeof(IConverterViewEvents), ref iCookieIConverterViewEvents, ref iCookieIConverterViewEventsRefCount, pIConverterViewEventsClass);
+			AdvisePending(typeof(ICmnVisualUIHelperCallback), ref iCookieICmnVisualUIHelperCallback, ref iCookieICmnVisualUIHelperCallbackRefCount, pICmnVisualUIHelperCallbackClass);
+		}
+
+		private void AdvisePending(Type type, ref int iCookie, ref int iRefCount, object pEvents)
+		{
+			if (iCookie == 0 && iRefCount > 0)
+			{
+				iRefCount--;
+				Advise(type, ref iCookie, ref iRefCount, pEvents);
 			}
 		}
 		#endregion

@@ -1965,6 +1965,11 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
                 {
                     System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = null;
                     System.Runtime.InteropServices.ComTypes.IConnectionPointContainer pCPC = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)GetOcx();
+                    if (pCPC == null)
+                    {
+                        iRefCount++;
+                        return;
+                    }
                     System.Guid pGuid = type.GUID;
                     pCPC.FindConnectionPoint(ref pGuid, out pCP);
                     pCP.Advise(pEvents, out iCookie);
@@ -2005,6 +2010,22 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
             finally
             {
                 System.Threading.Monitor.Exit(this);
+            }
+        }
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        protected override void CreateSink()
+        {
+            base.CreateSink();
+            this.AdvisePending(typeof(ICmnVisualUIHelperCallback), ref iCookieICmnVisualUIHelperCallback, ref iCookieICmnVisualUIHelperCallbackRefCount, pICmnVisualUIHelperCallbackClass);
+            this.AdvisePending(typeof(IResourceProvider), ref iCookieIResourceProvider, ref iCookieIResourceProviderRefCount, pIResourceProviderClass);
+            this.AdvisePending(typeof(IImageViewEvents), ref this.iCookieIImageViewEvents, ref this.iCookieIImageViewEventsRefCount, pIImageViewEventsClass);
+        }
+        private void AdvisePending(System.Type type, ref int iCookie, ref int iRefCount, object pEvents)
+        {
+            if (iCookie == 0 && iRefCount > 0)
+            {
+                iRefCount--;
+                this.Advise(type, ref iCookie, ref iRefCount, pEvents);
             }
         }
 

@@ -2611,6 +2611,11 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
                 {
                     System.Runtime.InteropServices.ComTypes.IConnectionPoint pConnectionPoint = null;
                     System.Runtime.InteropServices.ComTypes.IConnectionPointContainer Container = ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(this.GetOcx()));
+                    if ((Container == null))
+                    {
+                        iRefCount = (iRefCount + 1);
+                        return;
+                    }
                     System.Guid g = type.GUID;
                     Container.FindConnectionPoint(ref g, out pConnectionPoint);
                     pConnectionPoint.Advise(pEvents, out iCookie);
@@ -2657,6 +2662,23 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
             finally
             {
                 System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
+        protected override void CreateSink()
+        {
+            base.CreateSink();
+            this.AdvisePending(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount, this.pICmnVisualUIHelperCallbackClass);
+            this.AdvisePending(typeof(IEditorViewEvents), ref this.iCookieIEditorViewEvents, ref this.iCookieIEditorViewEventsRefCount, this.pIEditorViewEventsClass);
+        }
+
+        private void AdvisePending(System.Type type, ref int iCookie, ref int iRefCount, object pEvents)
+        {
+            if (((iCookie == 0) && (iRefCount > 0)))
+            {
+                iRefCount = (iRefCount + -1);
+                this.Advise(type, ref iCookie, ref iRefCount, pEvents);
             }
         }
 

@@ -594,6 +594,11 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
                 {
                     IConnectionPoint connectionPoint = null;
                     IConnectionPointContainer connectionPointContainer = (IConnectionPointContainer)base.GetOcx();
+                    if (connectionPointContainer == null)
+                    {
+                        iRefCount++;
+                        return;
+                    }
                     Guid guid = type.GUID;
                     connectionPointContainer.FindConnectionPoint(ref guid, out connectionPoint);
                     connectionPoint.Advise(pEvents, out iCookie);
@@ -635,6 +640,23 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
             finally
             {
                 Monitor.Exit(this);
+            }
+        }
+
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        protected override void CreateSink()
+        {
+            base.CreateSink();
+            this.AdvisePending(typeof(ICharacterBarEvents), ref this.iCookieICharacterBarEvents, ref this.iCookieICharacterBarEventsRefCount, this.pICharacterBarEventsClass);
+            this.AdvisePending(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount, this.pICmnVisualUIHelperCallbackClass);
+        }
+
+        private void AdvisePending(Type type, ref int iCookie, ref int iRefCount, object pEvents)
+        {
+            if (iCookie == 0 && iRefCount > 0)
+            {
+                iRefCount--;
+                this.Advise(type, ref iCookie, ref iRefCount, pEvents);
             }
         }
 

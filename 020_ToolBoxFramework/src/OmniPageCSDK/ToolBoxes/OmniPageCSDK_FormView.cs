@@ -665,6 +665,11 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
                 {
                     System.Runtime.InteropServices.ComTypes.IConnectionPoint pConnPoint = null;
                     System.Runtime.InteropServices.ComTypes.IConnectionPointContainer cpc = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)GetOcx();
+                    if (cpc == null)
+                    {
+                        iRefCount++;
+                        return;
+                    }
                     Guid eventGuid = type.GUID;
                     cpc.FindConnectionPoint(ref eventGuid, out pConnPoint);
                     pConnPoint.Advise(pEvents, out iCookie);
@@ -701,6 +706,21 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
             finally
             {
                 Monitor.Exit(this);
+            }
+        }
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        protected override void CreateSink()
+        {
+            base.CreateSink();
+            AdvisePending(typeof(IFormViewEvents), ref iCookieIFormViewEvents,ref iCookieIFormViewEventsRefCount, pIFormViewEventsClass);
+            AdvisePending(typeof(ICmnVisualUIHelperCallback), ref iCookieICmnVisualUIHelperCallback,ref iCookieICmnVisualUIHelperCallbackRefCount, pICmnVisualUIHelperCallbackClass);
+        }
+        private void AdvisePending(Type type, ref int iCookie, ref int iRefCount, object pEvents)
+        {
+            if ((iCookie == 0) && (iRefCount > 0))
+            {
+                iRefCount--;
+                Advise(type, ref iCookie, ref iRefCount, pEvents);
             }
         }
         #endregion

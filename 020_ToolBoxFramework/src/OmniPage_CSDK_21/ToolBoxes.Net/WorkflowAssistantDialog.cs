@@ -1134,6 +1134,11 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
                     System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = null;
                     System.Runtime.InteropServices.ComTypes.IConnectionPointContainer pCPC =
                            (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)GetOcx();
+                    if (pCPC == null)
+                    {
+                        iRefCount++;
+                        return;
+                    }
                     Guid g = type.GUID;
                     pCPC.FindConnectionPoint(ref g, out pCP);
                     pCP.Advise(pEvents, out iCookie);
@@ -1171,6 +1176,23 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
             finally
             {
                 System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        [EditorBrowsableAttribute(EditorBrowsableState.Never)]
+        protected override void CreateSink()
+        {
+            base.CreateSink();
+            AdvisePending(typeof(ICmnVisualUIHelperCallback), ref iCookieICmnVisualUIHelperCallback, ref iCookieICmnVisualUIHelperCallbackRefCount, pICmnVisualUIHelperCallbackClass);
+            AdvisePending(typeof(IResourceProvider), ref iCookieIResourceProvider, ref iCookieIResourceProviderRefCount, pIResourceProviderClass);
+        }
+
+        private void AdvisePending(Type type, ref int iCookie, ref int iRefCount, Object pEvents)
+        {
+            if (iCookie == 0 && iRefCount > 0)
+            {
+                iRefCount--;
+                Advise(type, ref iCookie, ref iRefCount, pEvents);
             }
         }
         #endregion

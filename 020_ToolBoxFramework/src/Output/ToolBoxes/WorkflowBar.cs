@@ -884,6 +884,11 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
 				{
 					System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
 					System.Runtime.InteropServices.ComTypes.IConnectionPointContainer connectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)GetOcx();
+					if (connectionPointContainer == null)
+					{
+						iRefCount++;
+						return;
+					}
 					Guid guid = type.GUID;
 					connectionPointContainer.FindConnectionPoint(ref guid, out connectionPoint);
 					connectionPoint.Advise(pEvents, out iCookie);
@@ -920,6 +925,30 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
 			finally
 			{
 				Monitor.Exit(this);
+			}
+		}
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		protected override void CreateSink()
+		{
+			base.CreateSink();
+			AdvisePending(typeof(IWorkflowBarEvents), ref iCookieIWorkflowBarEvents, ref iCookieIWorkflowBarEventsRefCount, pIWorkflowBarEventsClass);
+			AdvisePending(typeof(IWorkflowCreator), ref iCookieIWorkflowCreator, ref iCookieIWorkflowCreatorRefCount, pIWorkflowCreatorClass);
+			AdvisePending(typeof(IWorkflowImporter), ref iCookieIWorkflowImporter, ref iCookieIWorkflowImporterRefCount, pIWorkflowImporterClass);
+			AdvisePending(typeof(IWorkflowModifier), ref iCookieIWorkflowModifier, ref iCookieIWorkflowModifierRefCount, pIWorkflowModifierClass);
+			AdvisePending(typeof(IDocumentCreator), ref iCookieIDocumentCreator, ref iCookieIDocumentCreatorRefCount, pIDocumentCreatorClass);
+			AdvisePending(typeof(IScannerCreator), ref iCookieIScannerCreator, ref iCookieIScannerCreatorRefCount, pIScannerCreatorClass);
+			AdvisePending(typeof(IDocumentCloser), ref iCookieIDocumentCloser, ref iCookieIDocumentCloserRefCount, pIDocumentCloserClass);
+			AdvisePending(typeof(IApplicationCloser), ref iCookieIApplicationCloser, ref iCookieIApplicationCloserRefCount, pIApplicationCloserClass);
+			AdvisePending(typeof(IMachineCloser), ref iCookieIMachineCloser, ref iCookieIMachineCloserRefCount, pIMachineCloserClass);
+			AdvisePending(typeof(IResourceProvider), ref iCookieIResourceProvider, ref iCookieIResourceProviderRefCount, pIResourceProviderClass);
+			AdvisePending(typeof(ICmnVisualUIHelperCallback), ref iCookieICmnVisualUIHelperCallback, ref iCookieICmnVisualUIHelperCallbackRefCount, pICmnVisualUIHelperCallbackClass);
+		}
+		private void AdvisePending(Type type, ref int iCookie, ref int iRefCount, object pEvents)
+		{
+			if (iCookie == 0 && iRefCount > 0)
+			{
+				iRefCount += -1;
+				Advise(type, ref iCookie, ref iRefCount, pEvents);
 			}
 		}
 

@@ -357,6 +357,11 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
                 {
                     IConnectionPoint ppCP = null;
                     IConnectionPointContainer ocx = (IConnectionPointContainer) this.GetOcx();
+                    if (ocx == null)
+                    {
+                        iRefCount++;
+                        return;
+                    }
                     Guid gUID = type.GUID;
                     ocx.FindConnectionPoint(ref gUID, out ppCP);
                     ppCP.Advise(pEvents, out iCookie);
@@ -398,6 +403,23 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
             finally
             {
                 Monitor.Exit(this);
+            }
+        }
+
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        protected override void CreateSink()
+        {
+            base.CreateSink();
+            this.AdvisePending(typeof(IDictionaryViewEvents), ref this.iCookieIDictionaryViewEvents, ref this.iCookieIDictionaryViewEventsRefCount, this.pIDictionaryViewEventsClass);
+            this.AdvisePending(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount, this.pICmnVisualUIHelperCallbackClass);
+        }
+
+        private void AdvisePending(Type type, ref int iCookie, ref int iRefCount, object pEvents)
+        {
+            if ((iCookie == 0) && (iRefCount > 0))
+            {
+                iRefCount--;
+                this.Advise(type, ref iCookie, ref iRefCount, pEvents);
             }
         }
 

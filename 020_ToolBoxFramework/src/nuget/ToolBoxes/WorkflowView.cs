@@ -844,6 +844,11 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
                 {
                     System.Runtime.InteropServices.ComTypes.IConnectionPoint pCPoint = null;
                     System.Runtime.InteropServices.ComTypes.IConnectionPointContainer pCPointContainer = ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(this.GetOcx()));
+                    if ((pCPointContainer == null))
+                    {
+                        iRefCount = (iRefCount + 1);
+                        return;
+                    }
                     System.Guid tmpGuid = type.GUID;
                     pCPointContainer.FindConnectionPoint(ref tmpGuid, out pCPoint);
                     pCPoint.Advise(pEvents, out iCookie);
@@ -886,6 +891,22 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
             finally
             {
                 System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        [EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+        protected override void CreateSink()
+        {
+            base.CreateSink();
+            this.AdvisePending(typeof(IWorkflowViewEvents), ref this.iCookieIWorkflowViewEvents, ref this.iCookieIWorkflowViewEventsRefCount, this.pIWorkflowViewEventsClass);
+        }
+
+        private void AdvisePending(System.Type type, ref int iCookie, ref int iRefCount, object pEvents)
+        {
+            if (((iCookie == 0) && (iRefCount > 0)))
+            {
+                iRefCount = (iRefCount - 1);
+                this.Advise(type, ref iCookie, ref iRefCount, pEvents);
             }
         }
 

@@ -623,6 +623,11 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
                 {
                     System.Runtime.InteropServices.ComTypes.IConnectionPoint pConnPt = null;
                     System.Runtime.InteropServices.ComTypes.IConnectionPointContainer pConnPtCont = ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(this.GetOcx()));
+                    if ((pConnPtCont == null))
+                    {
+                        iRefCount = (iRefCount + 1);
+                        return;
+                    }
                     System.Guid pIID = type.GUID;
                     pConnPtCont.FindConnectionPoint(ref pIID, out pConnPt);
                     pConnPt.Advise(pEvents, out iCookie);
@@ -665,6 +670,23 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
             finally
             {
                 System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        protected override void CreateSink()
+        {
+            base.CreateSink();
+            this.AdvisePending(typeof(IThumbnailViewEvents), ref this.iCookieIThumbnailViewEvents, ref this.iCookieIThumbnailViewEventsRefCount, this.pIThumbnailViewEventsClass);
+            this.AdvisePending(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount, this.pICmnVisualUIHelperCallbackClass);
+        }
+
+        private void AdvisePending(System.Type type, ref int iCookie, ref int iRefCount, object pEvents)
+        {
+            if (((iCookie == 0) && (iRefCount > 0)))
+            {
+                iRefCount = (iRefCount - 1);
+                this.Advise(type, ref iCookie, ref iRefCount, pEvents);
             }
         }
         
