@@ -144,6 +144,7 @@ namespace Galtarix.OmniPageCSDK.Tests
             int reload = lines.IndexOf("INF > Reloading settings from external file -- SettingManager.Load");
             Assert.Equal("Api > 'SampleApp.MyIntSettings.Long1' symbolic value = '15'", lines[reload + 2]);
             Assert.Contains("Api > 'SampleApp.MyStrSettings.String1' has value = 'Changed Value'", lines);
+            Assert.Contains("Api > Copied setting 'SampleApp.MyStrSettings.String2' has value = 'Value for copying'", lines);
         }
 
         static Engine NewEngine()

@@ -57,6 +57,17 @@ namespace Galtarix.OmniPageCSDK.Tests
         }
 
         [Fact]
+        public void ScriptingJobItemRunsAScriptThatCompilesWithAWarning()
+        {
+            string job = Path.Combine(Path.GetTempPath(), "jobitem-warning-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(job, File.ReadAllText(Path.Combine(JobItems, "TextToFile.xml"))
+                .Replace("    private int error;", "    private int error;\n    private int unused;"));      // CS0169, a warning
+            int rc = RunHost(job, "SAMPLE1.TIF", out string output, out string folder);
+            Assert.True(rc == 0, output);
+            Assert.Contains("The quick brown fox jumps over the lazy dog.", File.ReadAllText(Path.Combine(folder, "text.txt")));
+        }
+
+        [Fact]
         public void ScriptingJobItemReturnsTheCompileErrorsOfAScript()
         {
             int rc = RunHost("BadScript.xml", "SAMPLE1.TIF", out string output, out string folder);

@@ -45,6 +45,11 @@ namespace Galtarix.OmniPageCSDK.Tests
             }));
             string[] names = { "first", "zweite", "" };
             Assert.Equal(names, RoundTrip(marshaler, names));
+            // unsigned elements travel as their signed native form and back
+            uint[] counts = { 0, 7, uint.MaxValue };
+            Assert.Equal(counts, RoundTrip(marshaler, counts));
+            ulong[] sizes = { 0, ulong.MaxValue };
+            Assert.Equal(sizes, RoundTrip(marshaler, sizes));
         }
     }
 }

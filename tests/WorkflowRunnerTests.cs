@@ -77,6 +77,23 @@ namespace Galtarix.OmniPageCSDK.Tests
             Assert.Equal(new[] { "1" }, input.Element("Pages").Elements("Page").Select(p => (string)p.Attribute("value")));
         }
 
+        [Fact]
+        public void IwrTimeoutIsAnExecutionError()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "iwr-tests", "timeout");
+            Directory.CreateDirectory(dir);
+            string response = Path.Combine(dir, "response.xml");
+            File.Delete(response);
+            int rc = ProgramRunner.Run(Assembly.Load("IWR"), out string output, Workflow, "/i:" + Path.Combine(SampleRunner.Inputs, "SAMPLE1.TIF"),
+                "/o:" + Path.Combine(dir, "out.rtf"), "/x:" + response, "/t:0");
+            Assert.Equal(-5, rc);
+            Assert.Contains("System.TimeoutException", output);
+            Assert.DoesNotContain("Workflow done.", output);
+            // the service goes on with the run: let it end before the next test
+            for (int i = 0; i < 1200 && !File.Exists(response); i++)
+                System.Threading.Thread.Sleep(100);
+        }
+
         [Theory, MemberData(nameof(Runners))]
         public void MissingInputFileIsARuntimeErrorAndTheExitCode(string runner)
         {
