@@ -603,11 +603,11 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
         protected override void CreateSink()
         {
             base.CreateSink();
-            ConnectPending(typeof(IFontViewEvents), ref iCookieIFontViewEvents, iCookieIFontViewEventsRefCount, pIFontViewEventsClass);
-            ConnectPending(typeof(ICmnVisualUIHelperCallback), ref iCookieICmnVisualUIHelperCallback, iCookieICmnVisualUIHelperCallbackRefCount, pICmnVisualUIHelperCallbackClass);
+            AdvisePending(typeof(IFontViewEvents), ref iCookieIFontViewEvents, iCookieIFontViewEventsRefCount, pIFontViewEventsClass);
+            AdvisePending(typeof(ICmnVisualUIHelperCallback), ref iCookieICmnVisualUIHelperCallback, iCookieICmnVisualUIHelperCallbackRefCount, pICmnVisualUIHelperCallbackClass);
         }
 
-        private void ConnectPending(Type type, ref int iCookie, int iRefCount, object pEvents)
+        private void AdvisePending(Type type, ref int iCookie, int iRefCount, object pEvents)
         {
             Monitor.Enter(this);
             try
