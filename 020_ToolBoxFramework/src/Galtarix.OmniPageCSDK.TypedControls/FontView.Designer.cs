@@ -603,31 +603,16 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
         protected override void CreateSink()
         {
             base.CreateSink();
-            AdvisePending(typeof(IFontViewEvents), ref iCookieIFontViewEvents, iCookieIFontViewEventsRefCount, pIFontViewEventsClass);
-            AdvisePending(typeof(ICmnVisualUIHelperCallback), ref iCookieICmnVisualUIHelperCallback, iCookieICmnVisualUIHelperCallbackRefCount, pICmnVisualUIHelperCallbackClass);
+            AdvisePending(typeof(IFontViewEvents), ref iCookieIFontViewEvents, ref iCookieIFontViewEventsRefCount, pIFontViewEventsClass);
+            AdvisePending(typeof(ICmnVisualUIHelperCallback), ref iCookieICmnVisualUIHelperCallback, ref iCookieICmnVisualUIHelperCallbackRefCount, pICmnVisualUIHelperCallbackClass);
         }
 
-        private void AdvisePending(Type type, ref int iCookie, int iRefCount, object pEvents)
+        private void AdvisePending(Type type, ref int iCookie, ref int iRefCount, object pEvents)
         {
-            Monitor.Enter(this);
-            try
+            if (iCookie == 0 && iRefCount > 0)
             {
-                if (iCookie == 0 && iRefCount > 0)
-                {
-                    System.Runtime.InteropServices.ComTypes.IConnectionPointContainer pContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)GetOcx();
-                    if (pContainer != null)
-                    {
-                        System.Runtime.InteropServices.ComTypes.IConnectionPoint pPoint = null;
-                        Guid tmpGuid = type.GUID;
-                        pContainer.FindConnectionPoint(ref tmpGuid, out pPoint);
-                        pPoint.Advise(pEvents, out iCookie);
-                        Marshal.ReleaseComObject(pPoint);
-                    }
-                }
-            }
-            finally
-            {
-                Monitor.Exit(this);
+                iRefCount = iRefCount - 1;
+                Advise(type, ref iCookie, ref iRefCount, pEvents);
             }
         }
 

@@ -494,34 +494,17 @@ namespace Galtarix.OmniPageCSDK.ToolBoxes
 		protected override void CreateSink()
 		{
 			base.CreateSink();
-			Monitor.Enter(this);
-			try
-			{
-				AdvisePending(typeof (ISettingViewEvents), ref this.iCookieISettingViewEvents, this.iCookieISettingViewEventsRefCount, this.pISettingViewEventsClass);
-				AdvisePending(typeof (ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, this.iCookieICmnVisualUIHelperCallbackRefCount, this.pICmnVisualUIHelperCallbackClass);
-			}
-			finally
-			{
-				Monitor.Exit(this);
-			}
+			AdvisePending(typeof (ISettingViewEvents), ref this.iCookieISettingViewEvents, ref this.iCookieISettingViewEventsRefCount, this.pISettingViewEventsClass);
+			AdvisePending(typeof (ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount, this.pICmnVisualUIHelperCallbackClass);
 		}
 
-		private void AdvisePending(Type type, ref int iCookie, int iRefCount, object pEvents)
+		private void AdvisePending(Type type, ref int iCookie, ref int iRefCount, object pEvents)
 		{
-			if ((iCookie != 0) || (iRefCount <= 0))
+			if ((iCookie == 0) && (iRefCount > 0))
 			{
-				return;
+				iRefCount = iRefCount - 1;
+				Advise(type, ref iCookie, ref iRefCount, pEvents);
 			}
-			IConnectionPointContainer pt = (IConnectionPointContainer) GetOcx();
-			if (pt == null)
-			{
-				return;
-			}
-			IConnectionPoint point = null;
-			Guid ptguid = type.GUID;
-			pt.FindConnectionPoint(ref ptguid, out point);
-			point.Advise(pEvents, out iCookie);
-			Marshal.ReleaseComObject(point);
 		}
 
 		[EditorBrowsable(EditorBrowsableState.Never)]
