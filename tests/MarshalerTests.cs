@@ -51,5 +51,11 @@ namespace Galtarix.OmniPageCSDK.Tests
             ulong[] sizes = { 0, ulong.MaxValue };
             Assert.Equal(sizes, RoundTrip(marshaler, sizes));
         }
+
+        [Fact]
+        public void VariantKeepsTheTypeOfADecimal()
+        {
+            Assert.Equal(1.25m, Variant.ToVariant(1.25m).ToObject());
+        }
     }
 }

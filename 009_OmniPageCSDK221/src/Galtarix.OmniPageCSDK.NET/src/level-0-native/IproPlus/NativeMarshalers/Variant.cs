@@ -198,8 +198,8 @@ namespace Galtarix.OmniPageCSDK.IproPlus.NativeMarshalers
             }
             else if (obj is decimal)
             {
-               var.typeUnion.vt = (ushort)VARENUM.VT_DECIMAL;
                var.decVal = (decimal)obj;
+               var.typeUnion.vt = (ushort)VARENUM.VT_DECIMAL;
             }
          }
          else if (type == typeof(string))
