@@ -170,6 +170,7 @@ KAPI RECERR kRecGetLanguageInfo(int32_t lang, LANGUAGE_INFO *info);
 KAPI RECERR kRecFindLanguage(const WCH *name, int32_t *lang);
 KAPI RECERR kRecGetBarTypes(int32_t sid, int32_t *ena41);
 KAPI RECERR kRecSetBarTypes(int32_t sid, const int32_t *ena41);
+KAPI RECERR kRecGetAutoBarTypes(int32_t sid, int32_t *ena41);
 KAPI RECERR kRecGetBarTypeName(int32_t type, const char **name);
 KAPI RECERR kRecSetImfLoadFlags(int32_t sid, uint32_t flags);
 KAPI RECERR kRecGetFirstSpellLanguage(int32_t *lang);

@@ -24,6 +24,7 @@ void settings_init();
 void settings_quit();
 void pages_quit();
 void ocr_quit();
+void barcodes_quit();
 bool ocr_available(std::string &why);
 void set_tessdata_dir(const std::string &dir);
 
@@ -211,6 +212,7 @@ KINT RECERR engine_quit()
 	if (!g_inited) return rc::REC_OK;
 	pages_quit();
 	ocr_quit();
+	barcodes_quit();
 	settings_quit();
 	if (!g_tmp.empty()) remove_tree(g_tmp.substr(0, g_tmp.size() - 1));
 	g_tmp.clear();

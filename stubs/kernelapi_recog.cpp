@@ -12,6 +12,7 @@
  * Bar code zone (FM_BARCODE, FM_BARCODE2D or RM_BAR): zbar reads the zone with the bar code types of Kernel.BarTypes;
  * each code gives its characters as letters spread over the code, the BAR_TYPE in LETTER.info (RH_BARTYPE_MASK).
  * With UPC_A on, an EAN-13 code with a leading 0 is a UPC-A code (its 12 digits), as readers report it.
+ * kRecGetAutoBarTypes gives the types of the codes read since kRecInit.
  *
  * Table zone (WT_TABLE): its splitters are the ruling lines inside the zone (rows and columns more than half dark);
  * where there are none, the white gaps between the text lines and between columns wider than a sixth of an inch. The
@@ -132,6 +133,10 @@ static const zbar_symbol_type_t k_zbar[41] = { ZBAR_EAN13, ZBAR_EAN8, ZBAR_UPCA,
 	ZBAR_DATABAR_EXP, ZBAR_PDF417, ZBAR_NONE, ZBAR_NONE, ZBAR_QRCODE, ZBAR_NONE, ZBAR_NONE, ZBAR_NONE, ZBAR_ISBN10, ZBAR_ISBN13,
 	ZBAR_NONE, ZBAR_NONE, ZBAR_NONE, ZBAR_NONE };
 
+/* the bar code types read since kRecInit (kRecGetAutoBarTypes) */
+static int32_t g_autoBar[41];
+void barcodes_quit() { std::fill(g_autoBar, g_autoBar + 41, 0); }
+
 static void recognize_barcode(int sid, Page *p, int zi)
 {
 	const ZONE &z = p->ocr[zi].z;
@@ -170,6 +175,7 @@ static void recognize_barcode(int sid, Page *p, int zi)
 		zbar_symbol_type_t zt = zbar_symbol_get_type(s);
 		for (int i = 0; i < 41; i++) if (k_zbar[i] == zt && (i >= (int)ena.size() || ena[i])) { type = i; break; }
 		if (type < 0) continue;
+		g_autoBar[type] = 1;
 		int L = w, T = h, R = 0, B = 0;
 		for (unsigned i = 0; i < zbar_symbol_get_loc_size(s); i++) {
 			int x = zbar_symbol_get_loc_x(s, i), y = zbar_symbol_get_loc_y(s, i);
@@ -188,6 +194,7 @@ static void recognize_barcode(int sid, Page *p, int zi)
 	/* DataMatrix, which zbar does not read (kernelapi_datamatrix.cpp) */
 	if (p->letters.size() == first && (int)ena.size() > BAR_DMATRIX && ena[BAR_DMATRIX])
 		for (const BarHit &b : read_datamatrix(buf.data(), w, h)) {
+			g_autoBar[BAR_DMATRIX] = 1;
 			uint32_t info = ((uint32_t)RM_BAR << 5) | ((uint32_t)FM_BARCODE << 10) | ((uint32_t)BAR_DMATRIX << 24);
 			int n = (int)b.text.size(), cw = std::max(1, (b.right - b.left) / n);
 			for (int k = 0; k < n; k++)
@@ -574,6 +581,15 @@ KAPI RECERR kRecGetZoneAnchorInfo(HPAGE h, int32_t zi, int32_t *content, int32_t
 	Zone *z;
 	if (RECERR r = user_zone(p, zi, &z)) return r;
 	return rc::IMG_ANCHORNOTEXIST_ERR;
+}
+
+KAPI RECERR kRecGetAutoBarTypes(int32_t sid, int32_t *ena)
+{
+	KLOCK;
+	if (!valid_sid(sid)) return fail(rc::API_INVALIDSESSION_ERR, sid, "no settings collection");
+	if (!ena) return fail(rc::API_PARAMETER_ERR, 0, "no output");
+	std::copy(g_autoBar, g_autoBar + 41, ena);
+	return rc::REC_OK;
 }
 
 /* ---- spell languages and user dictionaries ---- */

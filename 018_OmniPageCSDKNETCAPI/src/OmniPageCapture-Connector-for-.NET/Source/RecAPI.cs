@@ -730,7 +730,7 @@ namespace Galtarix.OmniPageCSDK.CAPI
         public static RECERR kRecGetAutoBarTypes(int sid, out BAR_ENA[] pBarEna)
         {
             pBarEna = new BAR_ENA[41];
-            return _kRecSetBarTypes(sid, pBarEna);
+            return _kRecGetAutoBarTypes(sid, pBarEna);
         }
         #endregion
         #region Scanning Interface

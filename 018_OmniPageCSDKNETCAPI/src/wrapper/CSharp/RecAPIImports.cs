@@ -437,6 +437,8 @@ namespace Galtarix.OmniPageCSDK.CAPI
 		private static extern RECERR _kRecCheckBarTypes(int sid, BAR_ENA[] pBarEnaIn, [In, Out] BAR_ENA[] pBarEnaOut, BAR_ENA[] pBarEnaPrev);
 		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecGetBarTypes"), SuppressUnmanagedCodeSecurity]
 		private static extern RECERR _kRecGetBarTypes(int sid, [In, Out] BAR_ENA[] pBarEna);
+		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecGetAutoBarTypes"), SuppressUnmanagedCodeSecurity]
+		private static extern RECERR _kRecGetAutoBarTypes(int sid, [In, Out] BAR_ENA[] pBarEna);
 		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecInit"), SuppressUnmanagedCodeSecurity]
 		private static extern RECERR _kRecInit(string companyName, string productName);
 		[DllImport(KERNELAPIDLL, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, EntryPoint = "kRecQuit"), SuppressUnmanagedCodeSecurity]
