@@ -75,7 +75,7 @@ namespace ISAppCSharp71
 				InfoMsg("Set current languages -- Document.RecognitionLanguages");
 				doc.GetRecognitionLanguages(ref rls);
 				rls.DisableAll();
-				rls.GetItem(0, ref rl);
+				rls.GetItem((int)LANGUAGES.LANG_GER, ref rl);
 				rl.Enabled = true;
 
 
@@ -91,7 +91,11 @@ namespace ISAppCSharp71
 				// This property sets the language for spell checking. Language is an enumeration of supported languages.
 				// SpellingLanguage property, SpellLanguages collection, SpellLanguage Object
 				InfoMsg("Specify language for spell checking -- Document.SpellLanguage");
-				doc.SpellLanguage = 0;
+				doc.SpellLanguage = LANGUAGES.LANG_GER;
+
+				// RMTradeOff property
+				InfoMsg("Specify recognition trade-off -- Document.RMTradeOff");
+				doc.TradeOff = RMTRADEOFF.TO_ACCURATE;
 
 				//
 				// Processing the specified images.
